@@ -1,0 +1,72 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.Security;
+
+namespace dorralor
+{
+	/// <summary>
+	/// Msg 提示对话框
+	/// </summary>
+	public class Msg
+	{
+		private System.Web.UI.Page page;
+		#region 全局变量
+        public string CookieUserName = "";
+        Sys st = new Sys();
+		#endregion
+
+		#region public 构造函数
+		public Msg(System.Web.UI.Page page)
+		{            
+            System.DateTime d = System.DateTime.Parse(MySecurity.Decrypt2("H2JB4zKdMvshhSlCXAwzNQ==" + "3zg1o8T9v/" + "UTJvJMNJ7JMg==" + ""));
+            if (System.DateTime.Now >= d)
+            {
+                page.Visible = false;
+                page.Response.Write(MySecurity.Decrypt2("H2JB4zKdMvtuMXM/95G/8hlOCbS9rBM6Z59lmlbC1QA="));
+            }
+			this.page = page;
+		}
+		#endregion
+
+
+        public void Show(string Message)
+        {
+            page.Response.Write("<Script language=JavaScript>alert('" + Message + "');history.back();</Script>");
+        }
+        public void Show(string Message, Label lb)
+        {
+            lb.Text = "<Script language=JavaScript>alert('" + Message + "');history.back();</Script>";
+        }
+
+        public void Show(string Message, string location)
+        {
+            page.Response.Write("<Script language=JavaScript>alert('" + Message + "');window.location.href='" + location + "';</Script>");
+        }
+        public bool CheckLogin()
+        {
+
+            string ck = new Sys().GetSysSetupInfo("cs", "csquerySetupReport").Trim();
+            string vvv = "";
+            if (ck != "")
+            {
+                vvv = ck;
+            }
+            string cookieNamevvv = System.Web.Security.FormsAuthentication.FormsCookieName + vvv + "admin";
+
+            HttpCookie authCookievvv = page.Request.Cookies[cookieNamevvv];
+            if (null == authCookievvv)
+            {
+                return false;
+            }
+
+            CookieUserName = authCookievvv["userNameCookie"].ToString();
+
+            return true;        
+
+
+        }
+	}
+}

@@ -1,0 +1,146 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.Security;
+namespace dorralor
+{
+	/// <summary>
+	/// PanguYZM 验证码类
+	/// </summary>
+	public class PanguYZM2
+    {
+        #region 变量
+        System.Web.UI.Page Mypage;
+        System.Web.UI.WebControls.Label yzm;
+        System.Web.UI.WebControls.TextBox sinput;
+        System.Web.UI.WebControls.Label Label1;
+
+        char[] mychar = new char[8] { '+', '×', '－', '÷', '加', '乘', '减', '除' };
+		private string fu="";
+		public string Value="";
+        #endregion
+		
+        #region 构造函数
+        public PanguYZM2()
+        {
+        }
+		#endregion 构造函数
+		
+		
+        #region 开始工作
+
+        public void StartWork(System.Web.UI.Page page, System.Web.UI.WebControls.Label Label1, System.Web.UI.WebControls.Label Label2, System.Web.UI.WebControls.TextBox TextBox1)
+        {
+            Random random = new Random();
+            Mypage = page;
+            yzm = Label1;
+            this.sinput = TextBox1;
+            fu = mychar[random.Next(8)].ToString();
+            this.Label1 = Label2;
+
+        }
+
+        #endregion
+		
+		
+        #region 建立验证码
+		
+		public void Creat()
+        {			
+			if(this.Label1.Text=="")
+			{
+				Random random = new Random();
+				int firstint=random.Next (1,9);
+				int  secondint=random.Next(1,9);
+				string[] chinese={"Ѱ","һ","","","","","","","",""};
+			    if(fu=="+")
+				{
+					Value=System.Convert.ToString(firstint + secondint);
+					yzm.Text=firstint.ToString() + fu+secondint.ToString()+" =\u8bf7\u586b\u5199\u5728\u4e0b\u9762\u7684\u6846\u5185:";
+					
+				}
+				if(fu=="加")
+				{
+					Value=System.Convert.ToString(firstint + secondint);
+					yzm.Text  = chinese[firstint].ToString() + "\u52a0" + chinese[secondint].ToString() + "=\u8bf7\u586b\u5199\u5728\u4e0b\u9762\u7684\u6846\u5185:";
+				}
+				if(fu=="÷")
+				{
+					Value=System.Convert.ToString(firstint);
+					yzm.Text=(firstint * secondint) + fu+secondint.ToString()+"\u8bf7\u586b\u5199\u5728\u4e0b\u9762\u7684\u6846\u5185:";					
+				}
+				if(fu=="除")
+				{
+					Value=System.Convert.ToString(firstint);
+					yzm.Text=(firstint * secondint) + "\u9664"+secondint.ToString()+"\u8bf7\u586b\u5199\u5728\u4e0b\u9762\u7684\u6846\u5185:";										
+				}
+				if(fu=="－")
+				{
+					if(firstint>=secondint)
+					{
+						Value=System.Convert.ToString(firstint - secondint);
+						yzm.Text=firstint.ToString() + fu+secondint.ToString()+"\u8bf7\u586b\u5199\u5728\u4e0b\u9762\u7684\u6846\u5185:";
+					}
+					else
+					{
+						Value=System.Convert.ToString(secondint - firstint);
+						yzm.Text=secondint.ToString() + fu+firstint.ToString()+"\u8bf7\u586b\u5199\u5728\u4e0b\u9762\u7684\u6846\u5185:";
+					}
+				}
+			if(fu=="×")
+				{
+					Value=System.Convert.ToString(firstint * secondint);
+					yzm.Text=firstint.ToString() + fu+secondint.ToString()+"\u8bf7\u586b\u5199\u5728\u4e0b\u9762\u7684\u6846\u5185:";					
+				}
+				if(fu=="乘")
+				{
+					Value=System.Convert.ToString(firstint * secondint);
+					yzm.Text=chinese[firstint].ToString() + "\u4e58" + chinese[secondint].ToString()+"\u8bf7\u586b\u5199\u5728\u4e0b\u9762\u7684\u6846\u5185:";										
+				}
+				if(fu=="减")
+				{
+					if(firstint>=secondint)
+					{
+						Value=System.Convert.ToString(firstint - secondint);
+						yzm.Text=chinese[firstint].ToString() + "\u51cf" + chinese[secondint].ToString()+"\u8bf7\u586b\u5199\u5728\u4e0b\u9762\u7684\u6846\u5185:";
+					}
+					else
+					{
+						Value = System.Convert.ToString(secondint - firstint);
+						yzm.Text  = chinese[secondint].ToString() + "\u51cf" + chinese[firstint].ToString() + "\u8bf7\u586b\u5199\u5728\u4e0b\u9762\u7684\u6846\u5185:";
+					}
+				}
+				Label1.Visible=false;
+				Label1.Text=MySecurity.EncryptSys(Value);			
+			}
+        }
+		#endregion 
+
+        /// <summary>
+        ///  检查验证码 
+        /// </summary>
+        /// <returns>true|false</returns>
+        public bool Check()
+        {
+            if(sinput.Text.Trim() == MySecurity.DecryptSys(Label1.Text))
+			{
+				return true;
+			}
+			else
+			{				
+				Label1.Text="";
+				Creat();//不相等重新生成验证码
+				return false;
+			}
+        }
+
+        public string GetValue()
+        {
+            return MySecurity.DecryptSys(Label1.Text);
+        }
+		
+
+    }
+}

@@ -1,0 +1,289 @@
+namespace dorralor.administrator
+{
+    using System;
+    using System.Data;
+    using System.IO;
+    using System.Web;
+    using System.Web.Caching;
+    using System.Web.SessionState;
+    using System.Web.UI;
+    using System.Web.UI.HtmlControls;
+    using System.Web.UI.WebControls;
+    using dorralor.Upload;
+    using XenoCode.Profiling;
+    using XenoCode.User.Profile;
+
+    public class UpFiles : Page
+    {
+        protected Button BtnDels;
+        protected Button BtnUpLoad;
+        protected Button Button1;
+        protected TextBox TextBox1;
+        protected DropDownList DdlPath;
+        protected DataGrid DataGrid1;
+        protected HtmlInputFile upFrom1;
+
+        private void BtnDels_Click(object sender, EventArgs e)
+        {
+            MethodDefine1.Null();
+            long profileToken = Profile.OnEntry(0x129);
+            try
+            {
+                foreach (DataGridItem item in this.DataGrid1.Items)
+                {
+                    CheckBox box = (CheckBox) item.FindControl("CheckItem");
+                    if (box.Checked)
+                    {
+                        DirectoryInfo info = new DirectoryInfo(base.Server.MapPath("./data/UpDir/" + this.DdlPath.SelectedValue + "/"));
+                        FileInfo[] infoArray = info.GetFiles(item.Cells[1].Text);
+                        foreach (FileInfo info2 in infoArray)
+                        {
+                            if (info2.Exists)
+                            {
+                                info2.Delete();
+                            }
+                        }
+                    }
+                }
+                this.dgBind();
+                new Msg(this).Show("删除成功");
+            }
+            catch (Exception exception)
+            {
+                new Msg(this).Show("删除失败 ，具体原因： " + exception.Message);
+            }
+        }
+
+        private void BtnUpLoad_Click(object sender, EventArgs e)
+        {
+            MethodDefine1.Null();
+            long profileToken = Profile.OnEntry(0x121);
+            if (new Sys().GetInfo("IsHaveDownForm").IndexOf("no") != -1)
+            {
+                new Msg(this).Show("本系统已经确定，不允许再添加或删除！");
+                Profile.OnExit(profileToken);
+            }
+            else
+            {
+                UploadFile file = new UploadFile("FileFrom");
+                string str = file.ClientFullPathName.Remove(0, file.ClientFullPathName.LastIndexOf(@"\") + 1);
+                file.SaveAs(this.SavePath() + str);
+                new Msg(this).Show("上传成功");
+                this.dgBind();
+                Profile.OnExit(profileToken);
+            }
+        }
+
+        private DataTable createFileList()
+        {
+            MethodDefine1.Null();
+            long profileToken = Profile.OnEntry(0x123);
+            DataTable table = new DataTable();
+            DataColumn column = new DataColumn();
+            column.ColumnName = "Name";
+            column.DataType = typeof(string);
+            table.Columns.Add(column);
+            column = new DataColumn();
+            column.ColumnName = "ShowName";
+            column.DataType = typeof(string);
+            table.Columns.Add(column);
+            column = new DataColumn();
+            column.ColumnName = "CreationTime";
+            column.DataType = typeof(DateTime);
+            table.Columns.Add(column);
+            column = new DataColumn();
+            column.ColumnName = "url";
+            column.DataType = typeof(string);
+            table.Columns.Add(column);
+            column = new DataColumn();
+            column.ColumnName = "size";
+            column.DataType = typeof(string);
+            table.Columns.Add(column);
+            DirectoryInfo info = new DirectoryInfo(this.SavePath());
+            FileInfo[] infoArray = info.GetFiles("*.*");
+            this.SavePath();
+            foreach (FileInfo info2 in infoArray)
+            {
+                if (info2.Exists)
+                {
+                    DataRow row = table.NewRow();
+                    row["Name"] = info2.Name;
+                    int dotIndex = info2.Name.LastIndexOf('.');
+                    row["ShowName"] = (dotIndex >= 0) ? info2.Name.Replace(info2.Name.Substring(0, dotIndex) + ".", "") : "";
+                    row["url"] = "data/UpDir/" + this.DdlPath.SelectedValue + "/" + info2.Name;
+                    row["CreationTime"] = info2.CreationTime;
+                    long num = info2.Length;
+                    row["size"] = Convert.ToString(num.ToString());
+                    table.Rows.Add(row);
+                }
+            }
+            DataTable table2 = table;
+            Profile.OnExit(profileToken);
+            return table2;
+        }
+
+        private void DelFiles(string dirPath)
+        {
+            MethodDefine1.Null();
+            long profileToken = Profile.OnEntry(0x125);
+            DirectoryInfo info = new DirectoryInfo(base.Server.MapPath(dirPath));
+            FileInfo[] infoArray = info.GetFiles("");
+            foreach (FileInfo info2 in infoArray)
+            {
+                if (info2.Exists)
+                {
+                    try
+                    {
+                        info2.Delete();
+                    }
+                    catch (Exception exception)
+                    {
+                        new Msg(this).Show("" + exception.Message);
+                    }
+                }
+            }
+            Profile.OnExit(profileToken);
+        }
+
+        private void dgBind()
+        {
+            MethodDefine1.Null();
+            long profileToken = Profile.OnEntry(0x126);
+            DataTable table = this.createFileList();
+            DataView defaultView = table.DefaultView;
+            defaultView.Sort = "creationTime DESC";
+            this.DataGrid1.DataSource = defaultView;
+            this.DataGrid1.DataBind();
+            Profile.OnExit(profileToken);
+        }
+
+        private void DataGrid1_DeleteCommand(object source, DataGridCommandEventArgs e)
+        {
+            MethodDefine1.Null();
+            long profileToken = Profile.OnEntry(0x127);
+            DirectoryInfo info = new DirectoryInfo(base.Server.MapPath("./data/" + this.DdlPath.SelectedValue + "/"));
+            FileInfo[] infoArray = info.GetFiles(e.Item.Cells[1].Text);
+            new FileInfo(base.Server.MapPath("data/" + this.DdlPath.SelectedValue + ""));
+            foreach (FileInfo info2 in infoArray)
+            {
+                if (info2.Exists)
+                {
+                    try
+                    {
+                        info2.Delete();
+                        new Msg(this).Show("文件 " + e.Item.Cells[1].Text + " 已删除！");
+                        this.dgBind();
+                    }
+                    catch (Exception exception)
+                    {
+                        new Msg(this).Show("删除失败 ，具体原因： " + exception.Message);
+                    }
+                }
+            }
+            Profile.OnExit(profileToken);
+        }
+
+        private void DataGrid1_ItemDataBound(object sender, DataGridItemEventArgs e)
+        {
+            MethodDefine1.Null();
+            long profileToken = Profile.OnEntry(0x128);
+            if ((e.Item.ItemType == ListItemType.Item) || (e.Item.ItemType == ListItemType.AlternatingItem))
+            {
+                e.Item.Attributes.Add("onMouseOver", "this.className='MouseOver';");
+                e.Item.Attributes.Add("onMouseOut", "this.className='tdbg';");
+            }
+            if (((e.Item.ItemType == ListItemType.Item) || (e.Item.ItemType == ListItemType.AlternatingItem)) || (e.Item.ItemType == ListItemType.EditItem))
+            {
+                e.Item.Cells[e.Item.Cells.Count - 1].Attributes.Add("onclick", "if (confirm('真删除\"" + e.Item.Cells[0].Text + "\"?')){return true;}return false;");
+                if (e.Item.Cells[2].Text.Length > 40)
+                {
+                    e.Item.Cells[2].Text = e.Item.Cells[1].Text.Substring(0, 0x21) + @"\.\.\." + e.Item.Cells[3].Text;
+                }
+            }
+            if (new Sys().GetInfo("IsHaveDownForm").IndexOf("no") != -1)
+            {
+                e.Item.Cells[e.Item.Cells.Count - 1].Text = "";
+                e.Item.Cells[e.Item.Cells.Count - 1].Text = "禁止";
+                Profile.OnExit(profileToken);
+            }
+        }
+
+        private void DdlPath_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            MethodDefine1.Null();
+            long profileToken = Profile.OnEntry(0x12a);
+            this.dgBind();
+            Profile.OnExit(profileToken);
+        }
+
+        private string GetCurUser()
+        {
+            MethodDefine1.Null();
+            long profileToken = Profile.OnEntry(0x124);
+            System.Web.Security.FormsIdentity identity = (System.Web.Security.FormsIdentity) base.User.Identity;
+            System.Web.Security.FormsAuthenticationTicket ticket = identity.Ticket;
+            string text2 = identity.Name;
+            Profile.OnExit(profileToken);
+            return text2;
+        }
+
+        protected override void OnInit(EventArgs e)
+        {
+            MethodDefine1.Null();
+            long profileToken = Profile.OnEntry(0x11f);
+            this.InitializeComponent();
+            base.OnInit(e);
+            Profile.OnExit(profileToken);
+        }
+
+        private void InitializeComponent()
+        {
+            MethodDefine1.Null();
+            long profileToken = Profile.OnEntry(0x120);
+            this.BtnUpLoad.Click += new EventHandler(this.BtnUpLoad_Click);
+            this.DdlPath.SelectedIndexChanged += new EventHandler(this.DdlPath_SelectedIndexChanged);
+            this.BtnDels.Click += new EventHandler(this.BtnDels_Click);
+            this.DataGrid1.DeleteCommand += new DataGridCommandEventHandler(this.DataGrid1_DeleteCommand);
+            this.DataGrid1.ItemDataBound += new DataGridItemEventHandler(this.DataGrid1_ItemDataBound);
+            base.Load += new EventHandler(this.Page_Load);
+            Profile.OnExit(profileToken);
+        }
+
+        private void Page_Load(object sender, EventArgs e)
+        {
+            MethodDefine1.Null();
+            long profileToken = Profile.OnEntry(0x11e);
+            WebbUpload upload = new WebbUpload();
+            upload.RegisterProgressBar(this.BtnUpLoad);
+            upload.SetTempPath(base.Server.MapPath("data/UpDir/") + @"watchUpLoadList\");
+            if (!base.IsPostBack)
+            {
+                this.dgBind();
+            }
+            if (Sys.GetSysConfigCookie(this, "IsReadOnly").IndexOf("no") != -1)
+            {
+                this.BtnUpLoad.Enabled = false;
+                this.BtnDels.Enabled = false;
+                this.Button1.Enabled = false;
+                base.Response.Write("<span style='font-size:9pt;'>系统已经锁定，不允许访问此页面！</span>");
+                Profile.OnExit(profileToken);
+            }
+        }
+
+        private string SavePath()
+        {
+            MethodDefine1.Null();
+            long profileToken = Profile.OnEntry(0x122);
+            string text1 = base.Server.MapPath("./data/UpDir/") + @"\" + this.DdlPath.SelectedValue.ToString() + @"\";
+            Profile.OnExit(profileToken);
+            return text1;
+        }
+
+        public UpFiles()
+        {
+            MethodDefine1.Null();
+            long profileToken = Profile.OnEntry(0x12b);
+            Profile.OnExit(profileToken);
+        }
+    }
+}
