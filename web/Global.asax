@@ -1,0 +1,1 @@
+<%@ Application Inherits="dorralor.Global" Language="C#" %>
