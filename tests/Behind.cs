@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Specialized;
+using System.IO;
+using System.Reflection;
+using System.Security.Principal;
+using System.Text;
+using System.Threading;
+using System.Web;
+using System.Web.Hosting;
+using System.Web.Security;
+using System.Web.UI;
+
+namespace Tests
+{
+    /// <summary>
+    /// Runs a job's own code in-process, behind the expiry check in Msg's constructor (README): an ASP.NET
+    /// host over the test's copy of web/, one request context (path, query, posted form, Forms identity),
+    /// the page class with its controls, then the job's handler.
+    /// </summary>
+    public class Behind : MarshalByRefObject
+    {
+        public static Behind Host(string root)
+        {
+            string bin = Path.Combine(root, "bin");
+            foreach (var f in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll"))
+                if (!File.Exists(Path.Combine(bin, Path.GetFileName(f)))) File.Copy(f, Path.Combine(bin, Path.GetFileName(f)));
+            return (Behind)ApplicationHost.CreateApplicationHost(typeof(Behind), "/", root);
+        }
+
+        public override object InitializeLifetimeService() { return null; }
+
+        /// <summary>Calls the static method type.method(), in a request for path?query posted with form, as user in role; returns what it returned and what was written.</summary>
+        public string Run(string path, string query, string form, string user, string role, Type type, string method)
+        {
+            var output = new StringWriter();
+            var ctx = new HttpContext(new Request(path, query, form, output));
+            HttpContext.Current = ctx;
+            if (user != null)
+                ctx.User = new GenericPrincipal(new FormsIdentity(new FormsAuthenticationTicket(1, user, DateTime.Now, DateTime.Now.AddHours(1), false, role)), role.Split(','));
+            string result = "";
+            try { result = (string)type.GetMethod(method).Invoke(null, null); }
+            catch (TargetInvocationException e) when (e.InnerException is ThreadAbortException) { Thread.ResetAbort(); }
+            try { ctx.Response.Flush(); } catch (HttpException) { }
+            return result + "\n" + output + "\n" + ctx.Response.RedirectLocation;
+        }
+
+        class Request : SimpleWorkerRequest
+        {
+            readonly byte[] body;
+            public Request(string path, string query, string form, TextWriter output) : base(path, query, output)
+            {
+                body = form == null ? null : Encoding.UTF8.GetBytes(form);
+            }
+            public override string GetHttpVerbName() { return body == null ? "GET" : "POST"; }
+            public override string GetKnownRequestHeader(int index)
+            {
+                if (body != null && index == HeaderContentType) return "application/x-www-form-urlencoded";
+                if (body != null && index == HeaderContentLength) return body.Length.ToString();
+                return base.GetKnownRequestHeader(index);
+            }
+            public override byte[] GetPreloadedEntityBody() { return body; }
+            public override bool IsEntireEntityBodyIsPreloaded() { return body != null; }
+        }
+
+        /// <summary>In a Run method: the page class of the current request, its declared controls created, ready for its handlers.</summary>
+        public static T Page<T>() where T : System.Web.UI.Page, new()
+        {
+            var page = new T();
+            typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
+            for (var t = typeof(T); t != typeof(System.Web.UI.Page); t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly))
+                    if (typeof(Control).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract && f.GetValue(page) == null)
+                    {
+                        var c = (Control)Activator.CreateInstance(f.FieldType);
+                        c.ID = f.Name;
+                        page.Controls.Add(c);
+                        f.SetValue(page, c);
+                    }
+            return page;
+        }
+
+        /// <summary>Calls a page's (private) member by name, as its event wiring would.</summary>
+        public static object Call(object page, string name, params object[] args)
+        {
+            if (args.Length == 0 && page.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new[] { typeof(object), typeof(EventArgs) }, null) != null)
+                args = new object[] { null, EventArgs.Empty };
+            for (var t = page.GetType(); t != null; t = t.BaseType)
+            {
+                var m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (m != null) return m.Invoke(page, args);
+            }
+            throw new MissingMethodException(page.GetType().Name, name);
+        }
+
+        /// <summary>The page's Msg, as it stands once its constructor's expiry check has passed.</summary>
+        public static dorralor.Msg Msg(System.Web.UI.Page page)
+        {
+            var msg = (dorralor.Msg)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(dorralor.Msg));
+            typeof(dorralor.Msg).GetField("page", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(msg, page);
+            return msg;
+        }
+    }
+}
