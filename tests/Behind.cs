@@ -79,6 +79,28 @@ namespace Tests
             return page;
         }
 
+        /// <summary>A page's declared control (or other field) by name.</summary>
+        public static T Control<T>(object page, string name)
+        {
+            return (T)Field(page, name).GetValue(page);
+        }
+
+        /// <summary>Sets a page's field by name (e.g. its msg).</summary>
+        public static void Set(object page, string name, object value)
+        {
+            Field(page, name).SetValue(page, value);
+        }
+
+        static FieldInfo Field(object page, string name)
+        {
+            for (var t = page.GetType(); t != null; t = t.BaseType)
+            {
+                var f = t.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (f != null) return f;
+            }
+            throw new MissingFieldException(page.GetType().Name, name);
+        }
+
         /// <summary>Calls a page's (private) member by name, as its event wiring would.</summary>
         public static object Call(object page, string name, params object[] args)
         {
