@@ -6,7 +6,7 @@ namespace XenoCode.User.APENM
 	public class APType
 	{
 		public const string _4 = "http://";
-		public const string _6 = "http://www.dorralor.com/";
+		public const string _6 = "http://www.vendor.example/";
 		public const string _8 = "<span class=\"keywords\">";
 		public const string _9 = "</span>";
 		public const string _10 = "<div align=\"center\" class=\"copyright\">";
