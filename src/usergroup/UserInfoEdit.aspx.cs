@@ -330,7 +330,7 @@ namespace dorralor
 				{
 					AddClass();
 					setUid( authCookie["Uid"] );
-					SetWdb( authCookie["xmID"] );
+					SetWdb( authCookie["Uid"] );
 				}
 			}
 
@@ -361,7 +361,7 @@ namespace dorralor
 
 		private void AddClass()
 		{
-			string sql= "exec Ok_SqlCs 'Select Class_name,ClassXh from IDocClass where isgb=1 and isopen=1 and xmID="+Sys.GetSysConfigCookie(this,"ConnectionString")+" order by xhid'";
+			string sql= "Select Class_name,ClassXh from IDocClass where isgb=1 and isopen=1 and xmID="+Sys.GetSysConfigCookie(this,"ConnectionString")+" order by xhid";
 			DAL d=new DAL();
 			d.FillDataTable(sql,"MyTable");
 			DdlClass.Items.Clear();
@@ -378,12 +378,12 @@ namespace dorralor
 		{
 			//绑定数据
 			DAL d=new DAL();
-			string sql="exec Ok_SqlCs 'Select * from IDocUser where Uid="+SqlNumber(ss)+"'";
+			string sql="Select * from IDocUser where UserId="+SqlNumber(ss);
 			d.FillDataTable(sql,"MyTable");
 
 			if(d.dt.Rows.Count>0)
 			{
-				string Uid=d.dt.Rows[0]["ClassXh"].ToString();
+				string Uid=d.dt.Rows[0]["UserClassXh"].ToString();
 				this.setClass(Uid);
 			}
 		}
@@ -393,7 +393,7 @@ namespace dorralor
 			DAL d=new DAL();
 			
 		
-			string sql="exec Ok_SqlCs 'Select * from IDocClass where ClassXh="+ss;
+			string sql="Select * from IDocClass where ClassXh="+ss;
 			d.FillDataTable(sql,"MyTable2");
 
 			if(d.dt.Rows.Count>0)
@@ -553,10 +553,10 @@ namespace dorralor
 					}
 					else
 					{
-						Label lb,lyzm;
+						Label lb,lyzm,txtyzm;
 						DropDownList Dd;
 						CheckBoxList chk;
-						TextBox txt,txtyzm;
+						TextBox txt;
 						lb=(Label)this.FindControl("Label"+i.ToString()+"A");
 						lb.Text=ad[0].ToString()+"：";
 						
@@ -564,7 +564,7 @@ namespace dorralor
 						chk=(CheckBoxList)this.FindControl("Form"+i.ToString()+"D");
 						txt=(TextBox)this.FindControl("Form"+i.ToString()+"A");
 						lyzm=(Label)this.FindControl("Lb"+i.ToString()+"yzmTitle");
-						txtyzm=(TextBox)this.FindControl("Lb"+i.ToString()+"ewm");
+						txtyzm=(Label)this.FindControl("Lb"+i.ToString()+"ewm");
 						txt.Visible=false;txt.Text="";
 						txtyzm.Visible=false;txtyzm.Text="";
 						Dd.Visible=false;
@@ -669,7 +669,7 @@ namespace dorralor
 		private void SetWdb(string ss)
 		{
 			bool bb = true;
-			string sql="exec ok_sqlcs 'Select * from IDocUser where UserId="+SqlNumber(ss);
+			string sql="Select * from IDocUser where UserId="+SqlNumber(ss);
 			DAL d=new DAL();
 			d.FillDataTable(sql,"Myuser");
 			if(d.dt.Rows.Count>0)
@@ -732,9 +732,9 @@ namespace dorralor
 							Tx2.Text = d.dt.Rows[0]["Ext" + i]  .ToString();
 						}
 						
-						if(lb.Visible==true)
+						if(lb2.Visible==true)
 						{
-							lb.Text = d.dt.Rows[0]["Ext"+i]  .ToString();
+							lb2.Text = d.dt.Rows[0]["Ext"+i]  .ToString();
 						}
 
 						//判断下拉列表是否显示
@@ -784,7 +784,7 @@ namespace dorralor
 			else
 			{
 				this.Visible=false;
-				new Msg(this).Show("参数异常","参数有误");
+				new Msg(this).Show("参数异常，参数有误");
 			}
 
 			//异常提示
@@ -814,7 +814,7 @@ namespace dorralor
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
-			UploadFile fileLoad = new UploadFile("Load_PicButton");
+			UploadFile fileLoad = new UploadFile("upFilePic");
 
 			//取得文件名
 			string PicName = DateTime.Now.Year.ToString() 
@@ -872,13 +872,13 @@ namespace dorralor
 			}
 			else 
 			{
-				FidPad=authCookie["xmID"];
+				FidPad=authCookie["Uid"];
 			}
                         
 			if(FormPsdA.Text.Trim().Length>0)
 			{
 				pad=new MySecurity().MD5(FormPsdA.Text);
-				sql=("exec Ok_SqlCs 'UPDATE IDocUser SET UserPsd='" + pad +"' WHERE UserId="+ SqlNumber(FidPad));
+				sql=("UPDATE IDocUser SET UserPsd='" + pad +"' WHERE UserId="+ SqlNumber(FidPad));
 				ss=new DAL().ExecuteCmd(sql);
 				new Msg(this).Show("您的口令已经更改为:"+ FormPsdA.Text );
 			}
@@ -886,6 +886,90 @@ namespace dorralor
 			{
 				new Msg(this).Show("请输入新口令"); 
 			}
+		}
+
+		///<summary>
+		/// 保存修改的资料
+		///</summary>
+		private void BtnEdit_Click(object sender, System.EventArgs e)
+		{
+			string Uid="";
+			string sql;
+
+			//session检验
+			string strAuthCookie= FormsAuthentication.FormsCookieName +"DefaultCookieName"; //验证的cookie名字
+			HttpCookie authCookie=Request.Cookies[strAuthCookie];
+			if(null == authCookie ) 
+			{
+				Response.Redirect("../Force.aspx");
+			}
+			else 
+			{
+				Uid=authCookie["Uid"];
+			}
+
+			if(!Page.IsValid)
+			{
+				return;
+			}
+
+			sql="UPDATE IDocUser SET UserPicUrl='"+PicStu.Src.Replace("'","''")+"',UserCity='"+TbCityPro.Text.Replace("'","''")+"',UserQq='"+TbQq.Text.Replace("'","''")+"'";
+			sql+=",UserEmail='"+TbEmail.Text.Replace("'","''")+"',UserTel='"+TbTel.Text.Replace("'","''")+"',UserMobile='"+TbMobie.Text.Replace("'","''")+"'";
+
+			#region 自定义
+			for(int i=1;i<=30;i++)
+			{
+				HtmlGenericControl hh;
+				TextBox Tx1,Tx3;
+				DropDownList Dd;
+				CheckBoxList chk;
+				Label lb2;
+				string val="";
+
+				hh=(HtmlGenericControl)this.FindControl("Div"+i.ToString());
+				Tx1=(TextBox)this.FindControl("Form"+i.ToString()+"A");
+				Tx3=(TextBox)this.FindControl("Form"+i.ToString()+"t");
+				Dd=(DropDownList)this.FindControl("Form"+i.ToString()+"C");
+				chk=(CheckBoxList)this.FindControl("Form"+i.ToString()+"D");
+				lb2=(Label)this.FindControl("Lb"+i.ToString()+"ewm");
+				//不显示的项目保留原值
+				if(hh.Visible==false)
+				{
+					continue;
+				}
+				if(Tx1.Visible==true)
+				{
+					val=Tx1.Text;
+				}
+				if(Tx3.Visible==true)
+				{
+					val=Tx3.Text;
+				}
+				if(Dd.Visible==true)
+				{
+					val=Dd.SelectedValue;
+				}
+				if(chk.Visible==true)
+				{
+					for(int y=0;y<chk.Items.Count;y++)
+					{
+						if(chk.Items[y].Selected)
+						{
+							val+=chk.Items[y].Text+"|";
+						}
+					}
+				}
+				if(lb2.Visible==true)
+				{
+					val=lb2.Text;
+				}
+				sql+=",Ext"+i.ToString()+"='"+val.Replace("'","''")+"'";
+			}
+			#endregion 自定义
+
+			sql+=" WHERE UserId="+SqlNumber(Uid);
+			new DAL().ExecuteCmd(sql);
+			Response.Redirect("UserInfoEdit.aspx");
 		}
 
 		

@@ -491,7 +491,7 @@ namespace dorralor
                 TextBox Form1F = (TextBox)FindControl("Form" + i + "B");   //信息F
                 DropDownList Form1C = (DropDownList)FindControl("Form" + i + "C"); //信息C
                 CheckBoxList Form1D = (CheckBoxList)FindControl("Form" + i + "D"); //信息D
-                Label Form1B = (Label)FindControl("Label" + i + "A"); //信息B
+                Label Form1B = (Label)FindControl("Form" + i + "E"); //信息B
                 Label Form1E = (Label)FindControl("Form" + i + "E"); //信息E
                 if (Div1.Visible == true)
                 {

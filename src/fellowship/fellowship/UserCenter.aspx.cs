@@ -115,7 +115,7 @@ namespace dorralor
             MyCookie.Expires = DateTime.Now.AddDays(-1);
 
             Response.Cookies.Add(MyCookie);
-            Response.Redirect("default.htm");
+            Response.Redirect("Default.aspx");
         }
 
         private void BtnLogin_Click(object sender, EventArgs e)
@@ -153,7 +153,7 @@ namespace dorralor
 
                     if (Request["returl"] == null)
                     {
-                        new Msg(this).Show("user_save", "欢迎您，");
+                        new Msg(this).Show("欢迎您，" + MyDB.Reader["name"].ToString(), "UserCenter.aspx");
 
                         IsLogined();
                     }
@@ -162,7 +162,7 @@ namespace dorralor
                 }
                 else
                 {
-                    new Msg(this).Show("个人信息不存在", "您输入的登录名和密码不正确或该报名时段暂不开放！");
+                    new Msg(this).Show("个人信息不存在，您输入的登录名和密码不正确或该报名时段暂不开放！");
                 }
             }
             else

@@ -378,7 +378,7 @@ namespace dorralor
 		{
 			DAL DAL = new DAL();
 			
-			string sql = "select * from uexam where uexamguid='" + guid;
+			string sql = "select * from uexam where uexamguid='" + guid + "'";
 			DAL.FillDataTable(sql, "uexam");
 			if (DAL.dt.Rows.Count > 0)
 			{
@@ -414,7 +414,7 @@ namespace dorralor
 		private void LoadSiteSettings(string siteGuid)
 		{
 			DAL DAL = new DAL();
-			string sql = "select * from webset where websetguid='" + siteGuid;
+			string sql = "select * from webset where websetguid='" + siteGuid + "'";
 			DAL.FillDataTable(sql, "webset");
 			
 			if (DAL.dt.Rows.Count > 0)
@@ -669,7 +669,7 @@ namespace dorralor
 		/// <param name="e"></param>
 		private void BtnUpPic_Click(object sender, EventArgs e)
 		{
-			UploadFile upfile = new UploadFile("9:1,3:1,")  ;
+			UploadFile upfile = new UploadFile("upFilePic")  ;
 			String timeStamp = DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Day.ToString() + DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString();
 			Int32 maxSize =  System.Convert.ToInt32(LbZjzSize.Text)  ;
 			String clientPath = upfile.ClientFullPathName;
@@ -734,6 +734,80 @@ namespace dorralor
 			Response.Redirect("login.aspx");
 		}
 		
+		/// <summary>
+		/// 提交报名信息事件；
+		/// </summary>
+		/// <param name="sender"></param>
+		/// <param name="e"></param>
+		private void ht(object sender, EventArgs e)
+		{
+			if (!(Page.IsValid && Yzm.Check()))
+			{
+				Msg Ms = new Msg(this);
+				Ms.Show("对不起，验证码不正确，请重新填写!");
+				return;
+			}
+			
+			// 所在地区
+			string city = ddPro.SelectedValue + ddCity.SelectedValue;
+			if (ddPro.SelectedValue == "其它")
+			{
+				city = TbCityPro.Text;
+			}
+			
+			string sql = "update uexam set uexamname='" + FormNameA.Text.Replace("'", "''") + "',uexamidport='" + FormIdPortA.Text.Replace("'", "''") + "'";
+			if (FormPsdA.Text.Length > 0)
+			{
+				sql += ",uexampsd='" + new MySecurity().MD5(FormPsdA.Text).Replace("'", "''") + "'";
+			}
+			sql += ",uexampic='" + PicStu.Src.Replace("'", "''") + "',uexammobie='" + TbMobie.Text.Replace("'", "''") + "',uexamtel='" + TbTel.Text.Replace("'", "''") + "'";
+			sql += ",uexamemail='" + TbEmail.Text.Replace("'", "''") + "',uexamqq='" + TbQq.Text.Replace("'", "''") + "',uexamcity='" + city.Replace("'", "''") + "'";
+			
+			// 自定义信息：取显示着的那个控件的值
+			for (int i = 1; i <= 30; i++)
+			{
+				string value = "";
+				TextBox textBox = (TextBox)(this.FindControl("Form" + i.ToString() + "A"));
+				TextBox memoBox = (TextBox)(this.FindControl("Form" + i.ToString() + "B"));
+				DropDownList comboBox = (DropDownList)(this.FindControl("Form" + i.ToString() + "C"));
+				CheckBoxList checkBoxList = (CheckBoxList)(this.FindControl("Form" + i.ToString() + "D"));
+				Label dateLabel = (Label)(this.FindControl("Label" + i.ToString() + "B"));
+				if (textBox.Visible)
+				{
+					value = textBox.Text;
+				}
+				if (memoBox.Visible)
+				{
+					value = memoBox.Text;
+				}
+				if (comboBox.Visible)
+				{
+					value = comboBox.SelectedValue;
+				}
+				if (checkBoxList.Visible)
+				{
+					for (int j = 0; j < checkBoxList.Items.Count; j++)
+					{
+						if (checkBoxList.Items[j].Selected)
+						{
+							value += checkBoxList.Items[j].Text + "|";
+						}
+					}
+				}
+				if (dateLabel.Visible)
+				{
+					value = dateLabel.Text;
+				}
+				sql += ",uexaminfo" + i.ToString() + "='" + value.Replace("'", "''") + "'";
+			}
+			sql += " where uexamguid='" + Sys.CheckSql(Request.QueryString["GUID"].ToString()) + "'";
+			
+			DAL DAL = new DAL();
+			DAL.ExecuteCmd(sql);
+			
+			Response.Redirect("SignSuccess.aspx");
+		}
+		
 		// 查询省份各县区
 		private void LoadProvinces()
 		{
@@ -776,7 +850,7 @@ namespace dorralor
 			string strSql = "select " + addr + " from " + addrType + "";
 			if (whereStr != "")
 			{
-				strSql += "" + whereStr + "";
+				strSql = "" + whereStr + "";
 			}
 			
 			DataTable dataT = dataC.getDataTalbe(strSql, "" + addrType + "");

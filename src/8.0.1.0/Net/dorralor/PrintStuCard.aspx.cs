@@ -55,7 +55,7 @@ namespace dorralor
 
      private void printEKTPage(string userid) 
      {
-       String strSQL = "select ekname,eketname from lkt where extid='" + (userid ?? "").Replace("'", "''");
+       String strSQL = "select * from lkt where extid='" + (userid ?? "").Replace("'", "''") + "'";
        dal.FillDataTable( strSQL , "lkt");
        if (dal.dt.Rows.Count <= 0)
        {
@@ -90,7 +90,6 @@ namespace dorralor
              strPrint = sys.ReplaceStr(strPrint, "@CollegeCoursePrice@", sys.GetDataBase("CollegeCourse", "CoursePrice", Convert.ToInt32(dr["CollegeCourseId"].ToString())));
              strPrint = sys.ReplaceStr(strPrint, "@printDate@", System.DateTime.Now.ToShortDateString());
              strPrint = sys.ReplaceStr(strPrint, "@printTime@", System.DateTime.Now.ToShortTimeString());
-             strPrint = sys.ReplaceStr(strPrint, "", dr[""].ToString());
              strPrint = sys.ReplaceStr(strPrint, "@selfDate@", System.DateTime.Parse(dr["selfDate"].ToString()).ToShortDateString());
              strPrint = sys.ReplaceStr(strPrint, "@selfTime@", System.DateTime.Parse(dr["selfDate"].ToString()).ToShortTimeString());
              strPrint = sys.ReplaceStr(strPrint, "@SZ_STUCODE@", dr["SZ_STUCODE"].ToString());
@@ -98,7 +97,6 @@ namespace dorralor
              strPrint = sys.ReplaceStr(strPrint, "@SZ_RECODECODE@", dr["SZ_RECODECODE"].ToString());
              strPrint = sys.ReplaceStr(strPrint, "@SZ_LISTCODE@", dr["SZ_LISTCODE"].ToString());
              strPrint = sys.ReplaceStr(strPrint, "@classPrintNum@", dr["classPrintNum"].ToString());
-             strPrint = sys.ReplaceStr(strPrint, "", dr[""].ToString());
              if (dr["FeeType"].ToString() == "0")
              {
                strPrint = sys.ReplaceStr(strPrint, "@feePrintMethod@", "自己领取缴费凭证");
@@ -131,7 +129,7 @@ namespace dorralor
                string tmpst;
                tmpst = strPrint.Substring(strPrint.IndexOf("@chargePrint"), strPrint.Length - strPrint.IndexOf("@chargePrint"));
                string tmpname; 
-               tmpname = tmpst.Substring (0, tmpst.IndexOf("|") + 1);
+               tmpname = tmpst.Substring (0, tmpst.IndexOf("元") + 1);
                string[] feevalues = tmpname.Split('|');
                if (dr["FeeValueXj"].ToString().Length > 4)
                {

@@ -1,0 +1,10 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="dorralor.login" %>
+<html><head><title>考生登录</title></head>
+<body>
+<form id="Form1" runat="server">
+用户名：<asp:TextBox ID="TbName" runat="server" /><br />
+密　码：<asp:TextBox ID="TbPass" runat="server" TextMode="Password" /><br />
+<asp:Button ID="BtnLogin" runat="server" Text="登录" />
+<asp:Label ID="LbMsg" runat="server" ForeColor="Red" />
+</form>
+</body></html>
