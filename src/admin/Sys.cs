@@ -412,7 +412,7 @@ namespace dorralor
         //设置系统配置信息
         public static bool SetSysConfigCookie(System.Web.UI.Page p)
         {
-            String Coo = FormsAuthentication.FormsCookieName + "-SysConfig";
+            String Coo = FormsAuthentication.FormsCookieName + "-SysConfig2";
             HttpCookie ck_sys = p.Request.Cookies[Coo];
 
             if (ck_sys == null)     //cookie还没有创建
@@ -428,6 +428,7 @@ namespace dorralor
             DAL dal2=new DAL();
                 dal.FillDataTable(s1, "P_Code");
                 dal2.FillDataTable(s2, "PubDicitem");
+                foreach (System.Data.DataColumn dc in dal.dt.Columns) ck[dc.ColumnName] = MySecurity.EncryptSys(dal.dt.Rows[0][dc].ToString());
 
                 ck["SFXLPH"] = MySecurity.EncryptSys(dal.dt.Rows[0]["SFXLPH"].ToString());
                 ck["XMMC"] = MySecurity.EncryptSys(dal.dt.Rows[0]["XMMC"].ToString());
@@ -462,6 +463,7 @@ namespace dorralor
                     ck["ZhaoGao"] = MySecurity.EncryptSys("无");
 
                     p.Response.Cookies.Add( ck);
+                    p.Request.Cookies.Add(ck); //Mono 不会把响应 cookie 加进请求
                     return true;
                 }
                 catch (System.Exception) //老客户端中没有新增加的特殊配置项，会抛出异常，处理方式重新统一设置一遍
@@ -475,6 +477,7 @@ namespace dorralor
                     ck["ZhaoGao"] = MySecurity.EncryptSys("无");
 
                     p.Response.Cookies.Add( ck);
+                    p.Request.Cookies.Add(ck); //Mono 不会把响应 cookie 加进请求
                     return false;
                 }
 
