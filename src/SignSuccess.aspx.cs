@@ -20,7 +20,7 @@ namespace dorralor
 			{ 
 				string myTitle=Meg.Substring(Meg.IndexOf("标题：")+4,Meg.IndexOf("内容：")-Meg.IndexOf("标题：")-4);
 				string Content = Meg.Substring(Meg.IndexOf("内容：")+4,Meg.Length-Meg.IndexOf("内容：")-4);
-				new Msg(this).Show(myTitle,Content);
+				new Msg(this).Show(myTitle+"\\n"+Content);
 			}
 			if (Meg.IndexOf("提示勿删除:") != -1 && Meg.IndexOf("URL勿删除:") == -1)
 			{ 
