@@ -7,12 +7,13 @@
 -- Settings (Sys.SetSysConfigCookie): the cookie carries every column of P_Code's row, one column per key a page
 -- reads with Sys.GetSysConfigCookie (subkeys ignore case: UserName is username, DorralorText is
 -- dorralortext). Switches are off, limits plain numbers, table-name keys name their tables. Version, the licence
--- and edition keys (KL, AP, Unlock, ASOSLEYIWO, the vendor date) are left out: the code's own "-1" stands.
+-- and edition keys (KL, AP, Unlock, ASOSLEYIWO, the vendor date) are left out: the code's own "-1" stands;
+-- so is delDb's garbled key (a cookie carries only ASCII names).
 CREATE TABLE P_Code (
   SFXLPH TEXT, XMMC TEXT, KSKD TEXT, BAXX TEXT, QXMC TEXT, KCSJ TEXT, LXXZ TEXT, KMXZ TEXT, NLY TEXT, BMKSSJ TEXT, BMJSSJ TEXT,
   xxmc TEXT, xsname TEXT, keywords TEXT, tempname TEXT, linkurl TEXT, xsurl TEXT, InIsDel TEXT, NoticeRun TEXT, SignSuccessMsg TEXT, MESG TEXT,
   UserName TEXT, UserID TEXT, SysName TEXT, DepName TEXT, SchoolYear TEXT, schoolnum TEXT, activite TEXT, banner TEXT, sf TEXT, cs TEXT,
-  ClassName TEXT, classtext TEXT, class_name TEXT, class_no TEXT, DorralorText TEXT, "баОуНтТу_name" TEXT,
+  ClassName TEXT, classtext TEXT, class_name TEXT, class_no TEXT, DorralorText TEXT,
   guideline1 TEXT, guideline2 TEXT, guideline3 TEXT, guideline4 TEXT, guideline5 TEXT, exam_room_1 TEXT, exam_room_2 TEXT, exam_room_3 TEXT,
   NewsClass TEXT, Class TEXT, Admin TEXT, ZhouQiTable TEXT, UserGz TEXT, ConnectionString TEXT, CurBktid TEXT, MaxClass TEXT,
   cs_formcount TEXT, cs_edittemp TEXT, cookbmclassrows TEXT, Server TEXT, Name TEXT, SqlUserName TEXT, SysError TEXT, LoginTime TEXT, LoginUrl TEXT,
@@ -23,7 +24,7 @@ INSERT INTO P_Code VALUES (
   '', '', '', '', '', '', '', '', '', '', '',
   '示例学校', '网上报名系统', '网上报名', '', '', '127.0.0.1/', 'True', '欢迎使用网上报名系统', 'URL勿删除:Default.aspx', '系统维护中，暂停报名。',
   'admin', '1', '网上报名系统', '招生办', '2026', '2026', '1', '', '', '',
-  '班级', '班级', '班级', '1', '报名', '报名',
+  '班级', '班级', '班级', '1', '报名',
   '报名', '报名', '报名', '报名', '报名', '考场', '考场', '考场',
   'NewsClass', 'NewsClass', 'admin', 'ZhouQi', '1', '1', '1', '100',
   '100', '0', '10', '127.0.0.1', 'dorralor', 'admin', '无', '', '',
