@@ -2,7 +2,8 @@
 --   sqlite3 App_Data/dorralor.db < App_Data/schema.sql
 -- Declared types the stand-in reads as Jet's field types: YESNO (Boolean, True stored as -1),
 -- LONG / INTEGER (Int32; an AutoNumber is INTEGER PRIMARY KEY AUTOINCREMENT), DATETIME (DateTime, stored as
--- 'yyyy-MM-dd HH:mm:ss'), TEXT / MEMO (String), CURRENCY (Decimal), DOUBLE (Double).
+-- 'yyyy-MM-dd HH:mm:ss'), TEXT (String: Text and Memo; not MEMO, to which SQLite gives numeric affinity and would
+-- store '007' as 7), CURRENCY (Decimal), DOUBLE (Double).
 
 -- Settings (Sys.SetSysConfigCookie): the cookie carries every column of P_Code's row, one column per key a page
 -- reads with Sys.GetSysConfigCookie (subkeys ignore case: UserName is username, DorralorText is
@@ -40,5 +41,5 @@ INSERT INTO dicitm VALUES ('0', '17', '', '', '', '', '', '', '', '', '');
 
 -- Sys.WriteLog: insert into B_Baokao_Log values(type, user, cmd, target, 'True'/'False', time): exactly these 6 columns.
 CREATE TABLE B_Baokao_Log (
-  LogType TEXT, LogUser TEXT, LogCmd MEMO, LogTarget MEMO, LogSuccess YESNO, LogTime DATETIME
+  LogType TEXT, LogUser TEXT, LogCmd TEXT, LogTarget TEXT, LogSuccess YESNO, LogTime DATETIME
 );
