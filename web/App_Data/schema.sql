@@ -43,3 +43,71 @@ INSERT INTO dicitm VALUES ('0', '17', '', '', '', '', '', '', '', '', '');
 CREATE TABLE B_Baokao_Log (
   LogType TEXT, LogUser TEXT, LogCmd TEXT, LogTarget TEXT, LogSuccess YESNO, LogTime DATETIME
 );
+
+-- issue 9: AddInfo.aspx, UserCenter.aspx, FindPsd.aspx, usergroup/UserInfoEdit.aspx, UserQ.aspx, PrintStuCard.aspx,
+-- login.aspx, Force.aspx (the candidate side).
+-- AddInfo.aspx?GUID=: uexam is one candidate's class card (uexamguid, its site uexambelong = webset.websetguid);
+-- Button1 saves the entered fields into the same row (uexamidport .. uexaminfo30, password as MySecurity.MD5).
+-- webset: the site's captions (blank = hidden) and 30 field definitions "title|type|enable|?|default|note|opt1&opt2"
+-- ('noaction' = unused). address: province -> city. mainlock.cv: the lock word (unlocked).
+CREATE TABLE uexam (
+  uexamguid TEXT, uexambelong TEXT, inexamname TEXT, uexamclass TEXT, uexamname TEXT, cexamname TEXT, uexamwebid TEXT,
+  uexamidport TEXT, uexampsd TEXT, uexampic TEXT, uexammobie TEXT, uexamtel TEXT, uexamemail TEXT, uexamqq TEXT, uexamcity TEXT,
+  uexaminfo1 TEXT, uexaminfo2 TEXT, uexaminfo3 TEXT, uexaminfo4 TEXT, uexaminfo5 TEXT, uexaminfo6 TEXT, uexaminfo7 TEXT, uexaminfo8 TEXT, uexaminfo9 TEXT, uexaminfo10 TEXT, uexaminfo11 TEXT, uexaminfo12 TEXT, uexaminfo13 TEXT, uexaminfo14 TEXT, uexaminfo15 TEXT, uexaminfo16 TEXT, uexaminfo17 TEXT, uexaminfo18 TEXT, uexaminfo19 TEXT, uexaminfo20 TEXT, uexaminfo21 TEXT, uexaminfo22 TEXT, uexaminfo23 TEXT, uexaminfo24 TEXT, uexaminfo25 TEXT, uexaminfo26 TEXT, uexaminfo27 TEXT, uexaminfo28 TEXT, uexaminfo29 TEXT, uexaminfo30 TEXT
+);
+CREATE TABLE webset (
+  websetguid TEXT, websetUpPic TEXT, websetPsd TEXT, websetIdPort TEXT, websetMobie TEXT, websetTel TEXT, websetEmail TEXT,
+  websetQq TEXT, websetCity TEXT,
+  websetinfo1 TEXT DEFAULT 'noaction', websetinfo2 TEXT DEFAULT 'noaction', websetinfo3 TEXT DEFAULT 'noaction', websetinfo4 TEXT DEFAULT 'noaction', websetinfo5 TEXT DEFAULT 'noaction', websetinfo6 TEXT DEFAULT 'noaction', websetinfo7 TEXT DEFAULT 'noaction', websetinfo8 TEXT DEFAULT 'noaction', websetinfo9 TEXT DEFAULT 'noaction', websetinfo10 TEXT DEFAULT 'noaction', websetinfo11 TEXT DEFAULT 'noaction', websetinfo12 TEXT DEFAULT 'noaction', websetinfo13 TEXT DEFAULT 'noaction', websetinfo14 TEXT DEFAULT 'noaction', websetinfo15 TEXT DEFAULT 'noaction', websetinfo16 TEXT DEFAULT 'noaction', websetinfo17 TEXT DEFAULT 'noaction', websetinfo18 TEXT DEFAULT 'noaction', websetinfo19 TEXT DEFAULT 'noaction', websetinfo20 TEXT DEFAULT 'noaction', websetinfo21 TEXT DEFAULT 'noaction', websetinfo22 TEXT DEFAULT 'noaction', websetinfo23 TEXT DEFAULT 'noaction', websetinfo24 TEXT DEFAULT 'noaction', websetinfo25 TEXT DEFAULT 'noaction', websetinfo26 TEXT DEFAULT 'noaction', websetinfo27 TEXT DEFAULT 'noaction', websetinfo28 TEXT DEFAULT 'noaction', websetinfo29 TEXT DEFAULT 'noaction', websetinfo30 TEXT DEFAULT 'noaction'
+);
+CREATE TABLE address (pro TEXT, city TEXT);
+INSERT INTO address VALUES ('北京', '北京市');
+INSERT INTO address VALUES ('上海', '上海市');
+INSERT INTO address VALUES ('广东', '广州市');
+INSERT INTO address VALUES ('广东', '深圳市');
+INSERT INTO address VALUES ('其它', '其它');
+CREATE TABLE mainlock (cv TEXT);
+INSERT INTO mainlock VALUES ('');
+-- UserCenter.aspx: classes open for sign-up (openstate 1, activity = setting activite) and the candidates who log in
+-- with ID number (identityid), password (identitycode, MySecurity.MD5) and class.
+CREATE TABLE c_class (classid INTEGER PRIMARY KEY AUTOINCREMENT, classname TEXT, openstate INTEGER, activity TEXT);
+CREATE TABLE c_apply (identityid TEXT, identitycode TEXT, classid INTEGER, head TEXT, name TEXT);
+-- FindPsd.aspx: the class list (ddlType under setting UserGz) and the candidates whose password it resets.
+CREATE TABLE gz_ddl (ID INTEGER PRIMARY KEY AUTOINCREMENT, ddlType TEXT, UserGz TEXT);
+CREATE TABLE tb_users (ID INTEGER PRIMARY KEY AUTOINCREMENT, TrueName TEXT, UserID TEXT, Classes TEXT, UserPW TEXT, eMail TEXT);
+-- usergroup/UserInfoEdit.aspx (login Force.aspx): the classes (F1..f11 captions, blank = hidden; Ext1..Ext30 field
+-- definitions "caption|L/CB/T/Tc/Ta|1 = shown|?|default or N|note or N|opt1&opt2") and the candidates (UserId is the
+-- Uid of the cookie; UserPsd MySecurity.MD5; Ext1..Ext30 the values).
+CREATE TABLE IDocClass (
+  ClassXh INTEGER PRIMARY KEY AUTOINCREMENT, Class_name TEXT, isgb INTEGER, isopen INTEGER, xmID INTEGER, xhid INTEGER,
+  F1 TEXT, F2 TEXT, F3 TEXT, f7 TEXT, f8 TEXT, f9 TEXT, f10 TEXT, f11 TEXT,
+  Ext1 TEXT, Ext2 TEXT, Ext3 TEXT, Ext4 TEXT, Ext5 TEXT, Ext6 TEXT, Ext7 TEXT, Ext8 TEXT, Ext9 TEXT, Ext10 TEXT, Ext11 TEXT, Ext12 TEXT, Ext13 TEXT, Ext14 TEXT, Ext15 TEXT, Ext16 TEXT, Ext17 TEXT, Ext18 TEXT, Ext19 TEXT, Ext20 TEXT, Ext21 TEXT, Ext22 TEXT, Ext23 TEXT, Ext24 TEXT, Ext25 TEXT, Ext26 TEXT, Ext27 TEXT, Ext28 TEXT, Ext29 TEXT, Ext30 TEXT
+);
+CREATE TABLE IDocUser (
+  UserId INTEGER PRIMARY KEY AUTOINCREMENT, UserName TEXT, UserIdPortCard TEXT, UserPsd TEXT, UserPicUrl TEXT, UserCity TEXT,
+  UserQq TEXT, UserEmail TEXT, UserTel TEXT, UserMobile TEXT, UserIsGb YESNO NOT NULL DEFAULT 0, UserClassXh INTEGER,
+  Ext1 TEXT, Ext2 TEXT, Ext3 TEXT, Ext4 TEXT, Ext5 TEXT, Ext6 TEXT, Ext7 TEXT, Ext8 TEXT, Ext9 TEXT, Ext10 TEXT, Ext11 TEXT, Ext12 TEXT, Ext13 TEXT, Ext14 TEXT, Ext15 TEXT, Ext16 TEXT, Ext17 TEXT, Ext18 TEXT, Ext19 TEXT, Ext20 TEXT, Ext21 TEXT, Ext22 TEXT, Ext23 TEXT, Ext24 TEXT, Ext25 TEXT, Ext26 TEXT, Ext27 TEXT, Ext28 TEXT, Ext29 TEXT, Ext30 TEXT
+);
+-- UserQ.aspx and PrintStuCard.aspx (login login.aspx): [user] holds the candidate accounts (password MySecurity.MD5;
+-- name = the admin whose Contacts1..30 define the fields; SN = the Dorralor record; ID = lkt.extid).
+CREATE TABLE [user] (ID INTEGER PRIMARY KEY AUTOINCREMENT, username TEXT, [password] TEXT, name TEXT, SN TEXT);
+-- Dorralor: the sign-up records (SN the sign-up number; fee PayMoney, paid StrIsPaidMoney and its history PayInfo,
+-- audited IsShenHe; Contact1..30 the values).
+CREATE TABLE Dorralor (
+  id INTEGER PRIMARY KEY AUTOINCREMENT, SN TEXT, PayMoney TEXT, StrIsPaidMoney TEXT, PayInfo TEXT, IsShenHe YESNO NOT NULL DEFAULT 0,
+  Contact1 TEXT, Contact2 TEXT, Contact3 TEXT, Contact4 TEXT, Contact5 TEXT, Contact6 TEXT, Contact7 TEXT, Contact8 TEXT, Contact9 TEXT, Contact10 TEXT, Contact11 TEXT, Contact12 TEXT, Contact13 TEXT, Contact14 TEXT, Contact15 TEXT, Contact16 TEXT, Contact17 TEXT, Contact18 TEXT, Contact19 TEXT, Contact20 TEXT, Contact21 TEXT, Contact22 TEXT, Contact23 TEXT, Contact24 TEXT, Contact25 TEXT, Contact26 TEXT, Contact27 TEXT, Contact28 TEXT, Contact29 TEXT, Contact30 TEXT
+);
+-- lkt: a candidate's (extid) admission cards: ekname 'Button4_Click()' = printed, with template PrintInfo.id eketname
+-- and fee text PrintInfo.id PrintFee ("head|middle|foot"); serialx1..30 fill @dbvalue1@..@dbvalue30@.
+CREATE TABLE lkt (
+  extid TEXT, ekname TEXT, eketname INTEGER, PrintFee INTEGER, ClassText TEXT, zkcprice CURRENCY, ZK_KCXJ TEXT, CollegeCourseId INTEGER,
+  selfDate DATETIME, SZ_STUCODE TEXT, BelongDangCi TEXT, SZ_RECODECODE TEXT, SZ_LISTCODE TEXT, classPrintNum TEXT, FeeType TEXT,
+  ZK_GOODSTYPE TEXT, FeeValueXj TEXT,
+  serialx1 TEXT, serialx2 TEXT, serialx3 TEXT, serialx4 TEXT, serialx5 TEXT, serialx6 TEXT, serialx7 TEXT, serialx8 TEXT, serialx9 TEXT, serialx10 TEXT, serialx11 TEXT, serialx12 TEXT, serialx13 TEXT, serialx14 TEXT, serialx15 TEXT, serialx16 TEXT, serialx17 TEXT, serialx18 TEXT, serialx19 TEXT, serialx20 TEXT, serialx21 TEXT, serialx22 TEXT, serialx23 TEXT, serialx24 TEXT, serialx25 TEXT, serialx26 TEXT, serialx27 TEXT, serialx28 TEXT, serialx29 TEXT, serialx30 TEXT
+);
+CREATE TABLE PrintInfo (id INTEGER PRIMARY KEY AUTOINCREMENT, tmp TEXT, Fee TEXT);
+CREATE TABLE CollegeCourse (id INTEGER PRIMARY KEY AUTOINCREMENT, CourseText TEXT, CoursePrice CURRENCY);
+CREATE TABLE Goods (id INTEGER PRIMARY KEY AUTOINCREMENT, GoodsName TEXT);
+-- 打印方式.最终确定报名后: True = cards print only after the final confirmation (refused here); False = they print.
+CREATE TABLE 打印方式 (最终确定报名后 YESNO);
+INSERT INTO 打印方式 VALUES (0);
