@@ -378,6 +378,7 @@ namespace Tests
 
         public MiniSmtp()
         {
+            listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             listener.Start();
             thread = new Thread(() =>
             {
