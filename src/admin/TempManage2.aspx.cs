@@ -384,6 +384,9 @@ namespace dorralor.administrator
             {
                 TbTmpName.Text = dal.dt.Rows[0]["ds_tmpname"].ToString();
                 LbTmpName.Text = "修改登记表模板：" + dal.dt.Rows[0]["ds_tmpname1"].ToString();
+                TbName.Text = dal.dt.Rows[0]["ds_tmpname1"].ToString();
+                DdlIsFinal.SelectedValue = dal.dt.Rows[0]["ds_isfinal"].ToString();
+                TbID.Text = dal.dt.Rows[0]["ds_id"].ToString();
             }
 
             TbCity.Text = dal.dt.Rows[0]["ds_city"].ToString();
@@ -393,7 +396,6 @@ namespace dorralor.administrator
             TbQq.Text = dal.dt.Rows[0]["ds_qq"].ToString();
             TbTel.Text = dal.dt.Rows[0]["ds_tel"].ToString();
 
-            TbID.Text = dal.dt.Rows[0]["ds_id"].ToString();
             TbPsd.Text = dal.dt.Rows[0]["ds_psd"].ToString();
             TbPic.Text = dal.dt.Rows[0]["ds_pic"].ToString();
 
@@ -754,7 +756,7 @@ namespace dorralor.administrator
             if (e.Item.ItemType == ListItemType.AlternatingItem || e.Item.ItemType == ListItemType.Item || e.Item.ItemType == ListItemType.EditItem)
             {
                 {
-                    e.Item.Cells[2].Attributes.Add("onclick", "return confirm('确定删除[" + e.Item.Cells[2].Text + "]模板吗?')");
+                    e.Item.Cells[2].Attributes.Add("onclick", "return confirm('确定删除[" + e.Item.Cells[1].Text + "]模板吗?')");
                 }
 
 

@@ -246,9 +246,6 @@ namespace dorralor.administrator
 
 			DAL dal = new DAL();
 			dal.FillDataTable(strCmd,"dt_DorralorClass");
-			dal.dt.Columns.Add("AdminUsers");
-			dal.dt.Columns.Add("AdminPageSize");
-			dal.dt.Columns.Add("UserPageSize");
 			if(dal.dt.Rows.Count>=0)
 			{
 				for (int i=0;i<dal.dt.Rows.Count;i++)
@@ -414,7 +411,7 @@ namespace dorralor.administrator
 				AdminUsers="admin";
 			}
 
-			string cmdstr =	"INSERT INTO dt_DorralorClass (classname,UserPageSize,AdminPageSize,StartTime,EndTime,ClassMoneyNo,InfoRemark,Cardtemp2,Cardtemp1,sort,AdminUsers,InputTempID) "+
+			string cmdstr =	"INSERT INTO dt_DorralorClass (classname,UserPageSize,AdminPageSize,StartTime,EndTime,ClassMoneyNo,InfoRemark,Cardtemp2,Cardtemp1,sort,AdminUsers,InputTempID,BktID) "+
 				"VALUES ('" +
 				SqlText(ClassName) +"','" +
 				SqlText(UserPageSize) +"','" +
@@ -427,7 +424,7 @@ namespace dorralor.administrator
 				SqlText(Cardtemp1) +"'," +
 				sort + ",'" +
 				SqlText(AdminUsers) +"'," +
-				" "+InputTempid +")" ;
+				" "+InputTempid +","+Sys.GetSysConfigCookie(this,"CurBktid")+")" ;
 
 			new DAL().ExecuteCmd(cmdstr);
 
@@ -497,10 +494,10 @@ namespace dorralor.administrator
 		{
 			TbLinks.Text="";
 			string aa ="";
-			string str="select ConfigValue from dt_ConfigSystem where configtitle='配置网址'";
+			string str="select ConfigValue,id from dt_ConfigSystem where configtitle='配置网址'";
 			DAL dal=new DAL();
 			dal.FillDataTable(str,"adminuser");
-			string url=Request.Url.ToString();
+			string url=Request.Url.GetLeftPart(UriPartial.Path);
 			url=new Sys().ReplaceStr(url,"administrator/ClassManage.aspx","");
 			if(dal.dt.Rows.Count>0)
 			{
@@ -511,7 +508,7 @@ namespace dorralor.administrator
 					{
 						if(pcs[j].Length>0)
 						{
-							string checkstr="select * from dt_Class where cname="+pcs[j]+"";
+							string checkstr="select * from dt_Class where cname='"+pcs[j]+"'";
 							DAL checkdal=new DAL();
 							checkdal.FillDataTable(checkstr,"adminuser");
 							if(checkdal.dt.Rows.Count>0)
