@@ -28,7 +28,7 @@ INSERT INTO P_Code VALUES (
   '班级', '班级', '班级', '1', '报名',
   '报名', '报名', '报名', '报名', '报名', '考场', '考场', '考场',
   'NewsClass', 'NewsClass', 'admin', 'ZhouQi', '1', '1', '1', '100',
-  '100', '0', '10', '127.0.0.1', 'dorralor', 'admin', '无', '', '',
+  '100', '1', '10', '127.0.0.1', 'dorralor', 'admin', '无', '', '',
   '', '', '', '', '', '', '', '',
   '', '0', '0', '0'
 );
@@ -43,3 +43,71 @@ INSERT INTO dicitm VALUES ('0', '17', '', '', '', '', '', '', '', '', '');
 CREATE TABLE B_Baokao_Log (
   LogType TEXT, LogUser TEXT, LogCmd TEXT, LogTarget TEXT, LogSuccess YESNO, LogTime DATETIME
 );
+
+-- issue 7: administrator/ClassManage.aspx, administrator/TempManage2.aspx
+-- Registration classes (ClassManage): a class belongs to the batch BktID (setting CurBktid); StartTime/EndTime are
+-- text (the list writes its status into them); AdminUsers holds dt_admin ids "1|2|" or "admin".
+CREATE TABLE dt_DorralorClass (
+  Classid INTEGER PRIMARY KEY AUTOINCREMENT, classname TEXT, Sort LONG, InputTempID LONG, Cardtemp1 TEXT, Cardtemp2 TEXT,
+  ClassMoneyNo TEXT, InfoRemark TEXT, StartTime TEXT, EndTime TEXT, UserPageSize TEXT, AdminPageSize TEXT, AdminUsers TEXT, BktID LONG
+);
+-- Input templates a class uses: T{i} the field's type, C{i} "title|type".
+CREATE TABLE dt_DorralorInputTemplet (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT, Tempname TEXT,
+  T1 TEXT, T2 TEXT, T3 TEXT, T4 TEXT, T5 TEXT, T6 TEXT, T7 TEXT, T8 TEXT, T9 TEXT, T10 TEXT, T11 TEXT, T12 TEXT, T13 TEXT, T14 TEXT, T15 TEXT, T16 TEXT, T17 TEXT, T18 TEXT, T19 TEXT, T20 TEXT, T21 TEXT, T22 TEXT, T23 TEXT, T24 TEXT, T25 TEXT, T26 TEXT, T27 TEXT, T28 TEXT, T29 TEXT, T30 TEXT,
+  C1 TEXT, C2 TEXT, C3 TEXT, C4 TEXT, C5 TEXT, C6 TEXT, C7 TEXT, C8 TEXT, C9 TEXT, C10 TEXT, C11 TEXT, C12 TEXT, C13 TEXT, C14 TEXT, C15 TEXT, C16 TEXT, C17 TEXT, C18 TEXT, C19 TEXT, C20 TEXT, C21 TEXT, C22 TEXT, C23 TEXT, C24 TEXT, C25 TEXT, C26 TEXT, C27 TEXT, C28 TEXT, C29 TEXT, C30 TEXT
+);
+INSERT INTO dt_DorralorInputTemplet VALUES (1, '默认报名模板',
+  'input', 'input', 'text', 'text', 'text', 'text', 'text', 'text', 'text', 'text', 'text', 'text', 'text', 'text', 'text', 'text', 'text', 'text', 'text', 'text', 'text', 'text', 'text', 'text', 'text', 'text', 'text', 'text', 'text', 'text',
+  '姓名|input', '身份证号|input', '|label', '|label', '|label', '|label', '|label', '|label', '|label', '|label', '|label', '|label', '|label', '|label', '|label', '|label', '|label', '|label', '|label', '|label', '|label', '|label', '|label', '|label', '|label', '|label', '|label', '|label', '|label', '|label');
+-- The admins a class can be given.
+CREATE TABLE dt_admin (id INTEGER PRIMARY KEY AUTOINCREMENT, username TEXT, IsSuper YESNO, IsManage YESNO, IsMember YESNO);
+INSERT INTO dt_admin VALUES (1, 'admin', -1, 0, 0);
+-- Registrations by class (a class is not deleted while it has some).
+CREATE TABLE dt_dorralor (id INTEGER PRIMARY KEY AUTOINCREMENT, Classid LONG);
+-- The sign-up links (ClassManage ?m=sc): ConfigValue lists dt_Class cnames "cname|cname|".
+CREATE TABLE dt_ConfigSystem (id INTEGER PRIMARY KEY AUTOINCREMENT, configtitle TEXT, ConfigValue TEXT);
+INSERT INTO dt_ConfigSystem VALUES (1, '配置网址', 'bm|');
+CREATE TABLE dt_Class (id INTEGER PRIMARY KEY AUTOINCREMENT, cname TEXT, isout YESNO, ename TEXT, chinesename TEXT);
+INSERT INTO dt_Class VALUES (1, 'bm', -1, 'baoming', '网上报名');
+-- Registration-form templates (TempManage2): 41 columns in this order (positional INSERT); Form{n} holds
+-- "label|type|required|shown|default|hint|items#items". ds_id <= cs_edittemp are the built-in templates.
+CREATE TABLE ds_template (
+  ds_tmpname TEXT, ds_id LONG, ds_pic TEXT, ds_psd TEXT, ds_tmpname1 TEXT, ds_city TEXT, ds_email TEXT, ds_Mobie TEXT, ds_qq TEXT, ds_tel TEXT,
+  Form1 TEXT, Form2 TEXT, Form3 TEXT, Form4 TEXT, Form5 TEXT, Form6 TEXT, Form7 TEXT, Form8 TEXT, Form9 TEXT, Form10 TEXT, Form11 TEXT, Form12 TEXT, Form13 TEXT, Form14 TEXT, Form15 TEXT, Form16 TEXT, Form17 TEXT, Form18 TEXT, Form19 TEXT, Form20 TEXT, Form21 TEXT, Form22 TEXT, Form23 TEXT, Form24 TEXT, Form25 TEXT, Form26 TEXT, Form27 TEXT, Form28 TEXT, Form29 TEXT, Form30 TEXT,
+  ds_isfinal TEXT
+);
+INSERT INTO ds_template VALUES ('标准登记表', 1, '照片', '密码', '标准登记表', '所在城市', '电子邮件', '手机', 'QQ', '电话',
+  '姓名|文本框|必填|显示|无|请填写姓名|无',
+  '性别|下拉框|必填|显示|男|请选择性别|男#女',
+  '无|无|选填|隐藏|无|无|无',
+  '无|无|选填|隐藏|无|无|无',
+  '无|无|选填|隐藏|无|无|无',
+  '无|无|选填|隐藏|无|无|无',
+  '无|无|选填|隐藏|无|无|无',
+  '无|无|选填|隐藏|无|无|无',
+  '无|无|选填|隐藏|无|无|无',
+  '无|无|选填|隐藏|无|无|无',
+  '无|无|选填|隐藏|无|无|无',
+  '无|无|选填|隐藏|无|无|无',
+  '无|无|选填|隐藏|无|无|无',
+  '无|无|选填|隐藏|无|无|无',
+  '无|无|选填|隐藏|无|无|无',
+  '无|无|选填|隐藏|无|无|无',
+  '无|无|选填|隐藏|无|无|无',
+  '无|无|选填|隐藏|无|无|无',
+  '无|无|选填|隐藏|无|无|无',
+  '无|无|选填|隐藏|无|无|无',
+  '无|无|选填|隐藏|无|无|无',
+  '无|无|选填|隐藏|无|无|无',
+  '无|无|选填|隐藏|无|无|无',
+  '无|无|选填|隐藏|无|无|无',
+  '无|无|选填|隐藏|无|无|无',
+  '无|无|选填|隐藏|无|无|无',
+  '无|无|选填|隐藏|无|无|无',
+  '无|无|选填|隐藏|无|无|无',
+  '无|无|选填|隐藏|无|无|无',
+  '无|无|选填|隐藏|无|无|无',
+  '否');
+-- Registrations by template (a template is not deleted while it has some).
+CREATE TABLE ds_dorralor (id INTEGER PRIMARY KEY AUTOINCREMENT, ds_sheng LONG);
