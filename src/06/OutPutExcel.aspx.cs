@@ -25,7 +25,7 @@ namespace dorralor.administrator {
             string sqlStr;
             DAL dal;
             if (!Page.IsPostBack) {
-                sqlStr = dorralor.admin.GetPower + Convert.ToInt32(Request.QueryString["beian"]);
+                sqlStr = dorralor.admin.GetPower.Sql + Convert.ToInt32(Request.QueryString["beian"]);
                 dal = new DAL();
                 dal.FillDataTable(sqlStr, "myTab");
                 if (dal.dt.Rows.Count > 0) {
@@ -197,7 +197,7 @@ namespace dorralor.administrator {
             StringWriter stringWriter;
             HtmlTextWriter htmlWriter;
             fileName = "";
-            number = dorralor.admin.GetPower + Convert.ToInt32(Request.QueryString["beian"]);
+            number = dorralor.admin.GetPower.Sql + Convert.ToInt32(Request.QueryString["beian"]);
             dal = new DAL();
             dal.FillDataTable(number, "myTab");
             if (dal.dt.Rows.Count > 0) {

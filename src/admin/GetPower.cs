@@ -1,0 +1,10 @@
+namespace dorralor.admin
+{
+	/// <summary>
+	/// 按备案编号取报名表的语句（其后接备案编号）
+	/// </summary>
+	public class GetPower
+	{
+		public const string Sql = "select id from dorralor_form where id=";
+	}
+}
