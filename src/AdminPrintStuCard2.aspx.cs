@@ -109,7 +109,7 @@ namespace dorralor.administrator
             {
                 foreach (DataRow DR in D.dt.Rows)
                 {
-                    string SQLtxt = S.GetDataBase("select Txt_jsxgzb from SysBmb", "Txt_jsxgzb", Convert.ToInt32(DR["baokaopici"].ToString()));
+                    string SQLtxt = S.GetDataBase("SysBmb", "Txt_jsxgzb", Convert.ToInt32(DR["baokaopici"].ToString()));
                     for (int i = 1; i <= 30; i++)
                     {
                         SQLtxt = S.ReplaceStr(SQLtxt, "{jsxgzbzd" + i + "}", DR["Zd" + i].ToString());
@@ -117,8 +117,8 @@ namespace dorralor.administrator
                     SQLtxt = S.ReplaceStr(SQLtxt, "{jsxgzbcs}", DR["chushua"].ToString());
                     SQLtxt = S.ReplaceStr(SQLtxt, "{jsxgzbstuno}", DR["Stuno"].ToString());
                     SQLtxt = S.ReplaceStr(SQLtxt, "{jsxgzbstuname}", DR["stuName"].ToString());
-                    SQLtxt = S.ReplaceStr(SQLtxt, "{jsxgzbsex}", S.GetDataBase("select sex from SysSex", "Sex", Convert.ToInt32(DR["Sex"].ToString())));
-                    SQLtxt = S.ReplaceStr(SQLtxt, "{jsxgzbjslx}", S.GetDataBase("select Title from SysJslx", "Title", Convert.ToInt32(DR["jslx"].ToString())));
+                    SQLtxt = S.ReplaceStr(SQLtxt, "{jsxgzbsex}", S.GetDataBase("SysSex", "Sex", Convert.ToInt32(DR["Sex"].ToString())));
+                    SQLtxt = S.ReplaceStr(SQLtxt, "{jsxgzbjslx}", S.GetDataBase("SysJslx", "Title", Convert.ToInt32(DR["jslx"].ToString())));
                     SQLtxt = S.ReplaceStr(SQLtxt, "{jsxgzbdyrq}", DateTime.Now.ToShortDateString());
                     SQLtxt = S.ReplaceStr(SQLtxt, "{jsxgzbdysj}", DateTime.Now.ToShortTimeString());
                     SQLtxt = S.ReplaceStr(SQLtxt, "{jsxgzbkcbz}", DR["Bmb_Bh"].ToString());
@@ -135,14 +135,14 @@ namespace dorralor.administrator
                     else
                         SQLtxt = S.ReplaceStr(SQLtxt, "{jsxgzbxb}", "女");
                     if (DR["zw"].ToString() != "")
-                        SQLtxt = S.ReplaceStr(SQLtxt, "{jsxgzbzw}", S.GetDataBase("SELECT txt FROM dbo.SysWork", "Txt", Convert.ToInt32(DR["zw"].ToString())));
+                        SQLtxt = S.ReplaceStr(SQLtxt, "{jsxgzbzw}", S.GetDataBase("SysWork", "Txt", Convert.ToInt32(DR["zw"].ToString())));
                     else
                         SQLtxt = S.ReplaceStr(SQLtxt, "{jsxgzbzw}", "");
                     if (SQLtxt.IndexOf("{jsxgzbks}") != -1)
                     {
                         if (DR["ks"].ToString().Length > 4)
                         {
-                            SQLtxt = S.ReplaceStr(SQLtxt, "{jsxgzbks}", "（" + DR["kaoshi"].ToString() + "）");
+                            SQLtxt = S.ReplaceStr(SQLtxt, "{jsxgzbks}", "（" + DR["ks"].ToString() + "）");
                         }
                         else
                         {
@@ -163,7 +163,7 @@ namespace dorralor.administrator
                             SQLtxt = S.ReplaceStr(SQLtxt, YBM2, "");
                         }
                     }
-                    string[] Print = S.GetDataBase("select Txt_Print from SysBmb", "Txt_Print", Convert.ToInt32(DR["baokaopici"].ToString())).Split('|');
+                    string[] Print = S.GetDataBase("SysBmb", "Txt_Print", Convert.ToInt32(DR["baokaopici"].ToString())).Split('|');
                     J = J + "<div align=\"center\">" + Print[0] + "</div>";
                     J = J + "<div align=\"center\">" + Print[1] + "</div>";
                     J = J + "<table width=\"100%\">";
@@ -192,7 +192,7 @@ namespace dorralor.administrator
             {
                 foreach (DataRow DR in D.dt.Rows)
                 {
-                    SqlStr = S.GetDataBase("select Txt_jsxgzb from SysBmb", "Txt_jsxgzb", Convert.ToInt32(DR["baokaopici"].ToString()));
+                    SqlStr = S.GetDataBase("SysBmb", "Txt_jsxgzb", Convert.ToInt32(DR["baokaopici"].ToString()));
                     for (int i = 1; i <= 30; i++)
                     {
                         SqlStr = S.ReplaceStr(SqlStr, "{jsxgzbzd" + i + "}", DR["Zd" + i].ToString());
@@ -200,8 +200,8 @@ namespace dorralor.administrator
                     SqlStr = S.ReplaceStr(SqlStr, "{jsxgzbcs}", DR["chushua"].ToString());
                     SqlStr = S.ReplaceStr(SqlStr, "{jsxgzbstuno}", DR["Stuno"].ToString());
                     SqlStr = S.ReplaceStr(SqlStr, "{jsxgzbstuname}", DR["stuName"].ToString());
-                    SqlStr = S.ReplaceStr(SqlStr, "{jsxgzbsex}", S.GetDataBase("select sex from SysSex", "Sex", Convert.ToInt32(DR["Sex"].ToString())));
-                    SqlStr = S.ReplaceStr(SqlStr, "{jsxgzbjslx}", S.GetDataBase("select Title from SysJslx", "Title", Convert.ToInt32(DR["jslx"].ToString())));
+                    SqlStr = S.ReplaceStr(SqlStr, "{jsxgzbsex}", S.GetDataBase("SysSex", "Sex", Convert.ToInt32(DR["Sex"].ToString())));
+                    SqlStr = S.ReplaceStr(SqlStr, "{jsxgzbjslx}", S.GetDataBase("SysJslx", "Title", Convert.ToInt32(DR["jslx"].ToString())));
                     SqlStr = S.ReplaceStr(SqlStr, "{jsxgzbdyrq}", DateTime.Now.ToShortDateString());
                     SqlStr = S.ReplaceStr(SqlStr, "{jsxgzbdysj}", DateTime.Now.ToShortTimeString());
                     SqlStr = S.ReplaceStr(SqlStr, "{jsxgzbkcbz}", DR["Bmb_Bh"].ToString());
@@ -218,14 +218,14 @@ namespace dorralor.administrator
                     else
                         SqlStr = S.ReplaceStr(SqlStr, "{jsxgzbxb}", "女");
                     if (DR["zw"].ToString() != "")
-                        SqlStr = S.ReplaceStr(SqlStr, "{jsxgzbzw}", S.GetDataBase("SELECT txt FROM dbo.SysWork", "Txt", Convert.ToInt32(DR["zw"].ToString())));
+                        SqlStr = S.ReplaceStr(SqlStr, "{jsxgzbzw}", S.GetDataBase("SysWork", "Txt", Convert.ToInt32(DR["zw"].ToString())));
                     else
                         SqlStr = S.ReplaceStr(SqlStr, "{jsxgzbzw}", "");
                     if (SqlStr.IndexOf("{jsxgzbks}") != -1)
                     {
                         if (DR["ks"].ToString().Length > 4)
                         {
-                            SqlStr = S.ReplaceStr(SqlStr, "{jsxgzbks}", "（" + DR["kaoshi"].ToString() + "）");
+                            SqlStr = S.ReplaceStr(SqlStr, "{jsxgzbks}", "（" + DR["ks"].ToString() + "）");
                         }
                         else
                         {
@@ -246,7 +246,7 @@ namespace dorralor.administrator
                             SqlStr = S.ReplaceStr(SqlStr, YBM2, "");
                         }
                     }
-                    string[] Print = S.GetDataBase("select Txt_Print from SysBmb", "Txt_Print", Convert.ToInt32(DR["baokaopici"].ToString())).Split('|');
+                    string[] Print = S.GetDataBase("SysBmb", "Txt_Print", Convert.ToInt32(DR["baokaopici"].ToString())).Split('|');
                     J = J + "<div align=\"center\">" + Print[0] + "</div>";
                     J = J + "<div align=\"center\">" + Print[1] + "</div>";
                     J = J + "<table width=\"100%\">";

@@ -172,16 +172,16 @@ namespace dorralor.administrator {
             DAL dal;
             sqlStr = "select " + Request.QueryString["lst"];
             if (Request["xqsel"].ToString() == "1") {
-                sqlStr += " ,col1 as '区号'";
+                sqlStr = sqlStr.Replace(" from ", " ,col1 as [区号] from ");
             }
             if (Request["fsret"].ToString() == "1") {
-                sqlStr += " ,col8 as '审核'";
+                sqlStr = sqlStr.Replace(" from ", " ,col8 as [审核] from ");
             }
             if (Request["fsres"].ToString() == "1") {
-                sqlStr += " ,col31 as '备注信息'";
+                sqlStr = sqlStr.Replace(" from ", " ,col31 as [备注信息] from ");
             }
             if (Request["fsdat"].ToString() == "1") {
-                sqlStr += " ,col36 as '留言反馈'";
+                sqlStr = sqlStr.Replace(" from ", " ,col36 as [留言反馈] from ");
             }
             dal = new DAL();
             dal.FillDataTable(sqlStr, "mylist");

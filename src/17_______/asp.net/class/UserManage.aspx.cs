@@ -69,9 +69,9 @@ namespace dorralor.administrator
             if (!IsPostBack)
             {
                 GetClassName();
-                if (Request["classid"] != null && Request["searchsql"].ToString() != "")
+                if (Request["classid"] != null && Request["classid"].ToString() != "palse")
                 {
-                    LbSql.Text = "select * from [student] where classid=" + Sys.CheckSql(Request["searchsql"].ToString());
+                    LbSql.Text = "select * from [student] where classid=" + Sys.CheckSql(Request["classid"].ToString());
                     DdlClass.SelectedValue = Request["classid"].ToString();
                     GetStuInfo();
                 }
@@ -127,7 +127,7 @@ namespace dorralor.administrator
         private void GetClassName()
         {
             DdlClass.Items.Clear();
-            string sqltext = " where [manager]='" + SqlText(Sys.GetSysConfigCookie(this, "username")) + "'" + "order by id desc";
+            string sqltext = "select * from [class] where [manager]='" + SqlText(Sys.GetSysConfigCookie(this, "username")) + "'" + " order by id desc";
             DdlClass.Items.Add(new ListItem("全部班级", "palse"));
             DAL dalObj = new DAL();
             dalObj.FillDataTable(sqltext, "class");
@@ -135,7 +135,7 @@ namespace dorralor.administrator
             {
                 for (int i = 0; i < dalObj.dt.Rows.Count; i++)
                 {
-                    if (Sys.CheckIsClassAdmin(dalObj.dt.Rows[i]["id"].ToString(), this))
+                    if (Sys.CheckIsClassAdmin(dalObj.dt.Rows[i]["AdminUsers"].ToString(), this))
                     {
                         DdlClass.Items.Add(new ListItem(dalObj.dt.Rows[i]["name"].ToString(), dalObj.dt.Rows[i]["id"].ToString()));
                     }
@@ -144,7 +144,7 @@ namespace dorralor.administrator
             else
             {
                 Msg msg = new Msg(this);
-                msg.Show("系统设置", "请先增加相关班级再进行此操作!");
+                msg.Show("请先增加相关班级再进行此操作!");
             }
         }
         #endregion
@@ -157,6 +157,7 @@ namespace dorralor.administrator
             DdlFinfInfo.Items.Clear();
             this.DataGrid1.DataSource = null;
             this.DataGrid1.DataBind();
+            if (DdlClass.SelectedValue == "palse") return;
             sqltext = "select [headmastername] from [class] where id=" + DdlClass.SelectedValue;
             DAL dalObj = new DAL();
             dalObj.FillDataTable(sqltext, "class");

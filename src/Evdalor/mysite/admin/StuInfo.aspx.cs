@@ -157,7 +157,7 @@ namespace dorralor.administrator
         {
             DAL sdal = new DAL();
 
-            string sqlstr = "select top 1 * from BM_College" + query_isGuangdong ();
+            string sqlstr = "select top 1 * from BM_College where ISGD like '" + query_isGuangdong () + "'";
 
             sdal.FillDataTable(sqlstr, "StuzzInfoDa" );
 

@@ -46,7 +46,7 @@ namespace dorralor.administrator
 		}
 	
 		private void GetXueKeSetup(){
-			this.LbXueKeName.Text = new Sys().GetSysSetupInfo("xueke", "Xkbh", "XkName", GetXkbhFormRequest());
+			this.LbXueKeName.Text = new Sys().GetSysSetupInfo("xueke", "XkName", "Xkbh", GetXkbhFormRequest());
 			Response.Write("<script>opener.document.getElementById('xk').innerHTML='"+LbXueKeName.Text+"';</script>");
 		}
 		
@@ -69,6 +69,7 @@ namespace dorralor.administrator
 						String ss=dr["powerXk"].ToString();
 						if(power.IndexOf(ss)!=-1)
 						{								
+							Xkbh=Convert.ToInt32(Request.QueryString["Xkbh"].ToString());
 							break;
 							
 						}
@@ -158,7 +159,7 @@ namespace dorralor.administrator
 					((WebControl)e.Item).BackColor = Color.GhostWhite;
 				}
 				//设置确认按钮颜色样式并且添加确认时的提示
-				if( e.Item.Cells[6].Text != "已确认")
+				if( e.Item.Cells[6].Text != "True")
 				{
 					((WebControl)e.Item.Cells[6]).ForeColor=Color.Red;//设置字体颜色
 					e.Item.Cells[e.Item.Cells.Count-3].Text="未确认";//改变字段名称
@@ -192,7 +193,7 @@ namespace dorralor.administrator
 			string StuisConfirmed=e.Item.Cells[6].Text;
 			HyperLink linkName=(HyperLink)e.Item.Cells[3].Controls[0];
 
-			if(StuisConfirmed=="已确认" && !User.IsInRole(webGlobal.Guanliyuan))
+			if(StuisConfirmed=="True" && !User.IsInRole(webGlobal.Guanliyuan))
 			{
 				msg.Show("该学生已经被您确认，我们为您生成了打印网申表格，请直接打印。您已经不可以对该生信息进行修改");
 				return;
@@ -206,7 +207,7 @@ namespace dorralor.administrator
 				msg.Show("删除成功！");
 				int Xkbh;
 				Xkbh=GetXkbhFormRequest();
-				string strConSql="select strSql from xueke where Xkbh="+Xkbh;
+				string strConSql="select strSqlStuTable from xueke where Xkbh="+Xkbh;
 				DataTable dt=GetStuList.getDataTalbe(strConSql,"tbxk");
 				string sqlwhere=dt.Rows[0][0].ToString();
 				GetStuList.dt=new DataTable();
@@ -235,7 +236,7 @@ namespace dorralor.administrator
 
 				msg.Show("取消成功！");
 				GetStuList.dt=new DataTable();
-				BindStuList(sqlwhere);//绑定数据
+				BindStuList();//绑定数据
 			}
 			else
 			{
@@ -257,7 +258,7 @@ namespace dorralor.administrator
 		int Xkbh;
 		Xkbh=GetXkbhFormRequest();
 
-		string strConSql="select strSql from xueke where Xkbh="+Xkbh;
+		string strConSql="select XkName from xueke where Xkbh="+Xkbh;
 		DataTable dtConstr=GetStuList.getDataTalbe(strConSql,"tbxkConstr");
 		string sqlwhere=dtConstr.Rows[0][0].ToString();
 
