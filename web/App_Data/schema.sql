@@ -43,3 +43,57 @@ INSERT INTO dicitm VALUES ('0', '17', '', '', '', '', '', '', '', '', '');
 CREATE TABLE B_Baokao_Log (
   LogType TEXT, LogUser TEXT, LogCmd TEXT, LogTarget TEXT, LogSuccess YESNO, LogTime DATETIME
 );
+
+-- issue 10: administrator/UserManage.aspx, StuList.aspx, StuInfo.aspx, AdminPrintStuCard.aspx, AdminPrintStuCard2.aspx,
+-- OutPutExcel.aspx, InPutExcel.aspx (no table: it reads a workbook), link/laaff.aspx.
+-- UserManage: the classes (manager = the settings UserName; AdminUsers = the Baokao_Admin ids, '1|2', that
+-- Sys.CheckIsClassAdmin checks), each class's column template (colum.headmaster = class.headmastername; labelnameN
+-- 'caption|alias|…|列表显示'), the fee items. student is shared with StuList (Sbh, XkName, StuIsConfirmed, AddTime).
+CREATE TABLE class (id INTEGER PRIMARY KEY AUTOINCREMENT, name TEXT, manager TEXT, headmastername LONG, AdminUsers TEXT);
+CREATE TABLE colum (id INTEGER PRIMARY KEY AUTOINCREMENT, headmaster LONG, columnname TEXT, name TEXT, nameen TEXT, namemachine TEXT,
+  gender TEXT, nativeprovinces TEXT, native TEXT, labelname1 TEXT, labelname2 TEXT, labelname3 TEXT, labelname4 TEXT, labelname5 TEXT, labelname6 TEXT, labelname7 TEXT, labelname8 TEXT, labelname9 TEXT, labelname10 TEXT, labelname11 TEXT, labelname12 TEXT, labelname13 TEXT, labelname14 TEXT, labelname15 TEXT, labelname16 TEXT, labelname17 TEXT, labelname18 TEXT, labelname19 TEXT, labelname20 TEXT, labelname21 TEXT, labelname22 TEXT, labelname23 TEXT, labelname24 TEXT, labelname25 TEXT, labelname26 TEXT, labelname27 TEXT, labelname28 TEXT, labelname29 TEXT, labelname30 TEXT);
+CREATE TABLE student (id INTEGER PRIMARY KEY AUTOINCREMENT, classid LONG, Name TEXT, NameEn TEXT, NameMachine TEXT, Gender TEXT,
+  Native TEXT, NativeProvinces TEXT, labelname1 TEXT, labelname2 TEXT, labelname3 TEXT, labelname4 TEXT, labelname5 TEXT, labelname6 TEXT, labelname7 TEXT, labelname8 TEXT, labelname9 TEXT, labelname10 TEXT, labelname11 TEXT, labelname12 TEXT, labelname13 TEXT, labelname14 TEXT, labelname15 TEXT, labelname16 TEXT, labelname17 TEXT, labelname18 TEXT, labelname19 TEXT, labelname20 TEXT, labelname21 TEXT, labelname22 TEXT, labelname23 TEXT, labelname24 TEXT, labelname25 TEXT, labelname26 TEXT, labelname27 TEXT, labelname28 TEXT, labelname29 TEXT, labelname30 TEXT,
+  manager TEXT, isPay YESNO NOT NULL DEFAULT 0, Statement YESNO NOT NULL DEFAULT 0, ItemsId LONG NOT NULL DEFAULT 0,
+  Sbh LONG, XkName TEXT, StuIsConfirmed YESNO NOT NULL DEFAULT 0, AddTime DATETIME);
+CREATE TABLE uchome_dorralor_items_db (id INTEGER PRIMARY KEY AUTOINCREMENT, name TEXT);
+CREATE TABLE IF NOT EXISTS Baokao_Admin (Admin_id INTEGER PRIMARY KEY AUTOINCREMENT, Admin_Name TEXT);
+-- StuList: the subjects (strSqlStuTable follows "Select * from", strSql is a WHERE clause), each admin's subject rights.
+CREATE TABLE xueke (Xkbh INTEGER PRIMARY KEY AUTOINCREMENT, XkName TEXT, powerType TEXT, strSqlStuTable TEXT, strSql TEXT);
+CREATE TABLE sysSetup (powerName TEXT, powerXk TEXT);
+-- StuInfo: the applicants (fields read by position: Field1..Field30 are columns 3..32), their field labels, the kinds.
+CREATE TABLE BM_MessionType (id INTEGER PRIMARY KEY AUTOINCREMENT, ISGD TEXT);
+CREATE TABLE BM_College (id INTEGER PRIMARY KEY AUTOINCREMENT, StuName TEXT, IDport TEXT, Field1 TEXT, Field2 TEXT, Field3 TEXT, Field4 TEXT, Field5 TEXT, Field6 TEXT, Field7 TEXT, Field8 TEXT, Field9 TEXT, Field10 TEXT, Field11 TEXT, Field12 TEXT, Field13 TEXT, Field14 TEXT, Field15 TEXT, Field16 TEXT, Field17 TEXT, Field18 TEXT, Field19 TEXT, Field20 TEXT, Field21 TEXT, Field22 TEXT, Field23 TEXT, Field24 TEXT, Field25 TEXT, Field26 TEXT, Field27 TEXT, Field28 TEXT, Field29 TEXT, Field30 TEXT,
+  Pic TEXT, FieldShow LONG, ISGD TEXT);
+CREATE TABLE BM_FieldSet (id INTEGER PRIMARY KEY AUTOINCREMENT, FieldName TEXT, FieldName1 TEXT, FieldName2 TEXT, FieldName3 TEXT, FieldName4 TEXT, FieldName5 TEXT, FieldName6 TEXT, FieldName7 TEXT, FieldName8 TEXT, FieldName9 TEXT, FieldName10 TEXT, FieldName11 TEXT, FieldName12 TEXT, FieldName13 TEXT, FieldName14 TEXT, FieldName15 TEXT, FieldName16 TEXT, FieldName17 TEXT, FieldName18 TEXT, FieldName19 TEXT, FieldName20 TEXT, FieldName21 TEXT, FieldName22 TEXT, FieldName23 TEXT, FieldName24 TEXT, FieldName25 TEXT, FieldName26 TEXT, FieldName27 TEXT, FieldName28 TEXT, FieldName29 TEXT, FieldName30 TEXT, FieldName31 TEXT, FieldName32 TEXT);
+-- AdminPrintStuCard: the candidates, their agents, kinds, account users, the card templates (ttypeid 12), the settings.
+CREATE TABLE enter2007_master (idx INTEGER PRIMARY KEY AUTOINCREMENT, num LONG, uid TEXT, authid LONG, txttype_2007 LONG,
+  annotype_2007 LONG, depid2 LONG, ttype2007 LONG, ddzf_uid TEXT, kdzf_uid TEXT, smobile DATETIME, stemobile TEXT,
+  positiontype LONG, examvenue TEXT, batch LONG, regsite TEXT, txtorder LONG NOT NULL DEFAULT 0, char1 TEXT, char2 TEXT, char3 TEXT, char4 TEXT, char5 TEXT, char6 TEXT, char7 TEXT, char8 TEXT, char9 TEXT, char10 TEXT, char11 TEXT, char12 TEXT, char13 TEXT, char14 TEXT, char15 TEXT, char16 TEXT, char17 TEXT, char18 TEXT, char19 TEXT, char20 TEXT, char21 TEXT, char22 TEXT, char23 TEXT, char24 TEXT, char25 TEXT, char26 TEXT, char27 TEXT, char28 TEXT, char29 TEXT, char30 TEXT);
+CREATE TABLE agent2008 (autoid INTEGER PRIMARY KEY AUTOINCREMENT, authname TEXT, txttype TEXT, expvalues TEXT, expname TEXT, heads TEXT);
+CREATE TABLE enter2007_settxttype (idx INTEGER PRIMARY KEY AUTOINCREMENT, expvalues TEXT, expname TEXT);
+CREATE TABLE enter2007_annotype (idx INTEGER PRIMARY KEY AUTOINCREMENT, annotype TEXT, annoname TEXT);
+CREATE TABLE enter2007_ttype (autoid INTEGER PRIMARY KEY AUTOINCREMENT, sname TEXT);
+CREATE TABLE accountuser (uid TEXT, sname TEXT);
+CREATE TABLE template (id INTEGER PRIMARY KEY AUTOINCREMENT, ttypeid LONG, layout TEXT);
+CREATE TABLE sysconfig (id INTEGER PRIMARY KEY AUTOINCREMENT, param3 TEXT);
+CREATE TABLE agent (autoid INTEGER PRIMARY KEY AUTOINCREMENT, bm TEXT);
+-- AdminPrintStuCard2: the students of an exam (baokaopici = SysBmb id: card template, "header|sub|footer"), the code tables.
+CREATE TABLE Stu_message (Stuno INTEGER PRIMARY KEY AUTOINCREMENT, Kmid LONG, chushua YESNO NOT NULL DEFAULT 0, baokaopici LONG,
+  Zd1 TEXT, Zd2 TEXT, Zd3 TEXT, Zd4 TEXT, Zd5 TEXT, Zd6 TEXT, Zd7 TEXT, Zd8 TEXT, Zd9 TEXT, Zd10 TEXT, Zd11 TEXT, Zd12 TEXT, Zd13 TEXT, Zd14 TEXT, Zd15 TEXT, Zd16 TEXT, Zd17 TEXT, Zd18 TEXT, Zd19 TEXT, Zd20 TEXT, Zd21 TEXT, Zd22 TEXT, Zd23 TEXT, Zd24 TEXT, Zd25 TEXT, Zd26 TEXT, Zd27 TEXT, Zd28 TEXT, Zd29 TEXT, Zd30 TEXT, stuName TEXT, Sex LONG, jslx LONG, Bmb_Bh TEXT, ddakssj DATETIME, ddajssj DATETIME, tel TEXT,
+  FamilyAdd TEXT, Address2 TEXT, ny TEXT, background TEXT, dh TEXT, zw LONG, ks TEXT);
+CREATE TABLE SysBmb (id INTEGER PRIMARY KEY AUTOINCREMENT, Txt_jsxgzb TEXT, Txt_Print TEXT);
+CREATE TABLE SysSex (id INTEGER PRIMARY KEY AUTOINCREMENT, sex TEXT);
+INSERT INTO SysSex (id, sex) VALUES (1, '男');
+INSERT INTO SysSex (id, sex) VALUES (2, '女');
+CREATE TABLE SysJslx (id INTEGER PRIMARY KEY AUTOINCREMENT, Title TEXT);
+CREATE TABLE SysWork (id INTEGER PRIMARY KEY AUTOINCREMENT, txt TEXT);
+-- OutPutExcel: the forms (captions col2..col10; col11..col40 'caption|flag', 无 unused, flag 2 hidden), their records
+-- (custom item N in 冬训预约表N, the column the search list names), the users' permitted forms.
+CREATE TABLE dorralor_form (id INTEGER PRIMARY KEY AUTOINCREMENT, col1 TEXT, col2 TEXT, col3 TEXT, col4 TEXT, col5 TEXT, col6 TEXT, col7 TEXT, col8 TEXT, col9 TEXT, col10 TEXT, col11 TEXT, col12 TEXT, col13 TEXT, col14 TEXT, col15 TEXT, col16 TEXT, col17 TEXT, col18 TEXT, col19 TEXT, col20 TEXT, col21 TEXT, col22 TEXT, col23 TEXT, col24 TEXT, col25 TEXT, col26 TEXT, col27 TEXT, col28 TEXT, col29 TEXT, col30 TEXT, col31 TEXT, col32 TEXT, col33 TEXT, col34 TEXT, col35 TEXT, col36 TEXT, col37 TEXT, col38 TEXT, col39 TEXT, col40 TEXT);
+CREATE TABLE dorralor_list (id INTEGER PRIMARY KEY AUTOINCREMENT, beian LONG, col1 TEXT, col2 TEXT, col3 TEXT, col4 TEXT, col5 TEXT, col6 TEXT, col7 TEXT, col8 TEXT, col9 TEXT, col10 TEXT, col11 TEXT, col12 TEXT, col13 TEXT, col14 TEXT, col15 TEXT, col16 TEXT, col17 TEXT, col18 TEXT, col19 TEXT, col20 TEXT, col21 TEXT, col22 TEXT, col23 TEXT, col24 TEXT, col25 TEXT, col26 TEXT, col27 TEXT, col28 TEXT, col29 TEXT, col30 TEXT, col31 TEXT, col32 TEXT, col33 TEXT, col34 TEXT, col35 TEXT, col36 TEXT,
+  冬训预约表1 TEXT, 冬训预约表2 TEXT, 冬训预约表3 TEXT, 冬训预约表4 TEXT, 冬训预约表5 TEXT, 冬训预约表6 TEXT, 冬训预约表7 TEXT, 冬训预约表8 TEXT, 冬训预约表9 TEXT, 冬训预约表10 TEXT, 冬训预约表11 TEXT, 冬训预约表12 TEXT, 冬训预约表13 TEXT, 冬训预约表14 TEXT, 冬训预约表15 TEXT, 冬训预约表16 TEXT, 冬训预约表17 TEXT, 冬训预约表18 TEXT, 冬训预约表19 TEXT, 冬训预约表20 TEXT, 冬训预约表21 TEXT, 冬训预约表22 TEXT, 冬训预约表23 TEXT, 冬训预约表24 TEXT, 冬训预约表25 TEXT, 冬训预约表26 TEXT, 冬训预约表27 TEXT, 冬训预约表28 TEXT, 冬训预约表29 TEXT, 冬训预约表30 TEXT);
+CREATE TABLE dorralor_Access (id INTEGER PRIMARY KEY AUTOINCREMENT, AccessUser TEXT);
+-- laaff (jf): the sign-up record (UserQ reads it too): StrIsPaidMoney the paid amount, PayInfo its history.
+CREATE TABLE IF NOT EXISTS Dorralor (id INTEGER PRIMARY KEY AUTOINCREMENT, SN TEXT, PayMoney TEXT, StrIsPaidMoney TEXT, PayInfo TEXT,
+  IsShenHe YESNO NOT NULL DEFAULT 0, Contact1 TEXT, Contact2 TEXT, Contact3 TEXT, Contact4 TEXT, Contact5 TEXT, Contact6 TEXT, Contact7 TEXT, Contact8 TEXT, Contact9 TEXT, Contact10 TEXT, Contact11 TEXT, Contact12 TEXT, Contact13 TEXT, Contact14 TEXT, Contact15 TEXT, Contact16 TEXT, Contact17 TEXT, Contact18 TEXT, Contact19 TEXT, Contact20 TEXT, Contact21 TEXT, Contact22 TEXT, Contact23 TEXT, Contact24 TEXT, Contact25 TEXT, Contact26 TEXT, Contact27 TEXT, Contact28 TEXT, Contact29 TEXT, Contact30 TEXT);

@@ -81,17 +81,17 @@ namespace dorralor.administrator
         /// <param name="search">search key</param>
         private void SearchPrint(string search)
         {
-            string sql = @"SELECT  m.num,m.idx,a.authname,a.txttype,S.expvalues, s.expname,an.annotype,an.annoname,
-                            m.smobile,m.stemobile,tm.sname,m.positiontype,u1.sname as utouch,u2.sname as utouch2,m.examvenue
-                            FROM enter2007_master m
-                            left join agent2008 a on a.autoid=m.authid
-                            left join enter2007_settxttype s on s.idx=m.txttype_2007
-                            left join enter2007_annotype an on an.idx=m.annotype_2007
-                            left join agent2008 d on d.autoid=m.depid2
-                            left join enter2007_ttype tm on tm.autoid=m.ttype2007 
-                             left join accountuser u1 on u1.uid=m.ddzf_uid
+            string sql = @"SELECT  m.*,a.authname,a.txttype,S.expvalues, s.expname,an.annotype,an.annoname,
+                            tm.sname,u1.sname as utouch,u2.sname as utouch2
+                            FROM ((((((enter2007_master m
+                            left join agent2008 a on a.autoid=m.authid)
+                            left join enter2007_settxttype s on s.idx=m.txttype_2007)
+                            left join enter2007_annotype an on an.idx=m.annotype_2007)
+                            left join agent2008 d on d.autoid=m.depid2)
+                            left join enter2007_ttype tm on tm.autoid=m.ttype2007) 
+                             left join accountuser u1 on u1.uid=m.ddzf_uid)
                               left join accountuser u2 on u2.uid=m.kdzf_uid
-                            where positiontype=0 and batch=1 and num like '" + search.Replace("'", "''");
+                            where positiontype=0 and batch=1 and num like '" + search.Replace("'", "''") + "%'";
 
             check.FillDataTable(sql, "table");
             if (check.dt.Rows.Count < 1)
@@ -120,7 +120,7 @@ namespace dorralor.administrator
 
             foreach (DataRow dr in check.dt.Rows)
             {
-                string html = h.GetDataBase("SELECT layout from template Where ttypeid=12", "layout", Convert.ToInt32(dr["authname"].ToString()));
+                string html = h.GetDataBase("(SELECT * from template Where ttypeid=12)", "layout", Convert.ToInt32(dr["authname"].ToString()));
                 for (int i = 1; i <= 30; i++)
                 {
                     html = h.ReplaceStr(html, "[" + "char" + i + "]", dr["char" + i].ToString());
@@ -128,8 +128,8 @@ namespace dorralor.administrator
                 html = h.ReplaceStr(html, "[txtbmdm]", dr["authname"].ToString());
                 html = h.ReplaceStr(html, "[annoname]", dr["annoname"].ToString());
                 html = h.ReplaceStr(html, "[txtname]", dr["txttype"].ToString());
-                html = h.ReplaceStr(html, "[num]", h.GetDataBase("select param3 from sysconfig where id=1", "param3", Convert.ToInt32(dr["num"].ToString())));//报考编码
-                html = h.ReplaceStr(html, "[idx]", h.GetDataBase("select param3 from sysconfig where id=2", "param3", Convert.ToInt32(dr["idx"].ToString())));
+                html = h.ReplaceStr(html, "[num]", h.GetDataBase("sysconfig", "param3", 1));//报考编码
+                html = h.ReplaceStr(html, "[idx]", h.GetDataBase("sysconfig", "param3", 2));
 
                 html = h.ReplaceStr(html, "[PrintDate]", DateTime.Now.ToShortDateString());
                 html = h.ReplaceStr(html, "[PrintTime]", DateTime.Now.ToShortTimeString());
@@ -159,7 +159,7 @@ namespace dorralor.administrator
 
                 if (dr["txtorder"].ToString() != "0")
                 {
-                    html = h.ReplaceStr(html, "[txtorderName]", h.GetDataBase("select bm from agent where autoid=", "bm", Convert.ToInt32(dr["txtorder"].ToString())));
+                    html = h.ReplaceStr(html, "[txtorderName]", h.GetDataBase("(select autoid as id, bm from agent)", "bm", Convert.ToInt32(dr["txtorder"].ToString())));
                 }
                 else
                 {
@@ -195,7 +195,7 @@ namespace dorralor.administrator
                 }
 
 
-                string[] expvaluess = h.GetDataBase("select expvalues,expname,heads from agent2008 where autoid=", "expvalues|expname|heads", Convert.ToInt32(dr["authid"].ToString())).Split('|');
+                string[] expvaluess = h.GetDataBase("(select autoid as id, expvalues & '|' & expname & '|' & heads as expvalues_expname_heads from agent2008)", "expvalues_expname_heads", Convert.ToInt32(dr["authid"].ToString())).Split('|');
                 Response.Write("<table width=100% border=0><tr><td>" + expvaluess[0] + "</td><td>　</td></tr>");
                 Response.Write("<tr><td><div id=Panel1 align=center><span id=Labelcoholtitle>" + expvaluess[1] + "</span></div></td></tr>");
                 Response.Write("<tr><td><div align=center>");
@@ -233,17 +233,17 @@ namespace dorralor.administrator
             int i;
 
             s = @" 
-            SELECT  m.num,m.idx,a.authname,a.txttype,S.expvalues, s.expname,an.annotype,an.annoname,
-            m.smobile,m.stemobile,tm.sname,m.positiontype,u1.sname as utouch,u2.sname as utouch2,m.examvenue
-            FROM enter2007_master m
-            left join agent2008 a on a.autoid=m.authid
-            left join enter2007_settxttype s on s.idx=m.txttype_2007
-            left join enter2007_annotype an on an.idx=m.annotype_2007
-            left join agent2008 d on d.autoid=m.depid2
-            left join enter2007_ttype tm on tm.autoid=m.ttype2007 
-            left join accountuser u1 on u1.uid=m.ddzf_uid
+            SELECT  m.*,a.authname,a.txttype,S.expvalues, s.expname,an.annotype,an.annoname,
+            tm.sname,u1.sname as utouch,u2.sname as utouch2
+            FROM ((((((enter2007_master m
+            left join agent2008 a on a.autoid=m.authid)
+            left join enter2007_settxttype s on s.idx=m.txttype_2007)
+            left join enter2007_annotype an on an.idx=m.annotype_2007)
+            left join agent2008 d on d.autoid=m.depid2)
+            left join enter2007_ttype tm on tm.autoid=m.ttype2007) 
+            left join accountuser u1 on u1.uid=m.ddzf_uid)
             left join accountuser u2 on u2.uid=m.kdzf_uid
-            where positiontype=0 and batch=1 and uid='"+id.Replace("'", "''")+"'" + true;
+            where positiontype=0 and batch=1 and m.uid='"+id.Replace("'", "''")+"'";
 
             check.FillDataTable(s, "table");
             if (check.dt.Rows.Count < 1)
@@ -266,7 +266,7 @@ namespace dorralor.administrator
 
             foreach (DataRow dr in check.dt.Rows)
             {
-                string html = h.GetDataBase("SELECT layout from template Where ttypeid=12", "layout", Convert.ToInt32(dr["authname"].ToString()));
+                string html = h.GetDataBase("(SELECT * from template Where ttypeid=12)", "layout", Convert.ToInt32(dr["authname"].ToString()));
                 for (i = 1; i <= 30; i++)
                 {
                     html = h.ReplaceStr(html, "[" + "char" + i + "]", dr["char" + i].ToString());
@@ -274,8 +274,8 @@ namespace dorralor.administrator
                 html = h.ReplaceStr(html, "[txtbmdm]", dr["authname"].ToString());
                 html = h.ReplaceStr(html, "[annoname]", dr["annoname"].ToString());
                 html = h.ReplaceStr(html, "[txtname]", dr["txttype"].ToString());
-                html = h.ReplaceStr(html, "[num]", h.GetDataBase("select param3 from sysconfig where id=1", "param3", Convert.ToInt32(dr["num"].ToString())));//报考编码
-                html = h.ReplaceStr(html, "[idx]", h.GetDataBase("select param3 from sysconfig where id=2", "param3", Convert.ToInt32(dr["idx"].ToString())));
+                html = h.ReplaceStr(html, "[num]", h.GetDataBase("sysconfig", "param3", 1));//报考编码
+                html = h.ReplaceStr(html, "[idx]", h.GetDataBase("sysconfig", "param3", 2));
 
                 html = h.ReplaceStr(html, "[PrintDate]", DateTime.Now.ToShortDateString());
                 html = h.ReplaceStr(html, "[PrintTime]", DateTime.Now.ToShortTimeString());
@@ -304,7 +304,7 @@ namespace dorralor.administrator
 
                 if (dr["txtorder"].ToString() != "0")
                 {
-                    html = h.ReplaceStr(html, "[txtorderName]", h.GetDataBase("select bm from agent where autoid=", "bm", Convert.ToInt32(dr["txtorder"].ToString())));
+                    html = h.ReplaceStr(html, "[txtorderName]", h.GetDataBase("(select autoid as id, bm from agent)", "bm", Convert.ToInt32(dr["txtorder"].ToString())));
                 }
                 else
                 {
@@ -340,7 +340,7 @@ namespace dorralor.administrator
                 }
 
 
-                string[] expvaluess = h.GetDataBase("select expvalues,expname,heads from agent2008 where autoid=", "expvalues|expname|heads", Convert.ToInt32(dr["authid"].ToString())).Split('|');
+                string[] expvaluess = h.GetDataBase("(select autoid as id, expvalues & '|' & expname & '|' & heads as expvalues_expname_heads from agent2008)", "expvalues_expname_heads", Convert.ToInt32(dr["authid"].ToString())).Split('|');
                 Response.Write("<table width=100% border=0><tr><td>" + expvaluess[0] + "</td><td>　</td></tr>");
                 Response.Write("<tr><td><div id=Panel1 align=center><span id=Labelcoholtitle>" + expvaluess[1] + "</span></div></td></tr>");
                 Response.Write("<tr><td><div align=center>");
