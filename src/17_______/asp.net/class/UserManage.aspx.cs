@@ -102,7 +102,7 @@ namespace dorralor.administrator
             FormsIdentity id;
             id = (FormsIdentity)User.Identity;
             FormsAuthenticationTicket ticket = id.Ticket;
-            String name = id.Name;
+            String name = ticket.Name; //Mono 的 FormsIdentity 不是 ClaimsIdentity：id.Name 在 Mono 上使进程崩溃
             return name;
         }
 

@@ -314,7 +314,7 @@ namespace dorralor.administrator
 		System.Web.Security.FormsIdentity id;
 		id=(System.Web.Security.FormsIdentity)this.User.Identity;
 		System.Web.Security.FormsAuthenticationTicket ticket=id.Ticket;
-		string UserName=id.Name;
+		string UserName=ticket.Name; //Mono 的 FormsIdentity 不是 ClaimsIdentity：id.Name 在 Mono 上使进程崩溃
 		return UserName;
 	}
 

@@ -1,0 +1,11 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="dorralor.administrator.AdminPrintStuCard2" %>
+<html><head><title>打印报名表</title></head>
+<body>
+<form id="Form1" runat="server">
+<table id="TbFind" runat="server">
+<tr><td>排序：<asp:DropDownList ID="DdlPx" runat="server" /> 每页：<asp:DropDownList ID="DdlShowNo" runat="server" /></td></tr>
+</table>
+<asp:Literal ID="Literal1" runat="server" />
+<asp:TextBox ID="TextBox1" runat="server" TextMode="MultiLine" Columns="150" />
+</form>
+</body></html>
