@@ -160,5 +160,157 @@ namespace Tests
             b.Post(Row(page, "李四", "删除"));
             Assert.Equal(new[] { "王五" }, Names(list().Html));
         }
+
+        [Fact]
+        public void StuInfoShowsOneApplicantWithTheLabelsOfItsFieldSet()
+        {
+            var b = Login("t10info", "系统管理员");
+            Sql("INSERT INTO BM_FieldSet (FieldName, FieldName1, FieldName2, FieldName3, FieldName4, " + Cols("FieldName", 32).Substring(Cols("FieldName", 4).Length + 1) + ") VALUES ('表', '身份证号', '照片', '电话|1', '$NOSHOW$'"
+                + string.Concat(Enumerable.Repeat(", '$NOSHOW$'", 28)) + ")");
+            long set = (long)Sql("SELECT max(id) FROM BM_FieldSet");
+            Sql("INSERT INTO BM_MessionType (ISGD) VALUES ('GD')");
+            long type = (long)Sql("SELECT max(id) FROM BM_MessionType");
+            Sql("INSERT INTO BM_College (StuName, IDport, Field1, Field2, Pic, FieldShow, ISGD) VALUES ('赵六', '110101200001010011', '13900000009', '隐藏值', 'upload/zl.jpg', " + set + ", 'GD')");
+            long col = (long)Sql("SELECT max(id) FROM BM_College");
+            var html = b.Get("/administrator/StuInfo.aspx?messtypeid=" + type + "&colid=" + col).Html;
+            Assert.Contains("<span id=\"LabelName\">姓名</span>：赵六", html);
+            Assert.Contains("<span id=\"LabelIDport\">身份证号</span>：110101200001010011", html);
+            Assert.Contains("<img src=../../upload/zl.jpg", html);
+            Assert.Contains("<span id=\"Label1\">电话</span>：13900000009", html);
+            Assert.DoesNotContain("Div2", html);
+            Assert.DoesNotContain("隐藏值", html);
+        }
+
+        [Fact]
+        public void OutPutExcelShowsSearchesChoosesColumnsAndDownloads()
+        {
+            var b = Login("t10out", "admin");
+            Sql("INSERT INTO dorralor_form (col2, col3, col4, col5, col6, col7, col8, col10, " + Cols("col", 40).Substring(Cols("col", 10).Length + 1) + ") VALUES "
+                + "('姓名', '电话', '', '', '', '', '审核', '', '血型|1', '备用|2'" + string.Concat(Enumerable.Repeat(", '无|1'", 28)) + ")");
+            long form = (long)Sql("SELECT max(id) FROM dorralor_form");
+            Sql("INSERT INTO dorralor_list (beian, col1, col2, col9, col31, 冬训预约表1, 冬训预约表2) VALUES "
+                + "(" + form + ", '010', '陈一', '13700000001', '备注一', 'A型', 'x'), (" + form + ", '021', '陈二', '13700000002', '', 'B型', 'y'), (0, '', '别的表', '', '', '', '')");
+            string url = "/administrator/OutPutExcel.aspx?beian=" + form + "&lst=" + Uri.EscapeDataString("* from dorralor_list where beian=" + form) + "&xqsel=1&fsret=1&fsres=1&fsdat=1";
+            var page = b.Get(url);
+            Assert.Equal(HttpStatusCode.OK, page.Status);
+            Assert.Contains("<td>姓名</td><td>电话</td>", page.Html);
+            Assert.Contains("<td>血型</td>", page.Html);
+            Assert.DoesNotContain("<td>备用</td>", page.Html);
+            Assert.Contains("陈一", page.Html);
+            Assert.Contains("陈二", page.Html);
+            Assert.DoesNotContain("别的表", page.Html);
+            Assert.Contains("<option value=\"冬训预约表1\">血型</option>", page.Html);
+
+            page = b.Post("BtnGl", new Dictionary<string, string> { { "DdlFinfInfo", "冬训预约表1" }, { "tbFindInfo", "B" } });
+            Assert.Contains("陈二", page.Html);
+            Assert.DoesNotContain("陈一", page.Html);
+
+            // the column chooser hides 电话 (its box unticked), then the download is that grid as an .xls named by the form
+            page = b.Get(url);
+            var box = System.Text.RegularExpressions.Regex.Match(page.Html, "<input [^>]*checked=\"checked\"[^>]*/><label[^>]*>电话</label>");
+            Assert.True(box.Success);
+            page.Html = page.Html.Replace(box.Value, box.Value.Replace(" checked=\"checked\"", ""));
+            page = b.Post("Button4");
+            Assert.Contains("<td>姓名</td><td>区号</td><td>血型</td>", page.Html);
+            Assert.DoesNotContain("13700000001", page.Html);
+            page = b.Post("Button1");
+            Assert.Contains("陈一", page.Html);
+            Assert.DoesNotContain("13700000001", page.Html);
+            Assert.DoesNotContain("<form", page.Html);
+            b.Get(url);
+            Assert.EndsWith("/administrator/beiansel.aspx", b.Post("Button2").Url.AbsolutePath);
+        }
+
+        [Fact]
+        public void LaaffAddsTheAmountToTheRecordAndLogsIt()
+        {
+            Sql("INSERT INTO Dorralor (SN, StrIsPaidMoney, PayInfo) VALUES ('2026001', '100', '旧记录')");
+            long id = (long)Sql("SELECT max(id) FROM Dorralor");
+            Func<object> paid = () => Sql("SELECT StrIsPaidMoney || '|' || PayInfo FROM Dorralor WHERE id=" + id);
+
+            // the work is done before the alert of the new total, which stops at the expiry check in new Msg
+            var b = Login("t10jf", "缴费专员");
+            b.Get("/administrator/link/laaff.aspx?id=" + id + "&num=50");
+            var now = (string)paid();
+            Assert.StartsWith("150|缴费：50元，时间：", now);
+            Assert.EndsWith("，操作员：t10jf\r旧记录", now);
+            Assert.Equal(1L, Sql("SELECT count(*) FROM B_Baokao_Log WHERE LogType='缴费设置' AND LogUser='t10jf' AND LogCmd='增加缴费金额' AND LogTarget='报名号：2026001，记录ID：" + id + "，增加金额：50'"));
+
+            // refused: an amount missing, a role that may not pay
+            b.Get("/administrator/link/laaff.aspx?id=" + id);
+            Login("t10zs2", "招生管理员").Get("/administrator/link/laaff.aspx?id=" + id + "&num=50");
+            Assert.Equal(now, paid());
+            Login("t10sys3", "系统管理员").Get("/administrator/link/laaff.aspx?id=" + id + "&num=5");
+            Assert.StartsWith("155|", (string)paid());
+        }
+
+        // a workbook with one sheet (inline strings), stored uncompressed in a zip: ExcelDataReader reads it by its content
+        static byte[] Xlsx(string sheet, string[][] rows)
+        {
+            var cells = new StringBuilder();
+            for (int r = 0; r < rows.Length; r++)
+            {
+                cells.Append("<row r=\"" + (r + 1) + "\">");
+                for (int c = 0; c < rows[r].Length; c++)
+                    cells.Append("<c r=\"" + (char)('A' + c) + (r + 1) + "\" t=\"inlineStr\"><is><t>" + rows[r][c] + "</t></is></c>");
+                cells.Append("</row>");
+            }
+            const string ns = "http://schemas.openxmlformats.org/";
+            var parts = new Dictionary<string, string>
+            {
+                { "[Content_Types].xml", "<Types xmlns=\"" + ns + "package/2006/content-types\"><Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/><Default Extension=\"xml\" ContentType=\"application/xml\"/><Override PartName=\"/xl/workbook.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml\"/><Override PartName=\"/xl/worksheets/sheet1.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml\"/></Types>" },
+                { "_rels/.rels", "<Relationships xmlns=\"" + ns + "package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"" + ns + "officeDocument/2006/relationships/officeDocument\" Target=\"xl/workbook.xml\"/></Relationships>" },
+                { "xl/workbook.xml", "<workbook xmlns=\"" + ns + "spreadsheetml/2006/main\" xmlns:r=\"" + ns + "officeDocument/2006/relationships\"><sheets><sheet name=\"" + sheet + "\" sheetId=\"1\" r:id=\"rId1\"/></sheets></workbook>" },
+                { "xl/_rels/workbook.xml.rels", "<Relationships xmlns=\"" + ns + "package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"" + ns + "officeDocument/2006/relationships/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>" },
+                { "xl/worksheets/sheet1.xml", "<worksheet xmlns=\"" + ns + "spreadsheetml/2006/main\"><sheetData>" + cells + "</sheetData></worksheet>" },
+            };
+            var zip = new MemoryStream();
+            var central = new MemoryStream();
+            var w = new BinaryWriter(zip);
+            var cw = new BinaryWriter(central);
+            foreach (var p in parts)
+            {
+                byte[] name = Encoding.UTF8.GetBytes(p.Key), data = Encoding.UTF8.GetBytes(p.Value);
+                uint crc = 0xFFFFFFFF;
+                foreach (byte x in data) { crc ^= x; for (int k = 0; k < 8; k++) crc = (crc >> 1) ^ (0xEDB88320 & (uint)-(int)(crc & 1)); }
+                crc = ~crc;
+                int offset = (int)zip.Position;
+                w.Write(0x04034b50); w.Write((short)20); w.Write((short)0x800); w.Write((short)0); w.Write(0); w.Write(crc); w.Write(data.Length); w.Write(data.Length); w.Write((short)name.Length); w.Write((short)0);
+                w.Write(name); w.Write(data);
+                cw.Write(0x02014b50); cw.Write((short)20); cw.Write((short)20); cw.Write((short)0x800); cw.Write((short)0); cw.Write(0); cw.Write(crc); cw.Write(data.Length); cw.Write(data.Length);
+                cw.Write((short)name.Length); cw.Write((short)0); cw.Write((short)0); cw.Write((short)0); cw.Write((short)0); cw.Write(0); cw.Write(offset); cw.Write(name);
+            }
+            int start = (int)zip.Position;
+            w.Write(central.ToArray());
+            w.Write(0x06054b50); w.Write((short)0); w.Write((short)0); w.Write((short)parts.Count); w.Write((short)parts.Count); w.Write((int)central.Length); w.Write(start); w.Write((short)0);
+            return zip.ToArray();
+        }
+
+        public static string ViewWrongSheet()
+        {
+            var p = Behind.Page<dorralor.administrator.InPutExcel>();
+            Behind.Control<TextBox>(p, "FileExcelPath").Text = HttpContext.Current.Request.QueryString["path"];
+            Behind.Control<TextBox>(p, "TbSheetName").Text = "没有的表";
+            try { Behind.Call(p, "BtnView_Click"); return "shown"; }
+            catch (TargetInvocationException e) { return e.InnerException.StackTrace; }
+        }
+
+        [Fact]
+        public void InPutExcelShowsTheSheetOfAWorkbookOnTheServer()
+        {
+            string path = Path.Combine(site.Root, "App_Data", "t10.xlsx");
+            File.WriteAllBytes(path, Xlsx("学生", new[] { new[] { "姓名", "电话" }, new[] { "周七", "13600000007" }, new[] { "吴八", "13600000008" } }));
+            var b = Login("t10in", "系统管理员");
+            b.Get("/administrator/InPutExcel.aspx");
+            var page = b.Post("BtnView", new Dictionary<string, string> { { "FileExcelPath", path }, { "TbSheetName", "学生" } });
+            Assert.Contains("<td>姓名</td><td>电话</td>", page.Html);
+            Assert.Contains("<td>周七</td><td>13600000007</td>", page.Html);
+            Assert.Contains("<td>吴八</td><td>13600000008</td>", page.Html);
+
+            // a sheet that is not there goes to the message, which is behind the expiry check
+            var stack = Behind.Host(site.Root).Run("administrator/InPutExcel.aspx", "path=" + Uri.EscapeDataString(path), null, "t10in", "系统管理员", typeof(Issue10Tests), nameof(ViewWrongSheet));
+            Assert.Contains("dorralor.Msg..ctor", stack);
+            Assert.Contains("BtnView_Click", stack);
+        }
     }
 }
