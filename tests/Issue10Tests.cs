@@ -312,5 +312,103 @@ namespace Tests
             Assert.Contains("dorralor.Msg..ctor", stack);
             Assert.Contains("BtnView_Click", stack);
         }
+
+        // StuList with its markup's grid, behind the expiry check (Page_Load builds Msg first): list, search, date
+        // filter, confirm, delete (a confirmed one refused), batch delete, cancel all confirmations
+        public static string StuListJobs()
+        {
+            var p = (System.Web.UI.Page)BuildManager.CreateInstanceFromVirtualPath("~/administrator/StuList.aspx", typeof(System.Web.UI.Page));
+            typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(p, new object[] { HttpContext.Current });
+            p.GetType().GetMethod("FrameworkInitialize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(p, null);
+            Behind.Set(p, "msg", Behind.Msg(p));
+            var g = Behind.Control<DataGrid>(p, "DataGrid1");
+            Action bind = () => typeof(dorralor.administrator.StuList).GetMethod("BindStuList", BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(p, null);
+            Func<string> rows = () => "[" + string.Join(",", g.Items.Cast<DataGridItem>().Select(i => i.Cells[2].Text)) + "]";
+            Func<string, string, object[]> cmd = (sbh, name) => { var i = g.Items.Cast<DataGridItem>().First(x => x.Cells[2].Text == sbh); return new object[] { g, new DataGridCommandEventArgs(i, i, new CommandEventArgs(name, null)) }; };
+            bind();
+            if (HttpContext.Current.User.Identity.Name == "t10none") return Behind.Control<Label>(p, "lblError").Text;
+            Behind.Call(p, "GetXueKeSetup");
+            string r = Behind.Control<Label>(p, "LbXueKeName").Text + rows();
+            Behind.Control<TextBox>(p, "tbSearch").Text = "张";
+            Behind.Call(p, "btSearch_Click", null, EventArgs.Empty);
+            r += rows();
+            Behind.Control<DropDownList>(p, "DdlDaoQi").SelectedValue = "-3";
+            Behind.Call(p, "BtnFindDaoQi_ServerClick", null, EventArgs.Empty);
+            r += rows();
+            bind();
+            try { Behind.Call(p, "DataGrid1_ItemCommand", cmd("902", "CheckIsConfirmed")); } catch (TargetInvocationException) { r += "stop"; }
+            bind();
+            Behind.Call(p, "DeleteCommand", cmd("901", "Delete"));
+            Behind.Call(p, "DeleteCommand", cmd("903", "Delete"));
+            bind();
+            ((CheckBox)g.Items.Cast<DataGridItem>().First(x => x.Cells[2].Text == "902").FindControl("CheckBox1")).Checked = true;
+            Behind.Call(p, "btnDeleteSelect_Click", null, EventArgs.Empty);
+            Behind.Call(p, "Button2_Click", null, EventArgs.Empty);
+            return r;
+        }
+
+        [Fact]
+        public void StuListManagesTheStudentsOfOneSubject()
+        {
+            Sql("INSERT INTO xueke (Xkbh, XkName, powerType, strSqlStuTable, strSql) VALUES (41, '数学', 'p1,p2', 'student where XkName=''数学''', 'where XkName=''数学''');"
+                + "INSERT INTO sysSetup VALUES ('t10xk', 'p9'), ('t10xk', 'p2');"
+                + "INSERT INTO student (Sbh, Name, XkName, StuIsConfirmed, AddTime) VALUES (901, '张一', '数学', -1, datetime('now', 'localtime', '-1 day')),"
+                + "(902, '张二', '数学', 0, datetime('now', 'localtime', '-10 days')), (903, '李三', '数学', 0, datetime('now', 'localtime')), (904, '张四', '物理', -1, datetime('now', 'localtime'))");
+            var host = Behind.Host(site.Root);
+            var r = host.Run("administrator/StuList.aspx", "Xkbh=41", null, "t10xk", "招生管理员", typeof(Issue10Tests), nameof(StuListJobs));
+            Assert.StartsWith("数学[901,902,903][901,902][901,904]stop\n", r);
+            Assert.Contains("opener.document.getElementById('xk').innerHTML='数学'", r);
+            Assert.Contains("alert('该学生已经被您确认", r);
+            Assert.Equal("901:0|904:1", Sql("SELECT group_concat(Sbh || ':' || (StuIsConfirmed<>0), '|') FROM student WHERE Sbh>900"));
+            Assert.Equal(2L, Sql("SELECT count(*) FROM B_Baokao_Log WHERE LogUser='t10xk' AND LogCmd='删除学生'"));
+            Assert.StartsWith("权限不够!", host.Run("administrator/StuList.aspx", "Xkbh=41", null, "t10none", "招生管理员", typeof(Issue10Tests), nameof(StuListJobs)));
+        }
+
+        public static string PrintCards()
+        {
+            var q = HttpContext.Current.Request.QueryString;
+            if (q["Stuno"] != null || q["Kmid"] != null)
+            {
+                var p2 = Behind.Page<dorralor.administrator.AdminPrintStuCard2>();
+                if (q["Stuno"] != null) Behind.Call(p2, "Search", q["Stuno"]); else Behind.Call(p2, "Search2", q["Kmid"]);
+                return Behind.Control<TextBox>(p2, "TextBox1").Text;
+            }
+            var p = Behind.Page<dorralor.administrator.AdminPrintStuCard>();
+            if (q["sname"] != null) Behind.Call(p, "SearchPrint", q["sname"]); else Behind.Call(p, "PrintStuCard2", q["dadorralor"]);
+            return "";
+        }
+
+        [Fact]
+        public void PrintCardsFillTheTemplatesWithEachMatchedRecord()
+        {
+            Sql("INSERT INTO agent2008 (autoid, authname, txttype, expvalues, expname, heads) VALUES (31, '5', '笔试', '页头', '标题', '页脚');"
+                + "INSERT INTO template VALUES (5, 12, '姓名[char1] 考点[examvenue] 号[num]-[idx] [txtorderName] [tmname]');"
+                + "INSERT INTO sysconfig VALUES (1, 'BK'), (2, 'XH'); INSERT INTO agent VALUES (7, '代理甲'); INSERT INTO enter2007_ttype VALUES (2, '初试');"
+                + "INSERT INTO enter2007_master (num, uid, authid, ttype2007, smobile, positiontype, batch, examvenue, txtorder, char1) VALUES"
+                + " (2026001, 'u31', 31, 2, '2026-12-01 09:00:00', 0, 1, '一号楼', 7, '孙九'), (2026002, 'u32', 31, 2, '2026-12-01 09:00:00', 0, 1, '二号楼', 0, '钱十'),"
+                + " (3026003, 'u33', 31, 2, '2026-12-01 09:00:00', 0, 1, '三号楼', 0, '李十一');"
+                + "INSERT INTO SysBmb VALUES (3, '{jsxgzbstuname}{jsxgzbsex}{jsxgzbjslx}{jsxgzbzw}{jsxgzbks}', '头|副|尾'); INSERT INTO SysJslx VALUES (1, '教师'); INSERT INTO SysWork VALUES (1, '讲师');"
+                + "INSERT INTO Stu_message (Stuno, Kmid, chushua, baokaopici, stuName, Sex, jslx, ddakssj, ddajssj, zw, ks) VALUES"
+                + " (51, 8, -1, 3, '冯一', 1, 1, '2026-12-01 09:00:00', '2026-12-01 11:00:00', 1, '高级职称考试'), (52, 8, 0, 3, '冯二', 2, 1, '2026-12-01 09:00:00', '2026-12-01 11:00:00', NULL, ''),"
+                + " (53, 9, -1, 3, '冯三', 1, 1, '2026-12-01 09:00:00', '2026-12-01 11:00:00', NULL, '')");
+            var host = Behind.Host(site.Root);
+            Func<string, string> run = query => host.Run("administrator/AdminPrintStuCard.aspx", query, null, "t10card", "系统管理员", typeof(Issue10Tests), nameof(PrintCards));
+            var one = run("dadorralor=u31");
+            Assert.Contains("页头</td>", one);
+            Assert.Contains("姓名孙九 考点一号楼 号BK-XH 代理甲 初试", one);
+            Assert.Contains("标题", one);
+            Assert.DoesNotContain("钱十", one);
+            var all = run("sname=2026");
+            Assert.Contains("姓名孙九", all);
+            Assert.Contains("姓名钱十 考点二号楼 号BK-XH  初试", all);
+            Assert.DoesNotContain("李十一", all);
+
+            Assert.Equal("<div align=\"center\">头</div><div align=\"center\">副</div><table width=\"100%\"><tr><td>冯一男教师讲师（高级职称考试）</td></tr></table><div align=\"right\">尾</div></br>",
+                run("Stuno=51,52").Split('\n')[0]);
+            var exam = run("Kmid=8");
+            Assert.Contains("冯一男", exam);
+            Assert.Contains("冯二女教师</td>", exam);
+            Assert.DoesNotContain("冯三", exam);
+        }
     }
 }
