@@ -14,7 +14,7 @@ namespace dorralor.admin {
             string username = user.Name;
             FormsAuthentication.SignOut();
             Sys.WriteLog("管理员退出", username, "退出系统", "成功", true, DateTime.Now);
-            base.Response.Redirect("default.aspx");
+            base.Response.Redirect("../Default.aspx");
         }
 
         protected override void OnInit(EventArgs e) {

@@ -52,7 +52,7 @@ namespace dorralor.administrator
 
 		private void btnCancle_Click(object sender, System.EventArgs e)
 		{
-			Response.Redirect("admin_info_main.aspx");
+			Response.Redirect("../admin/admin.aspx");
 		}
 
 		private string getadminname()
@@ -80,7 +80,7 @@ namespace dorralor.administrator
 			if (tbPass.Text.Trim()!="")
 			{
 				string _pass=new MySecurity().MD5(tbPass.Text);
-				string sql="update admin set name='"+SqlText(_name)+"', pass='"+SqlText(_pass)+"',type='"+SqlText(_type)+"',email='"+SqlText(_email)+"',qq='"+SqlText(_qq)+"',realname='"+SqlText(_realname)+"',tel='"+SqlText(_tel)+"' where id="+id+"";
+				string sql="update admin set UserName='"+SqlText(_name)+"', [Password]='"+SqlText(_pass)+"',UserType='"+SqlText(_type)+"',email='"+SqlText(_email)+"',qq='"+SqlText(_qq)+"',realname='"+SqlText(_realname)+"',tel='"+SqlText(_tel)+"' where id="+id+"";
 				try
 				{
 					new DAL().ExecuteCmd(sql);
@@ -95,7 +95,7 @@ namespace dorralor.administrator
 			}
 			else 
 			{
-				string sql="update admin set name='"+SqlText(_name)+"',type='"+SqlText(_type)+"',email='"+SqlText(_email)+"',qq='"+SqlText(_qq)+"',realname='"+SqlText(_realname)+"',tel='"+SqlText(_tel)+"' where id="+id+"";
+				string sql="update admin set UserName='"+SqlText(_name)+"',UserType='"+SqlText(_type)+"',email='"+SqlText(_email)+"',qq='"+SqlText(_qq)+"',realname='"+SqlText(_realname)+"',tel='"+SqlText(_tel)+"' where id="+id+"";
 				try
 				{
 					new DAL().ExecuteCmd(sql);
@@ -127,7 +127,7 @@ namespace dorralor.administrator
 				}
 				else 
 				{
-					Response.Redirect("admin_info_main.aspx");
+					Response.Redirect("../admin/admin.aspx");
 				}
 			}
 			if (Sys.GetSysConfigCookie(this,"SysConfig").IndexOf("管理员编辑否")!=-1)
@@ -141,15 +141,15 @@ namespace dorralor.administrator
 		{
 			string sql="select * from admin where id="+id;
 			DataTable dt=new DAL().getDataTalbe(sql,"apake");
-			tbName.Text=dt.Rows[0]["name"].ToString();
+			tbName.Text=dt.Rows[0]["UserName"].ToString();
 			tbPass.Text="";
 			TbRealName.Text=dt.Rows[0]["realname"].ToString();
 			tbQQ.Text=dt.Rows[0]["qq"].ToString();
 			tbEmail.Text=dt.Rows[0]["email"].ToString();
 			tbTel.Text=dt.Rows[0]["tel"].ToString();
-			tbType.Items.FindByValue(dt.Rows[0]["type"].ToString()).Selected=true;
+			tbType.Items.FindByValue(dt.Rows[0]["UserType"].ToString()).Selected=true;
 
-			if (Sys.FindPower(this)!="被封杀中")
+			if (Sys.FindPower(this)!="系统管理员")
 			{
 				if (this.tbName.Text!=Sys.getAdminName(this))
 				{

@@ -20,12 +20,12 @@ namespace dorralor.administrator
 			Response.Write("<head>\r\n");
 			Response.Write("    <title>后台管理系统</title>\r\n");			
 			Response.Write("</head>\r\n");
-                   Response.Write("<frame name=\"menuFrame\" scrolling=\"no\" noresize target=\"_self\" src=\"xuexiaogl.aspx?class_no=" + Sys.GetSysConfigCookie(this,"class_no") + "&class_name=" + Sys.GetSysConfigCookie(this,"class_name") + "\">\r\n");
 
 			Response.Write("<frameset rows=\"87,*,22\" frameborder=\"no\" border=\"0\" framespacing=\"0\">\r\n");
 				Response.Write("<frame name=\"topFrame\" scrolling=\"NO\" noresize src=\"top.aspx\" >\r\n");
-				Response.Write("  <frameset rows=\"50,*\">\r\n");			
-                      Response.Write("<frame name=\"mainFrame\" noresize src=\"xuexiaogl.aspx\">\r\n");
+				Response.Write("  <frameset cols=\"180,*\">\r\n");			
+                   Response.Write("<frame name=\"menuFrame\" scrolling=\"no\" noresize target=\"_self\" src=\"common/Left.aspx\">\r\n");
+                      Response.Write("<frame name=\"mainFrame\" noresize src=\"main.aspx\">\r\n");
 				Response.Write("  </frameset>\r\n");
 				Response.Write("<frame name=\"bottomFrame\" scrolling=\"NO\" noresize src=\"bottom.aspx\">\r\n");
 			Response.Write("</frameset>\r\n");

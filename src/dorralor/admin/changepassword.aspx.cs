@@ -70,12 +70,12 @@ namespace dorralor.admin
             vUserName= id.Name;
             pass = new MySecurity().MD5(TBOriginalPass.Text);
 
-            sql = "select username from dm_xy where username = '" + vUserName.Replace("'", "''") + "' and password = '" + pass + "'";
+            sql = "select username from admin where username = '" + vUserName.Replace("'", "''") + "' and [Password] = '" + pass + "'";
             dt =thisDal.getDataTalbe(sql,"table");
             if (dt.Rows.Count >0)
             {
                 pass = new MySecurity().MD5(TBNew.Text);
-                sql = "update dm_xy set password = '" + pass + "' where username = '" + vUserName.Replace("'", "''") + "' ";
+                sql = "update admin set [Password] = '" + pass + "' where username = '" + vUserName.Replace("'", "''") + "' ";
 
                 try
                 {

@@ -93,7 +93,7 @@ namespace dorralor.admin
     /// </summary>
     private void BindDataGrid()
     {
-      string strCmd = "select id,UserName,UserType,@r,RealName,email,QQ,Tel,LoginCount,@LastTine from admin";
+      string strCmd = "select id,UserName,UserType,[Password],RealName,email,QQ,Tel,LoginCount,LastTime from admin";
       dal.dt = new System.Data.DataTable();
 
       dal.FillDataTable(strCmd, "admin");
@@ -253,7 +253,7 @@ namespace dorralor.admin
     private void DataGrid1_Edit(object sender, DataGridCommandEventArgs e)
     {
       this.ViewState["txtSourceUser"] = e.Item.Cells[3].Text.Trim();
-      Response.Redirect("modifyadmin.aspx?id=" + e.Item.Cells[0].Text.Trim());
+      Response.Redirect("../administrator/admin_info_edit.aspx?id=" + e.Item.Cells[0].Text.Trim());
 
 
     }
@@ -265,7 +265,7 @@ namespace dorralor.admin
       string strUserType = ((DropDownList)e.Item.Cells[3].Controls[1]).SelectedValue;
       string strUserNameSql = strUserName.Replace("'", "''");
 
-      string strCmd = "update admin set username='" + strUserNameSql + "',password='" + strPassword + "',userType='" + strUserType.Replace("'", "''") + "',enableFlag='Y' where id=" + int.Parse(e.Item.Cells[0].Text);
+      string strCmd = "update admin set username='" + strUserNameSql + "',[Password]='" + strPassword + "',userType='" + strUserType.Replace("'", "''") + "',enableFlag='Y' where id=" + int.Parse(e.Item.Cells[0].Text);
       try
       {
         string strCmdTest = "select userName from admin where UserName='" + strUserNameSql + "'";
@@ -310,7 +310,7 @@ namespace dorralor.admin
       string tbtel = tbTel.Text.Trim();
 
 
-      string strCmd = "insert into admin(UserName,Password,userType,email,qq,tel,RealName)values('" + tbname.Replace("'", "''") + "','" + tbpass + "'," + "'" + tbtype.Replace("'", "''") + "',";
+      string strCmd = "insert into admin(UserName,[Password],userType,email,qq,tel,RealName)values('" + tbname.Replace("'", "''") + "','" + tbpass + "'," + "'" + tbtype.Replace("'", "''") + "',";
       strCmd += "'" + tbemail.Replace("'", "''") + "','" + tbqq.Replace("'", "''") + "','" + tbtel.Replace("'", "''") + "'" + ",'" + TbrealName.Replace("'", "''") + "')";
       try
       {
