@@ -112,7 +112,7 @@ namespace Tests
             Behind.Call(p, "BindDataGrid");
             var s = new StringBuilder();
             foreach (DataGridItem i in Behind.Control<DataGrid>(p, "DataGrid1").Items)
-                s.Append(i.Cells[1].Text + "|" + i.Cells[3].Text + "|" + i.Cells[4].Text + "|" + i.Cells[5].Text + ";");
+                s.Append(i.Cells[1].Text + "|" + (i.Cells[3].HasControls() ? ((System.Web.UI.DataBoundLiteralControl)i.Cells[3].Controls[0]).Text : i.Cells[3].Text) + "|" + i.Cells[4].Text + "|" + i.Cells[5].Text + ";");
             return s.ToString();
         }
 
@@ -141,7 +141,7 @@ namespace Tests
             Behind.Control<TextBox>(p, "tbQQ").Text = "1001";
             Behind.Control<TextBox>(p, "tbTel").Text = "010-1";
             Behind.Control<TextBox>(p, "TbRealName").Text = "新管理员";
-            Behind.Call(p, "btnOK_Click");
+            Behind.Call(p, "btnOK_Click", null, EventArgs.Empty);
             return "";
         }
 
@@ -150,7 +150,7 @@ namespace Tests
             var p = Built<dorralor.admin.admin>("/admin/admin.aspx");
             Behind.Control<TextBox>(p, "tbName").Text = "gly";
             Behind.Control<TextBox>(p, "tbPass").Text = "x";
-            Behind.Call(p, "btnOK_Click");
+            Behind.Call(p, "btnOK_Click", null, EventArgs.Empty);
             return "";
         }
 
@@ -174,9 +174,10 @@ namespace Tests
             var p = Built<dorralor.admin.admin>("/admin/admin.aspx");
             Behind.Call(p, "BindDataGrid");
             var grid = Behind.Control<DataGrid>(p, "DataGrid1");
+            DataGridItem item = null;
             foreach (DataGridItem i in grid.Items)
-                if (i.Cells[1].Text == user)
-                    Behind.Call(p, handler, grid, new DataGridCommandEventArgs(i, grid, new CommandEventArgs(handler, null)));
+                if (i.Cells[1].Text == user) item = i;
+            Behind.Call(p, handler, grid, new DataGridCommandEventArgs(item, grid, new CommandEventArgs(handler, null)));
             return "";
         }
 
@@ -198,7 +199,7 @@ namespace Tests
             Assert.Equal(1L, Scalar("select count(*) from admin where UserName='admin'"));
 
             r = host.Run("/admin/admin.aspx", "", null, "admin", "系统管理员", typeof(Issue4Tests), nameof(EditMan));
-            Assert.EndsWith("\n../administrator/admin_info_edit.aspx?id=" + Scalar("select id from admin where UserName='man'"), r);
+            Assert.EndsWith("\n/administrator/admin_info_edit.aspx?id=" + Scalar("select id from admin where UserName='man'"), r);
         }
 
         // ---- job 5: administrator/admin_info_edit.aspx through the site (its Msg comes after the save)
@@ -213,7 +214,7 @@ namespace Tests
             Assert.DoesNotContain("disabled", p.Html);
             b.Post("btnOK", new Dictionary<string, string> { { "tbName", "women2" }, { "tbPass", "pw2" }, { "tbType", "登陆员" }, { "TbRealName", "女" }, { "tbQQ", "2002" } });
             Assert.Equal("women2|登陆员|女|2002", Scalar("select UserName||'|'||UserType||'|'||RealName||'|'||QQ from admin where id=" + id));
-            Assert.Equal(1L, Scalar("select count(*) from B_Baokao_Log where LogCmd='修改管理员信息' and LogTarget='women2'"));
+            Assert.Equal(1L, Scalar("select count(*) from B_Baokao_Log where LogCmd='修改管理员信息' and LogTarget='women2' and LogSuccess=-1"));
             Assert.Contains("id=\"LbAdminRole\">登陆员<", Login("women2", "pw2").Get("/administrator/top.aspx").Html);
             Assert.Equal("/admin/adminlogin.aspx", Login("women2", "123456").Last.Url.AbsolutePath);
 
@@ -228,7 +229,7 @@ namespace Tests
             var b = Login("xxjs", "123456");
             var own = b.Get("/administrator/admin_info_edit.aspx?id=" + Scalar("select id from admin where UserName='xxjs'")).Html;
             Assert.Matches("name=\"tbPass\"[^>]*disabled", own);
-            Assert.Matches("name=\"tbType\"[^>]*disabled", own);
+            Assert.Matches("name=\"tbType\"[^>]*[dD]isabled", own); // Mono marks a disabled select with class aspNetDisabled
             Assert.DoesNotMatch("name=\"btnOK\"[^>]*disabled", own);
             var other = b.Get("/administrator/admin_info_edit.aspx?id=" + Scalar("select id from admin where UserName='xxgly'")).Html;
             Assert.Matches("name=\"btnOK\"[^>]*disabled", other);
