@@ -297,7 +297,7 @@ namespace dorralor
             FormsIdentity id = (FormsIdentity)p.User.Identity;
             FormsAuthenticationTicket ticket = id.Ticket;
 
-            return id.Name;
+            return ticket.Name; //Mono 的 FormsIdentity 不是 ClaimsIdentity：id.Name 在 Mono 上使进程崩溃
         }
 
         //取得管理员权限
@@ -307,6 +307,12 @@ namespace dorralor
             FormsAuthenticationTicket ticket = id.Ticket;
 
             return ticket.UserData;
+        }
+
+        //取得客户端IP地址
+        public static string m_IP
+        {
+            get { return HttpContext.Current.Request.UserHostAddress; }
         }
 
         public static void delDirtoryFiles(System.Web.UI.Page p, string Folder)
