@@ -53,27 +53,26 @@ namespace dorralor.admin {
             string str = "";
             string str2 = "";
             string str3 = "";
-            if (this.DdlClass.SelectedValue != "0") {
-                str = "select Email from zt_Student where clsID=" + SqlNumber(this.DdlClass.SelectedValue);
-                if (this.DdlUserType.SelectedValue != "1") {
-                    str = str + " and type=" + SqlNumber(this.DdlUserType.SelectedValue);
+            str = "select Email from zt_Student where 1=1";
+            if (this.DdlClass.SelectedValue != "0") str = str + " and clsID=" + SqlNumber(this.DdlClass.SelectedValue);
+            if (this.DdlUserType.SelectedValue != "1") {
+                str = str + " and type=" + SqlNumber(this.DdlUserType.SelectedValue);
+            }
+            if (Sys.FindPower(this) == "subadmin") {
+                string str4 = "select clsid from zt_Class where admin_id in (select Admin_id from Baokao_Admin where Admin_Name='" + Sys.getAdminName(this).Replace("'", "''") + "') and isDelete=0 and finish=0 and clstype<>1";
+                DAL dal = new DAL();
+                dal.FillDataTable(str4, "str4");
+                if (dal.dt.Rows.Count > 0) {
+                    str = str + " and clsid=" + dal.dt.Rows[0][0].ToString();
                 }
-                if (Sys.FindPower(this) == "subadmin") {
-                    string str4 = "select clsid from zt_Class where admin_id =" + Sys.getAdminName(this) + " and isDelete=0 and finish=0 and clstype<>1";
-                    DAL dal = new DAL();
-                    dal.FillDataTable(str4, "str4");
-                    if (dal.dt.Rows.Count > 0) {
-                        str = str + " and clsid=" + dal.dt.Rows[0][0].ToString();
-                    }
-                }
-                DAL dal2 = new DAL();
-                dal2.FillDataTable(str, "s");
-                int count = dal2.dt.Rows.Count;
-                for (int i = 0; i < count; i++) {
-                    string data = dal2.dt.Rows[i][0].ToString();
-                    if ((data.IndexOf("@") != -1) && (data.IndexOf(".") != -1)) {
-                        str3 = str3 + data + ";";
-                    }
+            }
+            DAL dal2 = new DAL();
+            dal2.FillDataTable(str, "s");
+            int count = dal2.dt.Rows.Count;
+            for (int i = 0; i < count; i++) {
+                string data = dal2.dt.Rows[i][0].ToString();
+                if ((data.IndexOf("@") != -1) && (data.IndexOf(".") != -1)) {
+                    str3 = str3 + data + ";";
                 }
             }
             if (this.DdlAdmin.SelectedValue != "0") {
@@ -103,16 +102,16 @@ namespace dorralor.admin {
             string data = this.txtTo.Text.Trim().Replace(";;", ";");
             if ((data.IndexOf("@") != -1) && (data.IndexOf(".") != -1)) {
                 if (this.txtTo.Text.Trim().IndexOf(";") == -1) {
-                    this.send(data);
-                    new Msg(this).Show("邮件成功！</br>发往：" + data);
+                    if (this.send(data))
+                        new Msg(this).Show("邮件成功！</br>发往：" + data);
                 } else {
                     string[] strArray = data.Split(new char[] { ';' });
                     int length = strArray.Length;
                     int sent = 0;
                     for (int i = 0; i < length; i++) {
                         if ((strArray[i].IndexOf("@") != -1) && (strArray[i].IndexOf(".") != -1)) {
-                            this.send(strArray[i]);
-                            sent++;
+                            if (this.send(strArray[i]))
+                                sent++;
                         }
                     }
                     new Msg(this).Show("邮件成功！</br>第一个地址为：" + strArray[0] + "</br>一共发送" + sent.ToString() + "个地址，</br>详细列表请看记录");
@@ -186,7 +185,7 @@ namespace dorralor.admin {
             this.Load += new EventHandler(this.Page_Load);
         }
 
-        private void send(string to) {
+        private bool send(string to) {
             string str = "";
             Message message = new Message();
             message.FreeVersionMessageHtml = @"<br><br><br>
@@ -214,6 +213,7 @@ namespace dorralor.admin {
             message.BodyText = this.txtBody.Text;
             if ((this.File1.PostedFile != null) && (this.File1.PostedFile.FileName != "")) {
                 string fileName = Path.GetFileName(this.File1.PostedFile.FileName);
+                this.File1.PostedFile.InputStream.Position = 0; //每个地址都带上整个附件
                 message.Attachments.Add(this.File1.PostedFile.InputStream, fileName);
             }
             try {
@@ -228,6 +228,7 @@ namespace dorralor.admin {
                             short num = 0x19;
                             string str7 = "";
                             string str8 = "";
+                            string str9 = "";
                             string[] strArray = key.Split(new char[] { ';' });
                             for (int i = 0; i < strArray.Length; i++) {
                                 if ((strArray[i].IndexOf("Server") != -1) && (strArray[i].IndexOf("ServerPort") == -1) && (strArray[i].IndexOf("=") != -1)) {
@@ -243,16 +244,21 @@ namespace dorralor.admin {
                                 if ((strArray[i].IndexOf("UserName") != -1) && (strArray[i].IndexOf("=") != -1)) {
                                     str8 = strArray[i].Split(new char[] { '=' })[1];
                                 }
+                                if ((strArray[i].IndexOf("Password") != -1) && (strArray[i].IndexOf("=") != -1)) {
+                                    str9 = strArray[i].Split(new char[] { '=' })[1];
+                                }
                             }
-                            str = SendEmail.SendMessage(message, str6, str7, str8, num);
+                            str = SendEmail.SendMessage(message, str6, str8, str9, num);
+                            if (str != "邮件发送成功！") throw new ApplicationException("");
                         }
                     }
                 }
             } catch (ApplicationException exception) {
                 Msg msg = new Msg(this);
                 msg.Show("发送失败啦！</br>错误明细：" + str + exception.Message, base.Request.UrlReferrer.AbsolutePath);
-                return;
+                return false;
             }
+            return true;
         }
 
         private Sys sys;

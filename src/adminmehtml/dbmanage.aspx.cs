@@ -73,9 +73,9 @@ namespace dorralor.admin
             if (e.Item.ItemType == ListItemType.Item || e.Item.ItemType == ListItemType.AlternatingItem)
             {
                 LinkButton delbtn = (LinkButton)e.Item.Cells[2].Controls[0];
-                delbtn.Attributes.Add("Onclick", "return confirm('确定删除本备份文件 " + e.Item.Cells[1].Text + " ？')");//对删除事件进行事先确认  
+                delbtn.Attributes.Add("Onclick", "return confirm('确定删除本备份文件 " + e.Item.Cells[0].Text + " ？')");//对删除事件进行事先确认  
                 LinkButton reBackbtn = (LinkButton)e.Item.Cells[3].Controls[0];
-                reBackbtn.Attributes.Add("Onclick", "return confirm('确定恢复本数据备份文件 " + e.Item.Cells[1].Text + " ？')");//对恢复事件进行事先确认 
+                reBackbtn.Attributes.Add("Onclick", "return confirm('确定恢复本数据备份文件 " + e.Item.Cells[0].Text + " ？')");//对恢复事件进行事先确认 
             }
         }
         #endregion
@@ -201,7 +201,7 @@ namespace dorralor.admin
              System.Web.Security.FormsIdentity id =
                 (System.Web.Security.FormsIdentity)User.Identity;
              System.Web.Security.FormsAuthenticationTicket ticket = id.Ticket;
-             return id.Name;
+             return ticket.Name; //Mono 的 FormsIdentity 不是 ClaimsIdentity：id.Name 在 Mono 上使进程崩溃
         }
 
         /// <summary>
@@ -212,7 +212,7 @@ namespace dorralor.admin
             if (e.CommandName == "backup")  //恢复备份
             {
 
-                string oldpath = Server.MapPath("/DBAccess/AccessBackup") + e.Item.Cells[0].Text + ".mdb";
+                string oldpath = Server.MapPath("/DBAccess/AccessBackup") + "/" + e.Item.Cells[0].Text + ".mdb";
                 System.IO.FileInfo f = new System.IO.FileInfo(oldpath);
 
                 try
@@ -234,7 +234,7 @@ namespace dorralor.admin
             else if (e.CommandName == "delete")  //删除备份
             {
 
-                string delpath = Server.MapPath("/DBAccess/AccessBackup") + e.Item.Cells[0].Text + ".mdb";
+                string delpath = Server.MapPath("/DBAccess/AccessBackup") + "/" + e.Item.Cells[0].Text + ".mdb";
                 delpath = delpath.Replace(@"\\", "");
                 if (e.Item.Cells[0].Text.ToLower().IndexOf("access") != -1)
                 {
@@ -265,7 +265,7 @@ namespace dorralor.admin
                     MessageBox.Show("免费版不能远程下载数据库备份到本地");
                     return;
                 }
-                string fileName = Server.MapPath("/DBAccess/AccessBackup") + e.Item.Cells[0].Text + ".mdb";
+                string fileName = Server.MapPath("/DBAccess/AccessBackup") + "/" + e.Item.Cells[0].Text + ".mdb";
                 fileName = fileName.Replace(@"\\", "");
                 if (e.Item.Cells[0].Text.ToLower().IndexOf("access") != -1)
                 {
@@ -275,24 +275,24 @@ namespace dorralor.admin
                 System.IO.FileInfo DownloadFile = new System.IO.FileInfo(fileName);
                 try
                 {
-                    DownloadFile.CopyTo(Server.MapPath("/temp") + e.Item.Cells[0].Text + ".bak", true);
+                    DownloadFile.CopyTo(Server.MapPath("/temp") + "/" + e.Item.Cells[0].Text + ".bak", true);
                     Response.Clear();
                     Response.Buffer = true;
                     Response.Charset = "gb2312";
                     Response.ContentType = "application/ms-word";
                     Response.AddHeader("Content-Disposition", "attachment; filename=" + System.Web.HttpUtility.UrlEncode(e.Item.Cells[0].Text + ".bak", System.Text.Encoding.GetEncoding("gb2312")));
                     Response.ContentEncoding = System.Text.Encoding.GetEncoding("UTF-8");
-                    Response.WriteFile(Server.MapPath("/temp") + e.Item.Cells[0].Text + ".bak");
-                    Response.End();
+                    Response.WriteFile(Server.MapPath("/temp") + "/" + e.Item.Cells[0].Text + ".bak", true);
 
 
-                    System.IO.File.Delete(Server.MapPath("/temp") + e.Item.Cells[0].Text + ".bak");
+                    System.IO.File.Delete(Server.MapPath("/temp") + "/" + e.Item.Cells[0].Text + ".bak");
                 }
                 catch
                 {
                     Msg MessageBox =new Msg(this);
                     MessageBox.Show("文件不存在");
                 }
+                Response.End();
             }
         }
         /// <summary>
@@ -317,7 +317,7 @@ namespace dorralor.admin
             try
             {  //设置要备份的数据库路径和备份后的路径
                 string oldPath = Request.PhysicalApplicationPath + System.Configuration.ConfigurationSettings.AppSettings["DBtab"];
-                System.IO.File.Copy(oldPath, Server.MapPath("/temp") + TextBox1.Text + ".mdb", true);
+                System.IO.File.Copy(oldPath, Server.MapPath("/temp") + "/" + TextBox1.Text + ".mdb", true);
                 /////////////////////////操作记录开始///////////////////////////////
                 Sys.WriteLog("数据库备份", GetUsername(), "本地下载备份", "备份到本地文件名: " + TextBox1.Text.Trim(), true, System.DateTime.Now);
                 /////////////////////////操作记录结束////////////////////////////////
@@ -328,8 +328,7 @@ namespace dorralor.admin
                 Response.ContentType = "application/ms-word";
                 Response.AddHeader("Content-Disposition", "attachment; filename=" + System.Web.HttpUtility.UrlEncode(TextBox1.Text + ".mdb", System.Text.Encoding.GetEncoding("gb2312")));
                 Response.ContentEncoding = System.Text.Encoding.GetEncoding("UTF-8");
-                Response.WriteFile(Server.MapPath("/temp") + TextBox1.Text + ".mdb");
-                Response.End();
+                Response.WriteFile(Server.MapPath("/temp") + "/" + TextBox1.Text + ".mdb", true);
             }
             catch (System.Exception ex)
             {
@@ -337,7 +336,8 @@ namespace dorralor.admin
                 TextBox1.Text = "";
                 MessageBox.Show("数据库恢复失败！" + ex.Message);
             }
-            Sys.delDirtoryFiles(this, "temp"); //删除temp 文件夹下的文件
+            Sys.delDirtoryFiles(this, "/temp"); //删除temp 文件夹下的文件
+            Response.End();
         }
           /// <summary>
         /// 通过浏览器上传数据库文件
@@ -369,7 +369,7 @@ namespace dorralor.admin
                 file.SaveAs(Server.MapPath("/temp") + "/backup" + backupfilename + ".mdb"); //保存上传的数据库到/temp/backup2011816492760文件中
                 System.IO.File.Copy(Server.MapPath("/temp") + "/backup" + backupfilename + ".mdb", newpath, true); //恢复上传的备份数据库newpath 为当前数据库
 
-                Sys.delDirtoryFiles(this, "temp"); //删除temp 文件夹下的文件
+                Sys.delDirtoryFiles(this, "/temp"); //删除temp 文件夹下的文件
                 Msg MessageBox =new Msg(this);
                 MessageBox.Show("数据库恢复成功！");
                 
@@ -380,7 +380,7 @@ namespace dorralor.admin
                 Msg MessageBox =new Msg(this);
                 MessageBox.Show("只能上传mdb 类型数据库 ！");
             }
-            Sys.delDirtoryFiles(this, "temp"); //删除temp 文件夹下的文件
+            Sys.delDirtoryFiles(this, "/temp"); //删除temp 文件夹下的文件
         }
 
         #endregion

@@ -135,7 +135,7 @@ namespace dorralor.administrator
             System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(Server.MapPath("../js/"));  //而文件则为“DirectoryInfo”的文件信息类“FileInfo”包含
             FileInfo[] alllistfile;
             //GetFiles将返回文件的文件名和扩展名。返回文件类型只有一个参数：searchPattern （字符串类型）。如果要获得正确的结果－你set searchPattern等于一个特定的文件扩展名(如"*.exe")。searchPattern" == "*"则找到该路径下的所有文件
-            alllistfile = di.GetFiles("*.htm");
+            alllistfile = new FileInfo[] { new FileInfo(Server.MapPath("../js/QQ" + TbTitle.Text.Trim() + ".htm")) };
             //在DirectoryInfo filepath路径下，检索*.htm的文件
             foreach (FileInfo file in alllistfile)
             {
@@ -154,7 +154,7 @@ namespace dorralor.administrator
                     }
                     else//如果不存在
                     {
-                        file.Create();
+                        file.Create().Close();
                         StreamWriter wfile2 = file.CreateText();
                         wfile2.WriteLine(htmlPreview);
                         wfile2.Close();
@@ -172,7 +172,7 @@ namespace dorralor.administrator
             System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(Server.MapPath("../js/")); //FileInfo文件类
             FileInfo[] fil;
             //GetFiles将返回文件的文件名和扩展名。返回文件类型只有一个参数：searchPattern （字符串类型）。如果要获得正确的结果－你set searchPattern等于一个特定的文件扩展名(如"*.exe")。searchPattern" == "*"则找到该路径下的所有文件
-            fil = di.GetFiles("*.htm");
+            fil = new FileInfo[] { new FileInfo(Server.MapPath("../js/QQ" + TbTitle.Text.Trim() + ".htm")) };
             //在DirectoryInfo filepath路径下，检索*.htm的文件
             foreach (FileInfo file in fil)
             {
@@ -191,7 +191,7 @@ namespace dorralor.administrator
             System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(Server.MapPath("../js/"));  //FileInfo文件类
             FileInfo[] fil;
             //GetFiles将返回文件的文件名和扩展名。返回文件类型只有一个参数：searchPattern （字符串类型）。如果要获得正确的结果－你set searchPattern等于一个特定的文件扩展名(如"*.exe")。searchPattern" == "*"则找到该路径下的所有文件
-            fil = di.GetFiles("*.htm");
+            fil = new FileInfo[] { new FileInfo(Server.MapPath("../js/QQ" + TbTitle.Text.Trim() + ".htm")) };
             //在DirectoryInfo filepath路径下，检索*.htm的文件
             foreach (FileInfo file in fil)
             {
@@ -211,7 +211,7 @@ namespace dorralor.administrator
                     }
                     else//如果不存在
                     {
-                        file.Create();
+                        file.Create().Close();
                         StreamWriter wfile2 = file.CreateText();
                         wfile2.WriteLine(js);
                         wfile2.Close();

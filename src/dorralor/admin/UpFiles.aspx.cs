@@ -161,7 +161,7 @@ namespace dorralor.administrator
         {
             MethodDefine1.Null();
             long profileToken = Profile.OnEntry(0x127);
-            DirectoryInfo info = new DirectoryInfo(base.Server.MapPath("./data/" + this.DdlPath.SelectedValue + "/"));
+            DirectoryInfo info = new DirectoryInfo(base.Server.MapPath("./data/UpDir/" + this.DdlPath.SelectedValue + "/"));
             FileInfo[] infoArray = info.GetFiles(e.Item.Cells[1].Text);
             new FileInfo(base.Server.MapPath("data/" + this.DdlPath.SelectedValue + ""));
             foreach (FileInfo info2 in infoArray)
@@ -197,7 +197,7 @@ namespace dorralor.administrator
                 e.Item.Cells[e.Item.Cells.Count - 1].Attributes.Add("onclick", "if (confirm('真删除\"" + e.Item.Cells[0].Text + "\"?')){return true;}return false;");
                 if (e.Item.Cells[2].Text.Length > 40)
                 {
-                    e.Item.Cells[2].Text = e.Item.Cells[1].Text.Substring(0, 0x21) + @"\.\.\." + e.Item.Cells[3].Text;
+                    e.Item.Cells[2].Text = e.Item.Cells[2].Text.Substring(0, 0x21) + "..." + e.Item.Cells[3].Text;
                 }
             }
             if (new Sys().GetInfo("IsHaveDownForm").IndexOf("no") != -1)
@@ -255,7 +255,7 @@ namespace dorralor.administrator
             long profileToken = Profile.OnEntry(0x11e);
             WebbUpload upload = new WebbUpload();
             upload.RegisterProgressBar(this.BtnUpLoad);
-            upload.SetTempPath(base.Server.MapPath("data/UpDir/") + @"watchUpLoadList\");
+            upload.SetTempPath(base.Server.MapPath("data/UpDir/") + "/watchUpLoadList/");
             if (!base.IsPostBack)
             {
                 this.dgBind();
@@ -274,7 +274,7 @@ namespace dorralor.administrator
         {
             MethodDefine1.Null();
             long profileToken = Profile.OnEntry(0x122);
-            string text1 = base.Server.MapPath("./data/UpDir/") + @"\" + this.DdlPath.SelectedValue.ToString() + @"\";
+            string text1 = base.Server.MapPath("./data/UpDir/") + "/" + this.DdlPath.SelectedValue.ToString() + "/";
             Profile.OnExit(profileToken);
             return text1;
         }

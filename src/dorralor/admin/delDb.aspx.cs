@@ -77,7 +77,7 @@ namespace dorralor.administrator
 		{
 			System.Web.Security.FormsIdentity id = (System.Web.Security.FormsIdentity)User.Identity;
 			System.Web.Security.FormsAuthenticationTicket ticket = id.Ticket;
-			string _u_name = id.Name;
+			string _u_name = ticket.Name; //Mono 的 FormsIdentity 不是 ClaimsIdentity：id.Name 在 Mono 上使进程崩溃
 			return _u_name;
 		}
     
@@ -88,15 +88,15 @@ namespace dorralor.administrator
 			{
 				myDB.ExecuteCmd(cmdStr);
 
-                Sys.WriteLog("System", this.getAdminName(), "delete", "ЧхПеБЈУћаХЯЂБэ", true, DateTime.Now);
+                Sys.WriteLog("System", this.getAdminName(), "delete", "清空报名信息表", true, DateTime.Now);
 
-                cms.Show("ЛиЪевбГЩЙІ");
+                cms.Show("回收已成功");
 			}
 			catch(Exception Err)
 			{
-                Sys.WriteLog("System", this.getAdminName(), "delete", "ЧхПеБЈУћаХЯЂБэ", false, DateTime.Now);
+                Sys.WriteLog("System", this.getAdminName(), "delete", "清空报名信息表", false, DateTime.Now);
 
-                cms.Show("ЛиЪеЪЇАм" + Err.Message);
+                cms.Show("回收失败" + Err.Message);
 			}
 		}
 
@@ -109,13 +109,13 @@ namespace dorralor.administrator
 
                 Sys.WriteLog("System", this.getAdminName(), "delete", "ЧхПеТмЩњМђеТБэ", true, DateTime.Now);
 
-                cms.Show("ЛиЪевбГЩЙІ");
+                cms.Show("回收已成功");
             }
             catch (Exception Err)
             {
                 Sys.WriteLog("System", this.getAdminName(), "delete", "ЧхПеТмЩњМђеТБэ", false, DateTime.Now);
 
-                cms.Show("ЛиЪеЪЇАм" + Err.Message);
+                cms.Show("回收失败" + Err.Message);
             }
         }
 
@@ -128,13 +128,13 @@ namespace dorralor.administrator
 
                 Sys.WriteLog("System", this.getAdminName(), "delete", "ЧхПеЯЕаЃЗжРрБэ", true, DateTime.Now);
 
-                cms.Show("ЛиЪевбГЩЙІ");
+                cms.Show("回收已成功");
             }
             catch (Exception Err)
             {
                 Sys.WriteLog("System", this.getAdminName(), "delete", "ЧхПеЯЕаЃЗжРрБэ", false, DateTime.Now);
 
-                cms.Show("ЛиЪеЪЇАм" + Err.Message);
+                cms.Show("回收失败" + Err.Message);
             }
         }
 
@@ -147,13 +147,13 @@ namespace dorralor.administrator
 
                 Sys.WriteLog("System", this.getAdminName(), "delete", "ЧхПеЯЕаЃЛљБОаХЯЂБэ", true, DateTime.Now);
 
-                cms.Show("ЛиЪевбГЩЙІ");
+                cms.Show("回收已成功");
             }
             catch (Exception Err)
             {
                 Sys.WriteLog("System", this.getAdminName(), "delete", "ЧхПеЯЕаЃЛљБОаХЯЂБэ", false, DateTime.Now);
 
-                cms.Show("ЛиЪеЪЇАм" + Err.Message);
+                cms.Show("回收失败" + Err.Message);
             }
         }
 

@@ -73,8 +73,8 @@ namespace dorralor.administrator
 		{
 			string tm1=SqlDateText(TbStartTime.Text);
 			string tm2=SqlDateText(TbEndTime.Text);
-			string sql="select logid,username,operation,level,ip,userrole,[datetime],target from Log where [datetime]> convert(datetime,'"+tm1+"') and [datetime]<convert(datetime,'"+tm2+"')";
-			string order=" order by [datetime] desc,loglevel desc"; 
+			string sql="select LogType,LogUser,LogCmd,LogTarget,LogSuccess,LogTime,LogType as userrole from B_Baokao_Log where LogTime> #"+tm1+"# and LogTime<#"+tm2+"#";
+			string order=" order by LogTime desc"; 
 			string sort=DdlSort.SelectedValue;
 			sql=sql+order;
 
@@ -99,7 +99,7 @@ namespace dorralor.administrator
 			string s=(text==null)?"":text.Trim();
 			if(s.Length==0)
 				return "";
-			return DateTime.Parse(s).ToString("yyyyMMdd HH:mm:ss",System.Globalization.CultureInfo.InvariantCulture);
+			return DateTime.Parse(s).ToString("yyyy-MM-dd HH:mm:ss",System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		private void DataGrid1_ItemDataBound(object sender, DataGridItemEventArgs e)
@@ -115,7 +115,7 @@ namespace dorralor.administrator
 				e.Item.Cells[5].Text=e.Item.Cells[5].Text.Substring(0,20)+".....";
 			}
 
-			if(e.Item.Cells[6].Text=="user")
+			if(e.Item.Cells[6].Text=="True")
 				e.Item.Cells[6].Text="成功";
 			else
 			{
@@ -146,7 +146,7 @@ namespace dorralor.administrator
 		{
 			FormsIdentity id=(FormsIdentity)User.Identity;
 			System.Web.Security.FormsAuthenticationTicket tk=id.Ticket;
-			string UserName = id.Name;
+			string UserName = tk.Name; //Mono 的 FormsIdentity 不是 ClaimsIdentity：id.Name 在 Mono 上使进程崩溃
 			return UserName;
 		}
 
@@ -161,8 +161,8 @@ namespace dorralor.administrator
 					CheckBox checkbox = (CheckBox)di.FindControl( "DelCheck" );
 					if( checkbox.Checked)
 					{
-      					int a=int.Parse(di.Cells[1].Text);
-						string sql="delete from Log where logid="+a;
+      					string a=SqlDateText(di.Cells[1].Text);
+						string sql="delete from B_Baokao_Log where LogTime=#"+a+"#";
 						new DAL().ExecuteCmd(sql);
 						delids+=a+";";
 					}
@@ -180,7 +180,7 @@ namespace dorralor.administrator
 
 		private void DataGrid1_Delete(object source,DataGridCommandEventArgs e) 
 		{
-			string sql="delete from Log where logid=" + int.Parse(e.Item.Cells[1].Text);
+			string sql="delete from B_Baokao_Log where LogTime=#" + SqlDateText(e.Item.Cells[1].Text)+"#";
 
 			Sys.WriteLog("删除管理日志",UserName(),"Sys","删除日志记录ID为：" + e.Item.Cells[1].Text,true,DateTime.Now);
 			new DAL().ExecuteCmd(sql);
@@ -190,7 +190,7 @@ namespace dorralor.administrator
 
         private void BtnDelAll_Click(object sender, System.EventArgs e)
 		{
-			string sql="delete from Log where datetime < convert(datetime,'"+DateTime.Now.AddDays(-6).ToShortDateString()+"',101)";
+			string sql="delete from B_Baokao_Log where LogTime < #"+DateTime.Now.AddDays(-6).ToShortDateString()+"#";
 			new DAL().ExecuteCmd(sql);
 
 			Sys.WriteLog("删除管理日志",UserName(),"Sys","删除一周之前的管理日志：",true,DateTime.Now);
