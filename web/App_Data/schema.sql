@@ -43,3 +43,17 @@ INSERT INTO dicitm VALUES ('0', '17', '', '', '', '', '', '', '', '', '');
 CREATE TABLE B_Baokao_Log (
   LogType TEXT, LogUser TEXT, LogCmd TEXT, LogTarget TEXT, LogSuccess YESNO, LogTime DATETIME
 );
+
+-- issue 11: admin/MailtoStudent.aspx, admin/dbmanage.aspx, administrator/delDb.aspx, DbEdit.aspx, SqlCmd.aspx,
+-- Logmanage.aspx (B_Baokao_Log above), UpFiles.aspx, CleartempFiles.aspx, QQ.aspx (files only).
+-- MailtoStudent: classes (schoolnum = the settings' schoolnum), their students (type = DdlUserType's numbers,
+-- 1 = all), the administrators' addresses, and the class admins Sys.CheckIsClassAdmin looks up.
+CREATE TABLE IF NOT EXISTS zt_Class (clsid INTEGER PRIMARY KEY AUTOINCREMENT, clsname TEXT, schoolnum INTEGER, admin_id INTEGER, isDelete INTEGER, finish INTEGER, clstype INTEGER);
+CREATE TABLE IF NOT EXISTS zt_Student (id INTEGER PRIMARY KEY AUTOINCREMENT, clsID INTEGER, Email TEXT, type INTEGER);
+CREATE TABLE IF NOT EXISTS zt_administrator (admin_id INTEGER PRIMARY KEY AUTOINCREMENT, Email TEXT);
+CREATE TABLE IF NOT EXISTS Baokao_Admin (Admin_id INTEGER PRIMARY KEY AUTOINCREMENT, Admin_Name TEXT);
+-- delDb empties these: registration data, enrolment guides, school categories, school info.
+CREATE TABLE IF NOT EXISTS dorralordb (id INTEGER PRIMARY KEY AUTOINCREMENT);
+CREATE TABLE IF NOT EXISTS title (id INTEGER PRIMARY KEY AUTOINCREMENT);
+CREATE TABLE IF NOT EXISTS xuexiao_class (id INTEGER PRIMARY KEY AUTOINCREMENT);
+CREATE TABLE IF NOT EXISTS xuexiao (id INTEGER PRIMARY KEY AUTOINCREMENT);
