@@ -309,6 +309,12 @@ namespace dorralor
             return ticket.UserData;
         }
 
+        //取得客户端IP地址
+        public static string m_IP
+        {
+            get { return HttpContext.Current.Request.UserHostAddress; }
+        }
+
         public static void delDirtoryFiles(System.Web.UI.Page p, string Folder)
         {
             DirectoryInfo dInfo = new DirectoryInfo(p.Server.MapPath(Folder));
