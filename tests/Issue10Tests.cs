@@ -35,8 +35,7 @@ namespace Tests
         // an account of that role (password 123456), logged in over HTTP
         Browser Login(string name, string role)
         {
-            Sql("CREATE TABLE IF NOT EXISTS admin (id INTEGER PRIMARY KEY AUTOINCREMENT, UserName TEXT, [Password] TEXT, UserType TEXT);"
-                + "INSERT INTO admin (UserName, [Password], UserType) SELECT '" + name + "', CAST(X'E0AF8EE197BDE9AC85ED99A8E8A1B6E4B688E3B5BAE8B0BE' AS TEXT), '" + role + "'"
+            Sql("INSERT INTO admin (UserName, [Password], UserType) SELECT '" + name + "', CAST(X'E0AF8EE197BDE9AC85ED99A8E8A1B6E4B688E3B5BAE8B0BE' AS TEXT), '" + role + "'"
                 + " WHERE NOT EXISTS (SELECT 1 FROM admin WHERE UserName='" + name + "')");
             var b = site.NewBrowser();
             b.Get("admin/adminlogin.aspx");
