@@ -1,0 +1,406 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Web;
+using System.Web.Compilation;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Mono.Data.Sqlite;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Issue 10: students (UserManage, StuList, StuInfo), cards, Excel export/import, payment counts (laaff).</summary>
+    public class Issue10Tests : IClassFixture<Site>
+    {
+        readonly Site site;
+        public Issue10Tests(Site site) { this.site = site; }
+
+        public static object Sql(Site site, string sql)
+        {
+            using (var c = new SqliteConnection("Data Source=" + site.DbPath))
+            {
+                c.Open();
+                using (var cmd = c.CreateCommand()) { cmd.CommandText = sql; return cmd.ExecuteScalar(); }
+            }
+        }
+
+        object Sql(string sql) { return Sql(site, sql); }
+
+        // an account of that role (password 123456), logged in over HTTP
+        Browser Login(string name, string role)
+        {
+            Sql("INSERT INTO admin (UserName, [Password], UserType) SELECT '" + name + "', CAST(X'E0AF8EE197BDE9AC85ED99A8E8A1B6E4B688E3B5BAE8B0BE' AS TEXT), '" + role + "'"
+                + " WHERE NOT EXISTS (SELECT 1 FROM admin WHERE UserName='" + name + "')");
+            var b = site.NewBrowser();
+            b.Get("admin/adminlogin.aspx");
+            b.Post("btnLogin", new Dictionary<string, string> { { "tbName", name }, { "tbPass", "123456" } });
+            return b;
+        }
+
+        static string Labels(params string[] first)
+        {
+            var l = first.ToList();
+            while (l.Count < 30) l.Add("'请输入|标签别名|0|不显示'");
+            return string.Join(",", l);
+        }
+
+        static string Cols(string prefix, int n) { return string.Join(",", Enumerable.Range(1, n).Select(i => prefix + i)); }
+
+        // a class (manager = the settings UserName) whose admins are the given account, its template, three students
+        long UserManageClass(string admin)
+        {
+            Sql("INSERT INTO Baokao_Admin (Admin_Name) VALUES ('" + admin + "')");
+            long adminId = (long)Sql("SELECT max(Admin_id) FROM Baokao_Admin");
+            Sql("INSERT INTO colum (headmaster, columnname, name, nameen, namemachine, gender, nativeprovinces, native, " + Cols("labelname", 30) + ") VALUES "
+                + "(70, '班级', '姓名', '英文名', '', '性别', '', '籍贯', " + Labels("'电话|tel|1|列表显示'", "'学校|sch|1|不显示'") + ")");
+            Sql("INSERT INTO class (name, manager, headmastername, AdminUsers) VALUES ('一班', 'admin', 70, '" + adminId + "|')");
+            long cls = (long)Sql("SELECT max(id) FROM class");
+            Sql("INSERT INTO uchome_dorralor_items_db (name) VALUES ('笔试费')");
+            long item = (long)Sql("SELECT max(id) FROM uchome_dorralor_items_db");
+            Sql("INSERT INTO student (classid, Name, NameEn, Gender, Native, labelname1, labelname2, manager, isPay, Statement, ItemsId) VALUES "
+                + "(" + cls + ", '张三', 'Zhang', '男', '北京', '13800000001', '一中', 'admin', 0, 0, " + item + "),"
+                + "(" + cls + ", '李四', 'Li', '女', '上海', '13800000002', '二中', 'admin', -1, -1, 0),"
+                + "(" + cls + ", '王五', 'Wang', '男', '天津', '13800000003', '三中', 'admin', -1, 0, 0)");
+            return cls;
+        }
+
+        static List<string> Names(string html)
+        {
+            return Regex.Matches(html, "<td>(张三|李四|王五)</td>").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
+        }
+
+        [Fact]
+        public void UserManageListsAClassWithItsTemplateAndFilters()
+        {
+            var b = Login("t10sys", "系统管理员");
+            long cls = UserManageClass("t10sys");
+            var page = b.Get("/administrator/UserManage.aspx");
+            Assert.Contains("<option value=\"" + cls + "\">一班</option>", page.Html);
+            Assert.Contains("BtnDelStu", page.Html);
+
+            // picking the class reloads the page with ?classid=N and lists its students under the template's captions
+            page = b.Post(null, new Dictionary<string, string> { { "DdlClass", cls.ToString() }, { "__EVENTTARGET", "DdlClass" } });
+            Assert.EndsWith("UserManage.aspx?classid=" + cls, page.Url.ToString());
+            Assert.Equal(new[] { "张三", "李四", "王五" }, Names(page.Html));
+            Assert.Contains("<td>英文名</td>", page.Html);
+            Assert.Contains("<td>电话</td><td>报名项目</td>", page.Html);   // 学校 is not 列表显示
+            Assert.Contains("<td>笔试费</td>", page.Html);
+
+            Assert.Equal(new[] { "张三" }, Names(b.Post("BtnUnPay").Html));
+            Assert.Equal(new[] { "张三", "王五" }, Names(b.Post("BtnUnShenHe").Html));
+            Assert.Equal(new[] { "张三", "李四", "王五" }, Names(b.Post("BtnAllStu").Html));
+            page = b.Post("BtnFind", new Dictionary<string, string> { { "DdlFinfInfo", "labelname2" }, { "tbFindInfo", "二" } });
+            Assert.Equal(new[] { "李四" }, Names(page.Html));
+
+            // 全部班级 puts no "palse" into the SQL: the list is simply empty
+            page = b.Get("/administrator/UserManage.aspx?classid=palse");
+            Assert.Equal(HttpStatusCode.OK, page.Status);
+            Assert.Empty(Names(page.Html));
+            page = b.Post("BtnUnPay");
+            Assert.Equal(HttpStatusCode.OK, page.Status);
+            Assert.Empty(Names(page.Html));
+
+            // only a 系统管理员 may delete ticked students
+            var zs = Login("t10zs", "招生管理员");
+            Assert.DoesNotContain("BtnDelStu", zs.Get("/administrator/UserManage.aspx").Html);
+        }
+
+        // the grid's row of that student, as posted names: its checkbox and its buttons by caption
+        static string Row(Page page, string name, string what)
+        {
+            var row = Regex.Match(page.Html, "<tr[^>]*>((?:(?!</tr>).)*<td>" + name + "</td>(?:(?!</tr>).)*)</tr>", RegexOptions.Singleline).Groups[1].Value;
+            var m = what == "CheckBox1"
+                ? Regex.Match(row, "name=\"([^\"]*CheckBox1)\"")
+                : Regex.Match(row, "name=\"([^\"]+)\" value=\"" + what + "\"");
+            Assert.True(m.Success, name + " " + what);
+            return m.Groups[1].Value;
+        }
+
+        [Fact]
+        public void UserManageDeletesApprovesAndTogglesPayment()
+        {
+            var b = Login("t10sys2", "系统管理员");
+            long cls = UserManageClass("t10sys2");
+            Func<string, object> stu = col => Sql("SELECT " + col + "<>0 FROM student WHERE classid=" + cls + " AND Name='张三'");
+            Func<Page> list = () => b.Get("/administrator/UserManage.aspx?classid=" + cls);
+
+            // each action does its work, then stops at the expiry check in new Msg (the alert it would show)
+            var page = list();
+            b.Post("BtnShenHeStu", new Dictionary<string, string> { { Row(page, "张三", "CheckBox1"), "on" } });
+            Assert.Equal(1L, stu("Statement"));
+            page = list();
+            b.Post("BtnNotShenHeStu", new Dictionary<string, string> { { Row(page, "张三", "CheckBox1"), "on" } });
+            Assert.Equal(0L, stu("Statement"));
+
+            page = list();
+            b.Post(Row(page, "张三", "审核"));
+            Assert.Equal(1L, stu("Statement"));
+            Assert.Equal(1L, Sql("SELECT count(*) FROM B_Baokao_Log WHERE LogType='审核设置' AND LogUser='t10sys2' AND LogTarget LIKE '张三的报名编号：%'"));
+
+            page = list();
+            b.Post(Row(page, "张三", "考试费"));
+            Assert.Equal(1L, stu("isPay"));
+            page = list();
+            b.Post(Row(page, "张三", "面试费"));
+            Assert.Equal(0L, stu("isPay"));
+            Assert.Equal(2L, Sql("SELECT count(*) FROM B_Baokao_Log WHERE LogType='缴费设置' AND LogUser='t10sys2'"));
+
+            page = list();
+            b.Post("BtnDelStu", new Dictionary<string, string> { { Row(page, "张三", "CheckBox1"), "on" } });
+            Assert.Equal(0L, Sql("SELECT count(*) FROM student WHERE classid=" + cls + " AND Name='张三'"));
+            page = list();
+            b.Post(Row(page, "李四", "删除"));
+            Assert.Equal(new[] { "王五" }, Names(list().Html));
+        }
+
+        [Fact]
+        public void StuInfoShowsOneApplicantWithTheLabelsOfItsFieldSet()
+        {
+            var b = Login("t10info", "系统管理员");
+            Sql("INSERT INTO BM_FieldSet (FieldName, FieldName1, FieldName2, FieldName3, FieldName4, " + Cols("FieldName", 32).Substring(Cols("FieldName", 4).Length + 1) + ") VALUES ('表', '身份证号', '照片', '电话|1', '$NOSHOW$'"
+                + string.Concat(Enumerable.Repeat(", '$NOSHOW$'", 28)) + ")");
+            long set = (long)Sql("SELECT max(id) FROM BM_FieldSet");
+            Sql("INSERT INTO BM_MessionType (ISGD) VALUES ('GD')");
+            long type = (long)Sql("SELECT max(id) FROM BM_MessionType");
+            Sql("INSERT INTO BM_College (StuName, IDport, Field1, Field2, Pic, FieldShow, ISGD) VALUES ('赵六', '110101200001010011', '13900000009', '隐藏值', 'upload/zl.jpg', " + set + ", 'GD')");
+            long col = (long)Sql("SELECT max(id) FROM BM_College");
+            var html = b.Get("/administrator/StuInfo.aspx?messtypeid=" + type + "&colid=" + col).Html;
+            Assert.Contains("<span id=\"LabelName\">姓名</span>：赵六", html);
+            Assert.Contains("<span id=\"LabelIDport\">身份证号</span>：110101200001010011", html);
+            Assert.Contains("<img src=../../upload/zl.jpg", html);
+            Assert.Contains("<span id=\"Label1\">电话</span>：13900000009", html);
+            Assert.DoesNotContain("Div2", html);
+            Assert.DoesNotContain("隐藏值", html);
+        }
+
+        [Fact]
+        public void OutPutExcelShowsSearchesChoosesColumnsAndDownloads()
+        {
+            var b = Login("t10out", "admin");
+            Sql("INSERT INTO dorralor_form (col2, col3, col4, col5, col6, col7, col8, col10, " + Cols("col", 40).Substring(Cols("col", 10).Length + 1) + ") VALUES "
+                + "('姓名', '电话', '', '', '', '', '审核', '', '血型|1', '备用|2'" + string.Concat(Enumerable.Repeat(", '无|1'", 28)) + ")");
+            long form = (long)Sql("SELECT max(id) FROM dorralor_form");
+            Sql("INSERT INTO dorralor_list (beian, col1, col2, col9, col31, 冬训预约表1, 冬训预约表2) VALUES "
+                + "(" + form + ", '010', '陈一', '13700000001', '备注一', 'A型', 'x'), (" + form + ", '021', '陈二', '13700000002', '', 'B型', 'y'), (0, '', '别的表', '', '', '', '')");
+            string url = "/administrator/OutPutExcel.aspx?beian=" + form + "&lst=" + Uri.EscapeDataString("* from dorralor_list where beian=" + form) + "&xqsel=1&fsret=1&fsres=1&fsdat=1";
+            var page = b.Get(url);
+            Assert.Equal(HttpStatusCode.OK, page.Status);
+            Assert.Contains("<td>姓名</td><td>电话</td>", page.Html);
+            Assert.Contains("<td>血型</td>", page.Html);
+            Assert.DoesNotContain("<td>备用</td>", page.Html);
+            Assert.Contains("陈一", page.Html);
+            Assert.DoesNotContain("别的表", page.Html);
+            Assert.Contains("<option value=\"冬训预约表1\">血型</option>", page.Html);
+
+            page = b.Post("BtnGl", new Dictionary<string, string> { { "DdlFinfInfo", "冬训预约表1" }, { "tbFindInfo", "B" } });
+            Assert.Contains("陈二", page.Html);
+            Assert.DoesNotContain("陈一", page.Html);
+
+            // the column chooser hides 电话 (its box unticked), then the download is that grid as an .xls named by the form
+            page = b.Get(url);
+            var box = Regex.Match(page.Html, "<input [^>]*checked=\"checked\"[^>]*/><label[^>]*>电话</label>");
+            Assert.True(box.Success);
+            page.Html = page.Html.Replace(box.Value, box.Value.Replace(" checked=\"checked\"", ""));
+            page = b.Post("Button4");
+            Assert.Contains("<td>姓名</td><td>区号</td><td>血型</td>", page.Html);
+            Assert.DoesNotContain("13700000001", page.Html);
+            page = b.Post("Button1");
+            Assert.Contains("陈一", page.Html);
+            Assert.DoesNotContain("13700000001", page.Html);
+            Assert.DoesNotContain("<form", page.Html);
+            b.Get(url);
+            Assert.EndsWith("/administrator/beiansel.aspx", b.Post("Button2").Url.AbsolutePath);
+        }
+
+        [Fact]
+        public void LaaffAddsTheAmountToTheRecordAndLogsIt()
+        {
+            Sql("INSERT INTO Dorralor (SN, StrIsPaidMoney, PayInfo) VALUES ('2026001', '100', '旧记录')");
+            long id = (long)Sql("SELECT max(id) FROM Dorralor");
+            Func<object> paid = () => Sql("SELECT StrIsPaidMoney || '|' || PayInfo FROM Dorralor WHERE id=" + id);
+
+            // the work is done before the alert of the new total, which stops at the expiry check in new Msg
+            var b = Login("t10jf", "缴费专员");
+            b.Get("/administrator/link/laaff.aspx?id=" + id + "&num=50");
+            var now = (string)paid();
+            Assert.StartsWith("150|缴费：50元，时间：", now);
+            Assert.EndsWith("，操作员：t10jf\r旧记录", now);
+            Assert.Equal(1L, Sql("SELECT count(*) FROM B_Baokao_Log WHERE LogType='缴费设置' AND LogUser='t10jf' AND LogCmd='增加缴费金额' AND LogTarget='报名号：2026001，记录ID：" + id + "，增加金额：50'"));
+
+            // refused: an amount missing, a role that may not pay
+            b.Get("/administrator/link/laaff.aspx?id=" + id);
+            Login("t10zs2", "招生管理员").Get("/administrator/link/laaff.aspx?id=" + id + "&num=50");
+            Assert.Equal(now, paid());
+            Login("t10sys3", "系统管理员").Get("/administrator/link/laaff.aspx?id=" + id + "&num=5");
+            Assert.StartsWith("155|", (string)paid());
+        }
+
+        // a workbook with one sheet (inline strings), stored uncompressed in a zip: ExcelDataReader reads it by its content
+        static byte[] Xlsx(string sheet, string[][] rows)
+        {
+            var cells = new StringBuilder();
+            for (int r = 0; r < rows.Length; r++)
+            {
+                cells.Append("<row r=\"" + (r + 1) + "\">");
+                for (int c = 0; c < rows[r].Length; c++)
+                    cells.Append("<c r=\"" + (char)('A' + c) + (r + 1) + "\" t=\"inlineStr\"><is><t>" + rows[r][c] + "</t></is></c>");
+                cells.Append("</row>");
+            }
+            const string ns = "http://schemas.openxmlformats.org/";
+            var parts = new Dictionary<string, string>
+            {
+                { "xl/workbook.xml", "<workbook xmlns=\"" + ns + "spreadsheetml/2006/main\" xmlns:r=\"" + ns + "officeDocument/2006/relationships\"><sheets><sheet name=\"" + sheet + "\" sheetId=\"1\" r:id=\"rId1\"/></sheets></workbook>" },
+                { "xl/_rels/workbook.xml.rels", "<Relationships xmlns=\"" + ns + "package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"" + ns + "officeDocument/2006/relationships/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>" },
+                { "xl/worksheets/sheet1.xml", "<worksheet xmlns=\"" + ns + "spreadsheetml/2006/main\"><sheetData>" + cells + "</sheetData></worksheet>" },
+            };
+            var zip = new MemoryStream();
+            var central = new MemoryStream();
+            var w = new BinaryWriter(zip);
+            var cw = new BinaryWriter(central);
+            foreach (var p in parts)
+            {
+                byte[] name = Encoding.UTF8.GetBytes(p.Key), data = Encoding.UTF8.GetBytes(p.Value);
+                uint crc = 0xFFFFFFFF;
+                foreach (byte x in data) { crc ^= x; for (int k = 0; k < 8; k++) crc = (crc >> 1) ^ (0xEDB88320 & (uint)-(int)(crc & 1)); }
+                crc = ~crc;
+                int offset = (int)zip.Position;
+                w.Write(0x04034b50); w.Write((short)20); w.Write((short)0x800); w.Write((short)0); w.Write(0); w.Write(crc); w.Write(data.Length); w.Write(data.Length); w.Write((short)name.Length); w.Write((short)0);
+                w.Write(name); w.Write(data);
+                cw.Write(0x02014b50); cw.Write((short)20); cw.Write((short)20); cw.Write((short)0x800); cw.Write((short)0); cw.Write(0); cw.Write(crc); cw.Write(data.Length); cw.Write(data.Length);
+                cw.Write((short)name.Length); cw.Write((short)0); cw.Write((short)0); cw.Write((short)0); cw.Write((short)0); cw.Write(0); cw.Write(offset); cw.Write(name);
+            }
+            int start = (int)zip.Position;
+            w.Write(central.ToArray());
+            w.Write(0x06054b50); w.Write((short)0); w.Write((short)0); w.Write((short)parts.Count); w.Write((short)parts.Count); w.Write((int)central.Length); w.Write(start); w.Write((short)0);
+            return zip.ToArray();
+        }
+
+        public static string ViewWrongSheet()
+        {
+            var p = Behind.Page<dorralor.administrator.InPutExcel>();
+            Behind.Control<TextBox>(p, "FileExcelPath").Text = HttpContext.Current.Request.QueryString["path"];
+            Behind.Control<TextBox>(p, "TbSheetName").Text = "没有的表";
+            try { Behind.Call(p, "BtnView_Click"); return "shown"; }
+            catch (TargetInvocationException e) { return e.InnerException.StackTrace; }
+        }
+
+        [Fact]
+        public void InPutExcelShowsTheSheetOfAWorkbookOnTheServer()
+        {
+            string path = Path.Combine(site.Root, "App_Data", "t10.xlsx");
+            File.WriteAllBytes(path, Xlsx("学生", new[] { new[] { "姓名", "电话" }, new[] { "周七", "13600000007" }, new[] { "吴八", "13600000008" } }));
+            var b = Login("t10in", "系统管理员");
+            b.Get("/administrator/InPutExcel.aspx");
+            var page = b.Post("BtnView", new Dictionary<string, string> { { "FileExcelPath", path }, { "TbSheetName", "学生" } });
+            Assert.Contains("<td>姓名</td><td>电话</td>", page.Html);
+            Assert.Contains("<td>周七</td><td>13600000007</td>", page.Html);
+            Assert.Contains("<td>吴八</td><td>13600000008</td>", page.Html);
+
+            // a sheet that is not there goes to the message, which is behind the expiry check
+            var stack = Behind.Host(site.Root).Run("administrator/InPutExcel.aspx", "path=" + Uri.EscapeDataString(path), null, "t10in", "系统管理员", typeof(Issue10Tests), nameof(ViewWrongSheet));
+            Assert.Contains("dorralor.Msg..ctor", stack);
+            Assert.Contains("BtnView_Click", stack);
+        }
+
+        // StuList with its markup's grid, behind the expiry check (Page_Load builds Msg first): list, search, date
+        // filter, confirm, delete (a confirmed one refused), batch delete, cancel all confirmations
+        public static string StuListJobs()
+        {
+            var p = (System.Web.UI.Page)BuildManager.CreateInstanceFromVirtualPath("~/administrator/StuList.aspx", typeof(System.Web.UI.Page));
+            typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(p, new object[] { HttpContext.Current });
+            p.GetType().GetMethod("FrameworkInitialize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(p, null);
+            Behind.Set(p, "msg", Behind.Msg(p));
+            var g = Behind.Control<DataGrid>(p, "DataGrid1");
+            Action bind = () => typeof(dorralor.administrator.StuList).GetMethod("BindStuList", BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(p, null);
+            Func<string> rows = () => "[" + string.Join(",", g.Items.Cast<DataGridItem>().Select(i => i.Cells[2].Text)) + "]";
+            Func<string, string, object[]> cmd = (sbh, name) => { var i = g.Items.Cast<DataGridItem>().First(x => x.Cells[2].Text == sbh); return new object[] { g, new DataGridCommandEventArgs(i, i, new CommandEventArgs(name, null)) }; };
+            bind();
+            if (HttpContext.Current.User.Identity.Name == "t10none") return Behind.Control<Label>(p, "lblError").Text;
+            Behind.Call(p, "GetXueKeSetup");
+            string r = Behind.Control<Label>(p, "LbXueKeName").Text + rows();
+            Behind.Control<TextBox>(p, "tbSearch").Text = "张";
+            Behind.Call(p, "btSearch_Click", null, EventArgs.Empty);
+            r += rows();
+            Behind.Control<DropDownList>(p, "DdlDaoQi").SelectedValue = "-3";
+            Behind.Call(p, "BtnFindDaoQi_ServerClick", null, EventArgs.Empty);
+            r += rows();
+            bind();
+            try { Behind.Call(p, "DataGrid1_ItemCommand", cmd("902", "CheckIsConfirmed")); } catch (TargetInvocationException) { r += "stop"; }
+            bind();
+            Behind.Call(p, "DeleteCommand", cmd("901", "Delete"));
+            Behind.Call(p, "DeleteCommand", cmd("903", "Delete"));
+            bind();
+            ((CheckBox)g.Items.Cast<DataGridItem>().First(x => x.Cells[2].Text == "902").FindControl("CheckBox1")).Checked = true;
+            Behind.Call(p, "btnDeleteSelect_Click", null, EventArgs.Empty);
+            Behind.Call(p, "Button2_Click", null, EventArgs.Empty);
+            return r;
+        }
+
+        [Fact]
+        public void StuListManagesTheStudentsOfOneSubject()
+        {
+            Sql("INSERT INTO xueke (Xkbh, XkName, powerType, strSqlStuTable, strSql) VALUES (41, '数学', 'p1,p2', 'student where XkName=''数学''', 'where XkName=''数学''');"
+                + "INSERT INTO sysSetup VALUES ('t10xk', 'p9'), ('t10xk', 'p2');"
+                + "INSERT INTO student (Sbh, Name, XkName, StuIsConfirmed, AddTime) VALUES (901, '张一', '数学', -1, datetime('now', 'localtime', '-1 day')),"
+                + "(902, '张二', '数学', 0, datetime('now', 'localtime', '-10 days')), (903, '李三', '数学', 0, datetime('now', 'localtime')), (904, '张四', '物理', -1, datetime('now', 'localtime'))");
+            var host = Behind.Host(site.Root);
+            var r = host.Run("administrator/StuList.aspx", "Xkbh=41", null, "t10xk", "招生管理员", typeof(Issue10Tests), nameof(StuListJobs));
+            Assert.StartsWith("数学[901,902,903][901,902][901,904]stop\n", r);
+            Assert.Contains("opener.document.getElementById('xk').innerHTML='数学'", r);
+            Assert.Contains("alert('该学生已经被您确认", r);
+            Assert.Equal("901:0|904:1", Sql("SELECT group_concat(Sbh || ':' || (StuIsConfirmed<>0), '|') FROM student WHERE Sbh>900"));
+            Assert.Equal(2L, Sql("SELECT count(*) FROM B_Baokao_Log WHERE LogUser='t10xk' AND LogCmd='删除学生'"));
+            Assert.StartsWith("权限不够!", host.Run("administrator/StuList.aspx", "Xkbh=41", null, "t10none", "招生管理员", typeof(Issue10Tests), nameof(StuListJobs)));
+        }
+
+        public static string PrintCards()
+        {
+            var q = HttpContext.Current.Request.QueryString;
+            if (q["Stuno"] != null || q["Kmid"] != null)
+            {
+                var p2 = Behind.Page<dorralor.administrator.AdminPrintStuCard2>();
+                if (q["Stuno"] != null) Behind.Call(p2, "Search", q["Stuno"]); else Behind.Call(p2, "Search2", q["Kmid"]);
+                return Behind.Control<TextBox>(p2, "TextBox1").Text;
+            }
+            var p = Behind.Page<dorralor.administrator.AdminPrintStuCard>();
+            if (q["sname"] != null) Behind.Call(p, "SearchPrint", q["sname"]); else Behind.Call(p, "PrintStuCard2", q["dadorralor"]);
+            return "";
+        }
+
+        [Fact]
+        public void PrintCardsFillTheTemplatesWithEachMatchedRecord()
+        {
+            Sql("INSERT INTO agent2008 (autoid, authname, txttype, expvalues, expname, heads) VALUES (31, '5', '笔试', '页头', '标题', '页脚');"
+                + "INSERT INTO template VALUES (5, 12, '姓名[char1] 考点[examvenue] 号[num]-[idx] [txtorderName] [tmname]');"
+                + "INSERT INTO sysconfig VALUES (1, 'BK'), (2, 'XH'); INSERT INTO agent VALUES (7, '代理甲'); INSERT INTO enter2007_ttype VALUES (2, '初试');"
+                + "INSERT INTO enter2007_master (num, uid, authid, ttype2007, smobile, positiontype, batch, examvenue, txtorder, char1) VALUES"
+                + " (2026001, 'u31', 31, 2, '2026-12-01 09:00:00', 0, 1, '一号楼', 7, '孙九'), (2026002, 'u32', 31, 2, '2026-12-01 09:00:00', 0, 1, '二号楼', 0, '钱十'),"
+                + " (3026003, 'u33', 31, 2, '2026-12-01 09:00:00', 0, 1, '三号楼', 0, '李十一');"
+                + "INSERT INTO SysBmb VALUES (3, '{jsxgzbstuname}{jsxgzbsex}{jsxgzbjslx}{jsxgzbzw}{jsxgzbks}', '头|副|尾'); INSERT INTO SysJslx VALUES (1, '教师'); INSERT INTO SysWork VALUES (1, '讲师');"
+                + "INSERT INTO Stu_message (Stuno, Kmid, chushua, baokaopici, stuName, Sex, jslx, ddakssj, ddajssj, zw, ks) VALUES"
+                + " (51, 8, -1, 3, '冯一', 1, 1, '2026-12-01 09:00:00', '2026-12-01 11:00:00', 1, '高级职称考试'), (52, 8, 0, 3, '冯二', 2, 1, '2026-12-01 09:00:00', '2026-12-01 11:00:00', NULL, ''),"
+                + " (53, 9, -1, 3, '冯三', 1, 1, '2026-12-01 09:00:00', '2026-12-01 11:00:00', NULL, '')");
+            var host = Behind.Host(site.Root);
+            Func<string, string> run = query => host.Run("administrator/AdminPrintStuCard.aspx", query, null, "t10card", "系统管理员", typeof(Issue10Tests), nameof(PrintCards));
+            var one = run("dadorralor=u31");
+            Assert.Contains("页头</td>", one);
+            Assert.Contains("姓名孙九 考点一号楼 号BK-XH 代理甲 初试", one);
+            Assert.DoesNotContain("钱十", one);
+            var all = run("sname=2026");
+            Assert.Contains("姓名钱十 考点二号楼 号BK-XH  初试", all);
+            Assert.DoesNotContain("李十一", all);
+
+            Assert.Equal("<div align=\"center\">头</div><div align=\"center\">副</div><table width=\"100%\"><tr><td>冯一男教师讲师（高级职称考试）</td></tr></table><div align=\"right\">尾</div></br>",
+                run("Stuno=51,52").Split('\n')[0]);
+            var exam = run("Kmid=8");
+            Assert.Contains("冯二女教师</td>", exam);
+            Assert.DoesNotContain("冯三", exam);
+        }
+    }
+}
