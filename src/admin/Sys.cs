@@ -122,6 +122,18 @@ namespace dorralor
             return ret_val;
         }
 
+        //系统数据表名称（10：在线报名信息表）
+        public static string SysTableList(int i)
+        {
+            switch (i)
+            {
+                case 10:
+                    return "[T09基本信息]";
+                default:
+                    return "";
+            }
+        }
+
         // 转义语句中的单引号
         private static string EscapeSql(string value)
         {

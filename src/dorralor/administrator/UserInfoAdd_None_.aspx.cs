@@ -346,7 +346,7 @@ namespace dorralor.administrator
 				//学生ID号边界
 				if ( Request["ID"] == null )
 				{
-					new Msg(this).Show("错误提示！","非法操作");
+					new Msg(this).Show("错误提示！非法操作");
 				}
 				else
 				{
@@ -426,7 +426,7 @@ namespace dorralor.administrator
 			
 
 
-			string varSql = "SELECT [id], [a001], [A080] FROM [FenranoSchool].[dbo].[T09基本信息] WHERE [A009] = '"+Sys.getAdminName(this)+"' AND [id] = "+Sys.CheckSql(Request["ID"].ToString())+" AND [A080] > '1'";
+			string varSql = "SELECT [id], [a001], [A080] FROM [T09基本信息] WHERE [A009] = '"+Sys.getAdminName(this)+"' AND [id] = "+Sys.CheckSql(Request["ID"].ToString())+" AND [A080] > '1'";
 			DAL jz = new DAL();
 			jz.ReadData(varSql);
 			bool intValue = jz.Reader.Read();
@@ -470,7 +470,7 @@ namespace dorralor.administrator
 			}
 			else
 			{
-				new Msg(this).Show("提示：","没设置类别名称！");
+				new Msg(this).Show("提示：没设置类别名称！");
 			}
 			
 		}
@@ -480,7 +480,7 @@ namespace dorralor.administrator
 		private void setAdminB(string varID)
 		{
 			DAL dal = new DAL();
-			string varSql = "SELECT [A140_id], [A142] FROM [FenranoSchool].[dbo].[T09基本信息] WHERE [id] = " + varID + " ORDER BY [id]";
+			string varSql = "SELECT [A140_id], [A142] FROM [T09基本信息] WHERE [id] = " + varID + " ORDER BY [id]";
 			dal.FillDataTable(varSql,"table1");
 			if ( dal.dt.Rows.Count > 0 )
 			{
@@ -495,7 +495,7 @@ namespace dorralor.administrator
 		private void setAdminB(string varClassID, string varType)
 		{
 			DAL dal = new DAL();
-			string varSql = "SELECT [id], [A142] FROM [FenranoSchool].[dbo].[T09基本信息] WHERE [id] = " + varClassID;
+			string varSql = "SELECT [id], [A142] FROM [T09基本信息] WHERE [id] = " + varClassID;
 			dal.FillDataTable(varSql,"table1");
 			if ( dal.dt.Rows.Count > 0 )
 			{
@@ -533,7 +533,7 @@ namespace dorralor.administrator
 
 				if ( AccCount[j].Length > 0 )
 				{
-					string varSql = "SELECT * FROM [FenranoSchool].[dbo].[T33用户权限] AS T33用户权限_1 INNER JOIN [FenranoSchool].[dbo].[T30用户档案] ON T33用户权限_1.[AccessUser] = [FenranoSchool].[dbo].[T30用户档案].id LEFT OUTER JOIN [FenranoSchool].[dbo].[T09基本信息] AS T部门管理员_1 ON [FenranoSchool].[dbo].[T30用户档案].[A131_id] = T部门管理员_1.id WHERE [FenranoSchool].[dbo].[T30用户档案].[A137] = 'A' AND T33用户权限_1.[AccessCy] = '联系人' AND T33用户权限_1.[AccessClass] = "+AccCount[j];
+					string varSql = "SELECT * FROM ([T33用户权限] AS T33用户权限_1 INNER JOIN [T30用户档案] ON T33用户权限_1.[AccessUser] = [T30用户档案].id) LEFT OUTER JOIN [T09基本信息] AS T部门管理员_1 ON [T30用户档案].[A131_id] = T部门管理员_1.id WHERE [T30用户档案].[A137] = 'A' AND T33用户权限_1.[AccessCy] = '联系人' AND T33用户权限_1.[AccessClass] = "+AccCount[j];
 
 					DAL LinkerInfo = new DAL();
 					LinkerInfo.FillDataTable(varSql,"table1");
@@ -563,10 +563,10 @@ namespace dorralor.administrator
 
 	
 					
-						FormAdminC.Items.Add(new ListItem( LinkerInfo.dt.Rows[0]["a126"].ToString()+"("+remark+")", LinkerInfo.dt.Rows[0]["a100"].ToString()) );
+						FormAdminC.Items.Add(new ListItem( LinkerInfo.dt.Rows[0]["a126"].ToString()+"("+remark+")", LinkerInfo.dt.Rows[0]["AccessUser"].ToString()) );
 					
 						//当前用户默认设置
-						if ( Sys.getAdminName(this) == LinkerInfo.dt.Rows[0]["a100"].ToString() )
+						if ( Sys.getAdminName(this) == LinkerInfo.dt.Rows[0]["AccessUser"].ToString() )
 						{
 							//已经包含了当前用户
 							isHaveShenHeAdmin = true;
@@ -576,7 +576,7 @@ namespace dorralor.administrator
 								try
 								{
 									FormAdminC.Enabled = false;									
-									FormAdminC.SelectedValue = LinkerInfo.dt.Rows[0]["a100"].ToString();
+									FormAdminC.SelectedValue = LinkerInfo.dt.Rows[0]["AccessUser"].ToString();
 								
 								}
 								catch 
@@ -613,7 +613,7 @@ namespace dorralor.administrator
 			}
 
 			
-			if ( Sys.FindPower(this) == "登陆员" && !System.Convert.ToBoolean( new Sys().GetSysSetupInfo("","KaiShiYongHuShenHe") )  )
+			if ( Sys.FindPower(this) == "登陆员" && !System.Convert.ToBoolean( new Sys().GetSysSetupInfo("EditPower","KaiShiYongHuShenHe") )  )
 			{
 				BtnAdd.Enabled = false;
 				BtnAdd.Text = "关闭用户审核不允许提交资料";
@@ -644,7 +644,7 @@ namespace dorralor.administrator
 		private void setFormField(string varClassID)
 		{
 			DAL dal = new DAL();
-			string varSql = "SELECT * FROM [FenranoSchool].[dbo].[T09基本信息] WHERE [id] = " + varClassID;
+			string varSql = "SELECT * FROM [T09基本信息] WHERE [id] = " + varClassID;
 			dal.FillDataTable(varSql,"table1");
 			if ( dal.dt.Rows.Count > 0 )
 			{
@@ -877,7 +877,7 @@ namespace dorralor.administrator
 
 			bool ok = true;
 
-			string varSql = "SELECT * FROM [FenranoSchool].[dbo].[T09基本信息] WHERE [id] = "+varID;
+			string varSql = "SELECT * FROM [T09基本信息] WHERE [id] = "+varID;
 				
 			DAL	dal = new DAL();
 			dal.FillDataTable(varSql,"table1");
@@ -885,7 +885,7 @@ namespace dorralor.administrator
 			{
 				
 				this.Visible=false;
-				new Msg(this).Show("错误提示","你没有权限编辑该学员资料");				
+				new Msg(this).Show("错误提示：你没有权限编辑该学员资料");				
 				return;
 			}
 
@@ -950,7 +950,7 @@ namespace dorralor.administrator
 			}
 			catch
 			{
-				string varAccountLx = "SELECT [a126],[a100] FROM [FenranoSchool].[dbo].[T30用户档案] WHERE [id] =  " + dal.dt.Rows[0]["A009"].ToString();
+				string varAccountLx = "SELECT [a126],[a100] FROM [T30用户档案] WHERE [id] =  " + dal.dt.Rows[0]["A009"].ToString();
 					
 				DAL	dalAccountLx = new DAL();
 				dalAccountLx.FillDataTable(varAccountLx,"table1");
@@ -978,7 +978,7 @@ namespace dorralor.administrator
 				TextBox TbB1 = (TextBox)FindControl("Form"+i.ToString()+"B");
 				DropDownList TbC1 = (DropDownList)FindControl("Form"+i.ToString()+"C");
 				CheckBoxList ChbD1 = (CheckBoxList)FindControl("Form"+i.ToString()+"D");
-				Label lbNuE = (Label)FindControl("Label"+i.ToString()+"A");
+				Label lbNuE = (Label)FindControl("Form"+i.ToString()+"E");
 				Label lbNuF = (Label)FindControl("Label"+i.ToString()+"B");
 
 
@@ -1077,7 +1077,7 @@ namespace dorralor.administrator
 
 			bool ok = true;
 
-			string varSql = "SELECT * FROM [FenranoSchool].[dbo].[T09基本信息] WHERE [id] = "+varID;
+			string varSql = "SELECT * FROM [T09基本信息] WHERE [id] = "+varID;
 				
 			DAL	dal = new DAL();
 			dal.FillDataTable(varSql,"table1");
@@ -1111,7 +1111,7 @@ namespace dorralor.administrator
 			}
 			catch
 			{
-				string varAccountLx = "SELECT [a126],[a100] FROM [FenranoSchool].[dbo].[T30用户档案] WHERE [id] =  " + dal.dt.Rows[0]["A009"].ToString();
+				string varAccountLx = "SELECT [a126],[a100] FROM [T30用户档案] WHERE [id] =  " + dal.dt.Rows[0]["A009"].ToString();
 					
 				DAL	dalAccountLx = new DAL();
 				dalAccountLx.FillDataTable(varAccountLx,"table1");
@@ -1235,7 +1235,7 @@ namespace dorralor.administrator
 
 			bool ok = true;
 
-			string varSql = "SELECT * FROM [FenranoSchool].[dbo].[T09基本信息] WHERE [id] = "+varID;
+			string varSql = "SELECT * FROM [T09基本信息] WHERE [id] = "+varID;
 				
 			DAL	dal = new DAL();
 			dal.FillDataTable(varSql,"table1");
@@ -1243,7 +1243,7 @@ namespace dorralor.administrator
 			{
 				
 				this.Visible=false;
-				new Msg(this).Show("错误提示","你没有权限编辑该学员资料");
+				new Msg(this).Show("错误提示：你没有权限编辑该学员资料");
 				
 				return;
 			}
@@ -1263,7 +1263,7 @@ namespace dorralor.administrator
 			}
 			catch
 			{
-				string varAccountLx = "SELECT [a126],[a100] FROM [FenranoSchool].[dbo].[T30用户档案] WHERE [id] =  " + dal.dt.Rows[0]["A009"].ToString();
+				string varAccountLx = "SELECT [a126],[a100] FROM [T30用户档案] WHERE [id] =  " + dal.dt.Rows[0]["A009"].ToString();
 					
 				DAL	dalAccountLx = new DAL();
 				dalAccountLx.FillDataTable(varAccountLx,"table1");
@@ -1287,7 +1287,7 @@ namespace dorralor.administrator
 				TextBox TbB1 = (TextBox)FindControl("Form"+i.ToString()+"B");
 				DropDownList TbC1 = (DropDownList)FindControl("Form"+i.ToString()+"C");
 				CheckBoxList ChbD1 = (CheckBoxList)FindControl("Form"+i.ToString()+"D");
-				Label lbNuE = (Label)FindControl("Label"+i.ToString()+"A");
+				Label lbNuE = (Label)FindControl("Form"+i.ToString()+"E");
 				Label lbNuF = (Label)FindControl("Label"+i.ToString()+"B");
 
 
@@ -1427,7 +1427,7 @@ namespace dorralor.administrator
 			//当修改类别
 			if ( DdlClass.SelectedValue != DdlClass2.SelectedValue )
 			{
-				string varChangSql = "SELECT [id] FROM [FenranoSchool].[dbo].[T09基本信息] WHERE [A080_id] = " + DdlClass.SelectedValue + " AND [A140_id] = " + DdlClass2.SelectedValue + " ORDER BY [id]";
+				string varChangSql = "SELECT [id] FROM [T09基本信息] WHERE [A080_id] = " + DdlClass.SelectedValue + " AND [A140_id] = " + DdlClass2.SelectedValue + " ORDER BY [id]";
 				DAL dalChange = new DAL();
 				dalChange.FillDataTable(varChangSql,"table1");
 			
@@ -1503,15 +1503,164 @@ namespace dorralor.administrator
 			Response.Redirect("Default.aspx?showClass="+DdlClass2.SelectedValue);
 		}
 
+		//表单字段及其值
+		private void getFieldValue(System.Collections.ArrayList varName, System.Collections.ArrayList varValue)
+		{
+			varName.Add("[a001]");		varValue.Add("'" + FormNameA.Text.Replace("'","''") + "'");
+			varName.Add("[A003]");		varValue.Add("'" + FormIdPortA.Text.Replace("'","''") + "'");
+			varName.Add("[A004]");		varValue.Add("'" + FormPicA.Text.Replace("'","''") + "'");
+			varName.Add("[A005]");		varValue.Add("'" + TbEmail.Text.Replace("'","''") + "'");
+			varName.Add("[A006]");		varValue.Add("'" + TbPayInfo.Text.Replace("'","''") + "'");
+			varName.Add("[A007]");		varValue.Add("'" + TbRemark.Text.Replace("'","''") + "'");
+			varName.Add("[A009]");		varValue.Add("'" + TbTel.Text.Replace("'","''") + "'");
+			varName.Add("[A010]");		varValue.Add("'" + TbMobie.Text.Replace("'","''") + "'");
+			varName.Add("[a011]");		varValue.Add(CbIsShenHe.Checked.ToString());
+			varName.Add("[A045]");		varValue.Add("'" + TbPayMoney.Text.Replace("'","''") + "'");
+			varName.Add("[A076]");		varValue.Add("'" + TbQq.Text.Replace("'","''") + "'");
+
+			//城市
+			if ( TbCityPro.Text.Trim().Length > 0 )
+			{
+				varName.Add("[A080]");	varValue.Add("'" + TbCityPro.Text.Replace("'","''") + "'");
+			}
+
+			//类别
+			if ( DdlClass.SelectedIndex >= 0 )
+			{
+				varName.Add("[A002]");	varValue.Add(Sys.CheckSql(DdlClass.SelectedValue));
+			}
+			if ( DdlClass2.SelectedIndex >= 0 )
+			{
+				varName.Add("[A140_id]");	varValue.Add(Sys.CheckSql(DdlClass2.SelectedValue));
+			}
+
+			//管理帐户
+			varName.Add("[A009_id]");
+			if ( FormAdminC.SelectedValue != "" )
+			{
+				varValue.Add(Sys.CheckSql(FormAdminC.SelectedValue));
+			}
+			else
+			{
+				varValue.Add("Null");
+			}
+
+			for ( int i=1; i<=30; i++ )
+			{
+				HtmlGenericControl div1 = (HtmlGenericControl)FindControl("Div"+i.ToString());
+				TextBox TbA1 = (TextBox)FindControl("Form"+i.ToString()+"A");
+				TextBox TbB1 = (TextBox)FindControl("Form"+i.ToString()+"B");
+				DropDownList TbC1 = (DropDownList)FindControl("Form"+i.ToString()+"C");
+				CheckBoxList ChbD1 = (CheckBoxList)FindControl("Form"+i.ToString()+"D");
+				Label lbNuE = (Label)FindControl("Form"+i.ToString()+"E");
+
+				if ( div1.Visible )
+				{
+					//Text
+					if ( TbA1.Visible )
+					{
+						varName.Add("[A"+i.ToString()+"]");	varValue.Add("'" + TbA1.Text.Replace("'","''") + "'");
+					}
+
+					if ( TbB1.Visible )
+					{
+						varName.Add("[B"+i.ToString()+"]");	varValue.Add("'" + TbB1.Text.Replace("'","''") + "'");
+					}
+
+					if ( lbNuE.Visible )
+					{
+						varName.Add("[E"+i.ToString()+"]");	varValue.Add("'" + lbNuE.Text.Replace("'","''") + "'");
+					}
+
+					//DropList
+					if ( TbC1.Visible )
+					{
+						varName.Add("[C"+i.ToString()+"]");	varValue.Add("'" + TbC1.SelectedValue.Replace("'","''") + "'");
+					}
+
+					//CheckboxList 以"|"结尾
+					if ( ChbD1.Visible )
+					{
+						string arr = "";
+						for ( int attr = 0; attr < ChbD1.Items.Count; attr++ )
+						{
+							if ( ChbD1.Items[attr].Selected )
+							{
+								arr += ChbD1.Items[attr].Text + "|";
+							}
+						}
+						varName.Add("[D"+i.ToString()+"]");	varValue.Add("'" + arr.Replace("'","''") + "'");
+					}
+				}
+			}
+		}
+
+		//保存修改
+		private void BtnEdit_Click(object sender, System.EventArgs e)
+		{
+			if ( !Page.IsValid )
+			{
+				return;
+			}
+
+			string varID = Sys.CheckSql(Request["ID"].ToString());
+
+			System.Collections.ArrayList varName = new System.Collections.ArrayList();
+			System.Collections.ArrayList varValue = new System.Collections.ArrayList();
+			getFieldValue(varName, varValue);
+
+			string varSet = "";
+			for ( int i = 0; i < varName.Count; i++ )
+			{
+				varSet += ( i > 0 ? ", " : "" ) + varName[i] + " = " + varValue[i];
+			}
+
+			DAL dal = new DAL();
+			dal.ExecuteCmd("UPDATE [T09基本信息] SET " + varSet + " WHERE [id] = " + varID);
+
+			Response.Redirect("UserInfoAdd_None_.aspx?ID=" + varID);
+		}
+
+		//另存为新的报名信息
+		private void BtnAdd_Click(object sender, System.EventArgs e)
+		{
+			if ( !Page.IsValid )
+			{
+				return;
+			}
+
+			string varID = Sys.CheckSql(Request["ID"].ToString());
+
+			System.Collections.ArrayList varName = new System.Collections.ArrayList();
+			System.Collections.ArrayList varValue = new System.Collections.ArrayList();
+			getFieldValue(varName, varValue);
+
+			//沿用原资料的管理范围
+			DAL dal = new DAL();
+			dal.FillDataTable("SELECT [A142] FROM [T09基本信息] WHERE [id] = " + varID, "table1");
+			if ( dal.dt.Rows.Count > 0 )
+			{
+				varName.Add("[A142]");	varValue.Add("'" + dal.dt.Rows[0]["A142"].ToString().Replace("'","''") + "'");
+			}
+
+			string varInsert = "INSERT INTO [T09基本信息] (" + String.Join(", ", (string[])varName.ToArray(typeof(string))) + ") VALUES (" + String.Join(", ", (string[])varValue.ToArray(typeof(string))) + ")";
+			dal.ExecuteCmd(varInsert);
+
+			DAL dalNew = new DAL();
+			dalNew.FillDataTable("SELECT TOP 1 [id] FROM [T09基本信息] ORDER BY [id] DESC", "table1");
+
+			Response.Redirect("UserInfoAdd_None_.aspx?ID=" + dalNew.dt.Rows[0]["id"].ToString());
+		}
+
 		//修改界面管理员密码
 		private void BtnChangePsd_Click(object sender, System.EventArgs e)
 		{
-			string varASPNET = Sys.CheckSql(Request["ID"]);
+			string varASPNET = Sys.CheckSql(FormAdminC.SelectedValue);
 			string varNewPassWord = FormPsdA.Text;
 			string varNewPassWordM = new MySecurity().MD5(FormPsdA.Text);
 		
 			//更改绑定密码
-			string varChangePassWord = "UPDATE [FenranoSchool].[dbo].[T30用户档案] SET [a132] = '" + varNewPassWordM + "' ,[a080] = 0 WHERE [id] = " + varASPNET;
+			string varChangePassWord = "UPDATE [T30用户档案] SET [a132] = '" + varNewPassWordM + "' ,[a080] = 0 WHERE [id] = " + varASPNET;
 
 			DAL dal = new DAL();
 			try

@@ -363,7 +363,7 @@ namespace dorralor.administrator
 			{
 					this.Visible=false;
 				Msg MyMsg=new Msg(this);
-				MyMsg.Show("版权检查错误，更改系统信息将无法录入数据！","当前数据库"+MyDAL.dt.Rows.Count.ToString()+"条信息，未授权之前，管理功能仅可操作10条信息");
+				MyMsg.Show("版权检查错误，更改系统信息将无法录入数据！当前数据库"+MyDAL.dt.Rows.Count.ToString()+"条信息，未授权之前，管理功能仅可操作10条信息");
 			}
 			//END
 			if(!IsPostBack)
@@ -404,14 +404,14 @@ namespace dorralor.administrator
 				}
 			
 			
-				if(DdlClass.Items.Count>0)
+				if(DdlClass.Items.Count>1)
 				{
 					LoadInfo(DdlClass.SelectedValue);
 				}
 				else
 				{
 					Msg BxMsg=new Msg(this);
-					BxMsg.Show("系统提示","无录入权限，请先添加可录入在线报名的类别。");
+					BxMsg.Show("系统提示：无录入权限，请先添加可录入在线报名的类别。");
 				}
 			}
 			//USER: 实例化 WebUpload，此为自定义类
@@ -443,7 +443,7 @@ namespace dorralor.administrator
 			
 			SqlStr="select * from "+Sys.GetSysConfigCookie(this,"NewsClass")+" where Types=5 order by id desc";
 
-			DdlClass.Items.Add(new ListItem("--请选择--","正常"));
+			DdlClass.Items.Add(new ListItem("--请选择--","0"));
 			DAL MyDAL=new DAL();
 			MyDAL.FillDataTable(SqlStr,"Temp");
 			if(MyDAL.dt.Rows.Count>0)
@@ -461,14 +461,14 @@ namespace dorralor.administrator
 			else
 			{	
 				Msg BxMsg=new Msg(this);
-				BxMsg.Show("系统提示","请先添加可录入在线报名的类别。");
+				BxMsg.Show("系统提示：请先添加可录入在线报名的类别。");
 			}	
 		}
 
 		private void LoadInfo(String AddClass)
 		{
 			DAL MyDAL=new DAL();
-			String SqlStr="select Content from "+Sys.GetSysConfigCookie(this,"Class")+" where id="+AddClass;
+			String SqlStr="select Content,Px from "+Sys.GetSysConfigCookie(this,"Class")+" where id="+AddClass;
 			MyDAL.FillDataTable(SqlStr,"Temp");
 			if(MyDAL.dt.Rows.Count>0)
 			{
@@ -699,11 +699,11 @@ namespace dorralor.administrator
 					}
 					else
 					{
-						if(Sys.FindPower(this)=="Man"&&Convert.ToInt32(LoadInfo[2].ToString())>1)
+						if(Sys.FindPower(this)=="luru"&&Convert.ToInt32(LoadInfo[2].ToString())>1)
 						{
 							DivInfo.Visible=false;
 						}
-						if(Sys.FindPower(this)=="Women"&&Convert.ToInt32(LoadInfo[2].ToString())>5)
+						if(Sys.FindPower(this)=="Supervise"&&Convert.ToInt32(LoadInfo[2].ToString())>5)
 						{
 							DivInfo.Visible=false;
 						}
@@ -778,7 +778,7 @@ namespace dorralor.administrator
 
 						if(LoadInfo[1]=="文本域")
 						{
-							Label LbTf=(Label)this.FindControl("Form"+i.ToString()+"A");
+							TextBox LbTf=(TextBox)this.FindControl("Form"+i.ToString()+"B");
 							LbTf.Visible=true;
 							if(LoadInfo[4]!="无")
 							{
@@ -840,7 +840,7 @@ namespace dorralor.administrator
 		private void BtnUpPic_Click(object sender, System.EventArgs e)
 		{
 
-			UploadFile MyUpfile = new UploadFile(Server.MapPath("~/Upload") + "/");
+			UploadFile MyUpfile = new UploadFile("upFilePic");
 			string fileName;
 
 			string [] strTime={DateTime.Now.Year.ToString(),DateTime.Now.Month.ToString(),
@@ -873,6 +873,83 @@ namespace dorralor.administrator
 				Msg MyMsg=new Msg(this);
 				MyMsg.Show("上传失败！请选择jpg|gif|bmp格式的照片上传！");
 			}
+		}
+
+
+		private void BtnAdd_Click(object sender, System.EventArgs e)
+		{
+			if(!Page.IsValid)
+			{
+				return;
+			}
+
+			//类别的管理范围
+			DAL MyDAL=new DAL();
+			String SqlStr="select A142 from "+Sys.SysTableList(10)+" where id="+DdlClass.SelectedValue;
+			MyDAL.FillDataTable(SqlStr,"Temp");
+			String AdminList="";
+			if(MyDAL.dt.Rows.Count>0)
+			{
+				AdminList=MyDAL.dt.Rows[0]["A142"].ToString();
+			}
+
+			//管理人员
+			String AdminId="Null";
+			if(FormAdminC.Visible&&FormAdminC.SelectedIndex>0)
+			{
+				AdminId=FormAdminC.SelectedValue;
+			}
+
+			//地区
+			String City=ddPro.SelectedValue+ddCity.SelectedValue;
+			if(ddPro.SelectedValue=="其他")
+			{
+				City=TbCityPro.Text;
+			}
+
+			//密码
+			String Psd="";
+			if(FormPsdA.Text.Length>0)
+			{
+				Psd=new MySecurity().MD5(FormPsdA.Text);
+			}
+
+			//自定义字段
+			String ZdName="";
+			String ZdValue="";
+			for(int i=1;i<=30;i++)
+			{
+				HtmlGenericControl DivInfo=(HtmlGenericControl)this.FindControl("Div"+i.ToString());
+				if(DivInfo.Visible)
+				{
+					TextBox Value1=(TextBox)this.FindControl("Form"+i.ToString()+"A");
+					TextBox TbFile=(TextBox)this.FindControl("Form"+i.ToString()+"B");
+					DropDownList Form=(DropDownList)this.FindControl("Form"+i.ToString()+"C");
+					CheckBoxList cblForm=(CheckBoxList)this.FindControl("Form"+i.ToString()+"D");
+
+					//复选以"|"结尾
+					String CheckStr="";
+					for(int j=0;j<cblForm.Items.Count;j++)
+					{
+						if(cblForm.Items[j].Selected)
+						{
+							CheckStr+=cblForm.Items[j].Text+"|";
+						}
+					}
+
+					ZdName+=",A"+i.ToString()+",B"+i.ToString()+",C"+i.ToString()+",D"+i.ToString();
+					ZdValue+=",'"+Value1.Text.Replace("'","''")+"','"+TbFile.Text.Replace("'","''")+"','"+Form.SelectedValue.Replace("'","''")+"','"+CheckStr.Replace("'","''")+"'";
+				}
+			}
+
+			SqlStr="insert into "+Sys.SysTableList(10)+"(a001,A002,A003,A004,A005,A006,A007,A009,A009_id,A010,a011,A012,A045,A076,A080,A140_id,A142"+ZdName+") values('"
+				+FormNameA.Text.Replace("'","''")+"',"+DdlClass.SelectedValue+",'"+FormIdPortA.Text.Replace("'","''")+"','"+FormPicA.Text.Replace("'","''")+"','"
+				+TbEmail.Text.Replace("'","''")+"','"+TbPayInfo.Text.Replace("'","''")+"','"+TbRemark.Text.Replace("'","''")+"','"+TbTel.Text.Replace("'","''")+"',"
+				+AdminId+",'"+TbMobie.Text.Replace("'","''")+"',"+CbIsShenHe.Checked.ToString()+",'"+Psd.Replace("'","''")+"','"+TbPayMoney.Text.Replace("'","''")+"','"
+				+TbQq.Text.Replace("'","''")+"','"+City.Replace("'","''")+"',"+DdlClass.SelectedValue+",'"+AdminList.Replace("'","''")+"'"+ZdValue+")";
+			MyDAL.ExecuteCmd(SqlStr);
+
+			Response.Redirect("UserInfoAdd.aspx?AddClass="+DdlClass.SelectedValue);
 		}
 
 
