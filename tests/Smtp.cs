@@ -88,7 +88,12 @@ namespace Tests
         public Smtp(int port = 2525)
         {
             listener = new TcpListener(IPAddress.Loopback, port);
-            listener.Start();
+            // other test runs on this machine may hold the port for a while: wait for it
+            for (var until = DateTime.Now.AddSeconds(120); ; Thread.Sleep(500))
+            {
+                try { listener.Start(); break; }
+                catch (SocketException) { if (DateTime.Now > until) throw; }
+            }
             thread = new Thread(Serve) { IsBackground = true };
             thread.Start();
         }

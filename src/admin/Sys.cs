@@ -309,7 +309,7 @@ namespace dorralor
             FormsIdentity id = (FormsIdentity)p.User.Identity;
             FormsAuthenticationTicket ticket = id.Ticket;
 
-            return id.Name;
+            return ticket.Name; //Mono 的 FormsIdentity 不是 ClaimsIdentity：id.Name 在 Mono 上使进程崩溃
         }
 
         //取得管理员权限

@@ -566,7 +566,7 @@ namespace dorralor.administrator
 						FormAdminC.Items.Add(new ListItem( LinkerInfo.dt.Rows[0]["a126"].ToString()+"("+remark+")", LinkerInfo.dt.Rows[0]["AccessUser"].ToString()) );
 					
 						//当前用户默认设置
-						if ( Sys.getAdminName(this) == LinkerInfo.dt.Rows[0]["AccessUser"].ToString() )
+						if ( Sys.getAdminName(this) == LinkerInfo.dt.Rows[0]["a126"].ToString() )
 						{
 							//已经包含了当前用户
 							isHaveShenHeAdmin = true;

@@ -858,7 +858,7 @@ namespace dorralor.administrator
 			{
 				if(MyUpfile.FileSize<=iUpSize*1024)
 				{
-					MyUpfile.SaveAs(Server.MapPath(".").Replace("administrator","")+"Stu\\"+FormNameA.Text+fileName+FileName+Exc); 
+					MyUpfile.SaveAs(Server.MapPath(".").Replace("administrator","")+"Stu/"+FormNameA.Text+fileName+FileName+Exc); 
 					FormPicA.Text="/Stu/"+FormNameA.Text+fileName+FileName+Exc;
 					PicStu.Src="/Stu/"+FormNameA.Text+fileName+FileName+Exc;
 				}
