@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
-using System.Threading;
 using System.Web;
 using System.Web.Compilation;
 using System.Web.Hosting;
@@ -206,7 +203,7 @@ namespace Tests
             Sql("insert into gz_ddl (ddlType, UserGz) values ('春季班', '1')");
             Sql("insert into gz_ddl (ddlType, UserGz) values ('他组', '2')");
             Sql("insert into tb_users (TrueName, UserID, Classes, UserPW, eMail) values ('王五', '110101199303031234', '春季班', @p0, 'ww@example.cn')", Md5("123456"));
-            using (var smtp = new MiniSmtp())
+            using (var smtp = new Smtp())
             {
                 var b = site.NewBrowser();
                 var page = b.Get("FindPsd.aspx");
@@ -220,8 +217,9 @@ namespace Tests
                 b.Post("Button1", F("TbName", "王五", "TbID", "110101199303031234", "TbPad1", "abc123", "TbPsd2", "abc123"));
                 Assert.Contains("dorralor.Msg..ctor", b.Last.Html);
                 Assert.Equal(Md5("abc123"), Sql("select UserPW from tb_users where UserID='110101199303031234'"));
-                Assert.Single(smtp.Mails);
-                Assert.Contains("RCPT TO:<ww@example.cn>", smtp.Mails[0]);
+                var mail = smtp.Next();
+                Assert.Equal("ww@example.cn", mail.To[0]);
+                Assert.Contains("您的新密码：abc123", mail.Body);
             }
         }
 
@@ -367,46 +365,5 @@ namespace Tests
         }
         public override byte[] GetPreloadedEntityBody() { return body; }
         public override bool IsEntireEntityBodyIsPreloaded() { return true; }
-    }
-
-    /// <summary>A minimal SMTP listener on 127.0.0.1:2525 (web.config's mail server) that keeps what each mail sent.</summary>
-    public class MiniSmtp : IDisposable
-    {
-        readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 2525);
-        public readonly List<string> Mails = new List<string>();
-        readonly Thread thread;
-
-        public MiniSmtp()
-        {
-            listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
-            listener.Start();
-            thread = new Thread(() =>
-            {
-                try
-                {
-                    while (true)
-                        using (var c = listener.AcceptTcpClient())
-                        using (var s = c.GetStream())
-                        {
-                            var r = new StreamReader(s, Encoding.ASCII);
-                            var w = new StreamWriter(s, Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" };
-                            var mail = new StringBuilder();
-                            w.WriteLine("220 localhost");
-                            for (string line; (line = r.ReadLine()) != null;)
-                            {
-                                mail.AppendLine(line);
-                                if (line.StartsWith("DATA")) { w.WriteLine("354 go on"); while ((line = r.ReadLine()) != null && line != ".") mail.AppendLine(line); lock (Mails) Mails.Add(mail.ToString()); w.WriteLine("250 ok"); }
-                                else if (line.StartsWith("QUIT")) { w.WriteLine("221 bye"); break; }
-                                else w.WriteLine("250 ok");
-                            }
-                        }
-                }
-                catch (SocketException) { }
-                catch (ObjectDisposedException) { }
-            }) { IsBackground = true };
-            thread.Start();
-        }
-
-        public void Dispose() { listener.Stop(); thread.Join(2000); }
     }
 }
