@@ -104,8 +104,8 @@ namespace dorralor
 
 		private void ShowMsg()
 		{
-			string sql="select 姓名,问 ,答,留言 from 留言 where 显示本条留言="+true+" and (隐藏留言="+false+" or 隐藏留言=null) order by 时间 desc ";//最新的留言在前面
-			string sql2="select 留言 from 留言 where 显示本条留言="+true+" and (隐藏留言="+false+" or 隐藏留言=null) order by 时间 desc ";//最新的留言在前面
+			string sql="select 姓名,问 ,答,留言 from 留言 where 显示本条留言="+true+" and (隐藏留言="+false+" or 隐藏留言 Is Null) order by 时间 desc ";//最新的留言在前面
+			string sql2="select 留言 from 留言 where 显示本条留言="+true+" and (隐藏留言="+false+" or 隐藏留言 Is Null) order by 时间 desc ";//最新的留言在前面
 
 			DAL dal=new DAL();
 			DAL dal2=new DAL();
@@ -161,10 +161,10 @@ namespace dorralor
 
 				int Top=(PageNow-1)*10;
 				int PerPage=10;//每页显示的行数
-				string Sql="select Top "+PerPage+" 姓名,问 ,答,留言 from 留言 where ID <(select min(ID) from (select Top "+Top+" ID from 留言 where 显示本条留言="+true+" and (隐藏留言="+false+" or 隐藏留言=null) order by ID desc)T) and 显示本条留言="+true+" and (隐藏留言="+false+" or 隐藏留言=null) order by ID desc";
+				string Sql="select Top "+PerPage+" 姓名,问 ,答,留言 from 留言 where ID <(select min(ID) from (select Top "+Top+" ID from 留言 where 显示本条留言="+true+" and (隐藏留言="+false+" or 隐藏留言 Is Null) order by ID desc)T) and 显示本条留言="+true+" and (隐藏留言="+false+" or 隐藏留言 Is Null) order by ID desc";
 				if (PageNow==1)
 				{
-					Sql="select Top 10  姓名,问 ,答,留言 from 留言 where 显示本条留言="+true+" and (隐藏留言="+false+" or 隐藏留言=null) order by ID desc";
+					Sql="select Top 10  姓名,问 ,答,留言 from 留言 where 显示本条留言="+true+" and (隐藏留言="+false+" or 隐藏留言 Is Null) order by ID desc";
 				}
 
 				DAL dalPage=new DAL();
@@ -187,7 +187,7 @@ namespace dorralor
 				bool isQQH=CbQqh.Checked;
 				DateTime time=DateTime.Now;
 
-				string sql="insert into 留言(姓名,问,答,留言,显示本条留言,时间,头像) values('"+Name+"','"+Ques+"','"+Telephone+"','"+Content+"','"+isQQH+"','"+time+"','"+head+"')";
+				string sql="insert into Gbook(GbookName,GbookTitle,GbookContact,GbookContent,GBookQQH,GbookTime,GbookHead) values('"+Name+"','"+Ques+"','"+Telephone+"','"+Content+"','"+isQQH+"','"+time+"','"+head+"')";
 				DAL dal=new DAL();
 				dal.ExecuteCmd(sql);
 				Msg gb=new Msg(this);

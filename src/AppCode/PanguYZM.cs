@@ -54,7 +54,7 @@ namespace dorralor
 				Random random = new Random();
 				int firstint=random.Next (1,9);
 				int  secondint=random.Next(1,9);
-				string[] chinese={"Ѱ","һ","","","","","","","",""};
+				string[] chinese={"零","一","二","三","四","五","六","七","八","九"};
 			    if(fu=="+")
 				{
 					Value=System.Convert.ToString(firstint + secondint);

@@ -63,8 +63,8 @@ namespace dorralor.administrator
 				}
 				Upload.WebbUpload upload = new Upload.WebbUpload();
 				upload.RegisterProgressBar(BtnUppic);
-				upload.SetTempPath(Server.MapPath(".")+"\\Upload_Tmep\\");
-				FillDataGrid(DdlArticleSort.SelectedValue.ToString());
+				upload.SetTempPath(Server.MapPath(".")+"/Upload_Tmep/");
+				if(!IsPostBack) FillDataGrid(DdlArticleSort.SelectedValue.ToString());
 			}
 			finally
 			{
@@ -273,9 +273,9 @@ namespace dorralor.administrator
 					}
 
 				}
-				DdlArticleSort.Items.Add(new ListItem("删除文章","010101"));
+				DdlArticleSort.Items.Add(new ListItem("删除文章","10101"));
 
-				DdlAlst.Items.Add(new ListItem("删除文章","delArtilce"));
+				DdlAlst.Items.Add(new ListItem("删除文章","10101"));
 			}
 			finally
 			{
@@ -486,7 +486,7 @@ namespace dorralor.administrator
 			long __methodToken = XenoCode.User.Profile.Profile.OnEntry(51);
 			try
 			{
-				Upload.UploadFile upfile = new Upload.UploadFile("FilesTmp");
+				Upload.UploadFile upfile = new Upload.UploadFile("upFilePic");
 
 				string filetmer= DateTime.Now.Year.ToString()+DateTime.Now.Month.ToString()+DateTime.Now.Day.ToString()+DateTime.Now.Hour.ToString()+DateTime.Now.Minute.ToString()+DateTime.Now.Second.ToString() ;
 
@@ -501,7 +501,7 @@ namespace dorralor.administrator
 				{
 					if (upfile.FileSize<=intMaxFileSize*1024)
 					{
-						upfile.SaveAs( Server.MapPath(".").Replace("adminteam","")+@"images\articlePIC\"+filetmer+upfilename+fileExtension);
+						upfile.SaveAs( Server.MapPath(".").Replace("administrator","")+@"images/articlePIC/"+filetmer+upfilename+fileExtension);
 						if (fileExtension== "gif" ||  fileExtension   ==   "png"	||fileExtension   ==   "swf")
 						{
 							TbArticle_Content.Text = "<img src='"+Request.Url.AbsoluteUri.ToString().ToLower().Replace("administrator/articlemanage.aspx","")+@"images/articlePIC/"+filetmer+upfilename+fileExtension+"' />"+TbArticle_Content.Text;

@@ -104,15 +104,15 @@ namespace  dorralor.administrator {
 			int OrderNum=Convert.ToInt32(TbChannelOrder.Text.Trim());
 
 			//定义执行存储过程字符串;
-			string sqlChannel = "Exec Proc_Channel_Insert "+
-				"@ChannelName='"+ChannelName.Replace("'","''")+"', "+
-				"@ChannelType='"+ChannelType.Replace("'","''")+"', "+
-				"@ChannelLink='"+ChannelLink.Replace("'","''")+"', "+
-				"@OpenType='"+OpenType.Replace("'","''")+"', "+
-				"@ChannelContent='"+ChannelContent.Replace("'","''")+"', "+
-				"@IsUsed='"+IsUsed+"', "+
-				"@IsSystem="+false+", "+//这里同样要注意0和1对应的是true和false
-				"@OrderNum='"+OrderNum+"'";
+			string sqlChannel = "insert into tblChannel(cname,ChannelType,cRedirectUrl,OpenType,cconnect,modules,IsSystem,corder) values("+
+				"'"+ChannelName.Replace("'","''")+"', "+
+				"'"+ChannelType.Replace("'","''")+"', "+
+				"'"+ChannelLink.Replace("'","''")+"', "+
+				"'"+OpenType.Replace("'","''")+"', "+
+				"'"+ChannelContent.Replace("'","''")+"', "+
+				"'"+(IsUsed?"":"stop")+"', "+
+				""+false+", "+//这里同样要注意0和1对应的是true和false
+				"'"+OrderNum+"')";
 			dal.ExecuteCmd(sqlChannel);
 			
 			Sys.WriteLog("System",GetUsername(),"Run::Proc_Channel_Insert",ChannelName,true,System.DateTime.Now);
@@ -121,7 +121,7 @@ namespace  dorralor.administrator {
 
 		private void BindToGrid() {
 			DAL dalToGrid=new DAL();
-			string strSql="Exec Proc_Channel_AdminList";
+			string strSql="select id as ID,cname as ChannelName,corder as OrderNum,ChannelType,OpenType,IsSystem,iif(modules='stop','False','True') as IsUsed from tblChannel order by corder";
 			dalToGrid.dt=new DataTable();
 			dalToGrid.FillDataTable(strSql,"ChannelTable");
 
@@ -132,7 +132,7 @@ namespace  dorralor.administrator {
 
 		//从库取出一条记录修改
 		private void GetOnetoEdite(int IdtoUpdate) {
-			string sqlEdite="Exec Proc_Channel_PageList @ChannelX="+IdtoUpdate;
+			string sqlEdite="select cname as ChannelName,cRedirectUrl as ChannelLink,cconnect as ChannelContent,corder as OrderNum,ChannelType,OpenType,iif(modules='stop','False','True') as IsUsed from tblChannel where id="+IdtoUpdate;
 			dal.dt=new DataTable();
 			dal.FillDataTable(sqlEdite,"table");
 			if (dal.dt.Rows.Count>0) {
@@ -168,15 +168,15 @@ namespace  dorralor.administrator {
 			int OrderNum=Convert.ToInt32(TbChannelOrder.Text.Trim());
 
 			//定义执行存储过程字符串;想修改不用这个字符串选用存储过程也一样
-			string sqlChannelUpdate  = "EXEC Proc_Channel_Update "+
-				"@ChannelName='"+ChannelName.Replace("'","''")+"', "+
-				"@ChannelType='"+ChannelType.Replace("'","''")+"', "+
-				"@ChannelLink='"+ChannelLink.Replace("'","''")+"', "+
-				"@OpenType='"+OpenType.Replace("'","''")+"', "+
-				"@ChannelContent='"+ChannelContent.Replace("'","''")+"', "+
-				"@IsUsed='"+IsUsed+"', "+
-				"@OrderNum='"+OrderNum+"', "+
-				"@ID="+IdUpdate;
+			string sqlChannelUpdate  = "update tblChannel set "+
+				"cname='"+ChannelName.Replace("'","''")+"', "+
+				"ChannelType='"+ChannelType.Replace("'","''")+"', "+
+				"cRedirectUrl='"+ChannelLink.Replace("'","''")+"', "+
+				"OpenType='"+OpenType.Replace("'","''")+"', "+
+				"cconnect='"+ChannelContent.Replace("'","''")+"', "+
+				"modules='"+(IsUsed?"":"stop")+"', "+
+				"corder='"+OrderNum+"' "+
+				"where id="+IdUpdate;
 
 			try {
 				//实例化会执行的类
@@ -194,10 +194,10 @@ namespace  dorralor.administrator {
 		//执行删除命令
 		private void DataGrid1_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e) {
 			//存储过程
-			string  sql = "EXEC Proc_Channel_DeleteByID "+int.Parse(e.Item.Cells[0].Text);;
+			string  sql = "delete from tblChannel where id="+int.Parse(e.Item.Cells[0].Text);;
 			HyperLink HLTemp=(HyperLink)e.Item.Cells[1].Controls[0];
 
-			if (e.Item.Cells[5].Text.ToLower()=="true") {  //检查是否是系统栏目 
+			if (e.Item.Cells[5].Text.IndexOf("系统栏目")!=-1) {  //检查是否是系统栏目 
 				Sys.WriteLog("System",GetUsername(),"Run::Proc_Channel_DeleteByID",HLTemp.Text+"("+e.Item.Cells[0].Text+")",false,System.DateTime.Now);
 				msg.Show("系统栏目不允许删除！");
 			}

@@ -1,0 +1,17 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="dorralor.HelpCenter" %>
+<html><head></head>
+<body>
+<form id="Form1" runat="server">
+<div id="d" runat="server">
+<asp:Label ID="LbNotice" runat="server" />
+<h2><asp:Label ID="LbTitle" runat="server" Text="帮助中心" /></h2>
+<asp:Literal ID="LtConnect" runat="server" />
+<div id="NewListDivControl" runat="server">
+	<asp:DataList ID="DataList1" runat="server">
+		<ItemTemplate><b><%# DataBinder.Eval(Container.DataItem, "n_title") %></b><br /><%# DataBinder.Eval(Container.DataItem, "n_content") %></ItemTemplate>
+	</asp:DataList>
+	共 <asp:Label ID="LbGbNo" runat="server" /> 条 <asp:Label ID="LbPage" runat="server" />
+</div>
+</div>
+</form>
+</body></html>
