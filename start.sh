@@ -33,7 +33,7 @@ http {
   server {
     listen 127.0.0.1:$PORT;
     root $ROOT;
-    index Default.aspx;
+    index Default.aspx HelpCenter.aspx;
     location ~* ^/(bin|App_Data)/ { deny all; }
     location ~* \.(aspx|ashx|asmx|axd)\$ {
       include /etc/nginx/fastcgi_params;

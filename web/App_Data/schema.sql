@@ -43,3 +43,37 @@ INSERT INTO dicitm VALUES ('0', '17', '', '', '', '', '', '', '', '', '');
 CREATE TABLE B_Baokao_Log (
   LogType TEXT, LogUser TEXT, LogCmd TEXT, LogTarget TEXT, LogSuccess YESNO, LogTime DATETIME
 );
+
+-- issue 6: administrator/ChannelManage.aspx, ChannelShow.aspx, administrator/articleManage.aspx, ArticleShow.aspx,
+-- soft_help/HelpCenter.aspx, Gbook.aspx, administrator/GbookAdmin.aspx
+-- Channels: ChannelShow's columns; ChannelManage writes cname/cconnect/cRedirectUrl/corder and modules ('stop' = not
+-- in use) and keeps its own ChannelType (1 internal, 2 external link), OpenType and IsSystem. showtype: labelXy shows
+-- cconnect, newsXy lists the channel's tblNews rows.
+CREATE TABLE tblChannel (
+  id INTEGER PRIMARY KEY AUTOINCREMENT, cname TEXT, cconnect TEXT, showtype TEXT DEFAULT 'labelXy', modules TEXT,
+  cRedirectUrl TEXT, corder LONG, ChannelType TEXT, OpenType TEXT, IsSystem YESNO DEFAULT 0
+);
+INSERT INTO tblChannel (cname, cconnect, modules, cRedirectUrl, corder, ChannelType, OpenType, IsSystem)
+  VALUES ('网站公告', '欢迎使用网上报名系统。', '', '', 0, '1', '_self', -1);
+CREATE TABLE tblNews (
+  id INTEGER PRIMARY KEY AUTOINCREMENT, cSortID LONG, ctitle TEXT, cconnect TEXT, image_url TEXT, pltj LONG,
+  csendtime DATETIME, corder LONG, viy LONG
+);
+-- Articles (articleManage writes, ArticleShow reads) and their categories.
+CREATE TABLE dimac_ArticleSort (Article_slt INTEGER PRIMARY KEY AUTOINCREMENT, Article_sltName TEXT);
+INSERT INTO dimac_ArticleSort (Article_slt, Article_sltName) VALUES (1, '新闻公告'), (2, '报名须知');
+CREATE TABLE dimac_Article (
+  Article_ID INTEGER PRIMARY KEY AUTOINCREMENT, Article_slt LONG, Article_Title TEXT, Article_Author TEXT, Article_link TEXT,
+  Article_Time DATETIME, Article_Content TEXT, Article_IsLock YESNO DEFAULT 0
+);
+-- Help entries (HelpCenter lists the newest first).
+CREATE TABLE ff_help (n_id INTEGER PRIMARY KEY AUTOINCREMENT, n_title TEXT, n_content TEXT);
+-- Guestbook: one store, table Gbook (GbookAdmin reads and writes it, Gbook.aspx posts into it); Gbook.aspx reads it
+-- through the view 留言 (显示本条留言 = approved, 隐藏留言 = private, 答 = the administrator's reply).
+CREATE TABLE Gbook (
+  GbookID INTEGER PRIMARY KEY AUTOINCREMENT, GbookName TEXT, GbookTitle TEXT, GbookContact TEXT, GbookContent TEXT,
+  GbookBack TEXT, GBookQQH YESNO DEFAULT 0, GbookCheck YESNO DEFAULT 0, gbookState YESNO DEFAULT 0,
+  GbookTime DATETIME, GbookHead TEXT
+);
+CREATE VIEW 留言 AS SELECT GbookID AS ID, GbookName AS 姓名, GbookTitle AS 问, GbookBack AS 答, GbookContent AS 留言,
+  GbookCheck AS 显示本条留言, GBookQQH AS 隐藏留言, GbookTime AS 时间, GbookHead AS 头像 FROM Gbook;

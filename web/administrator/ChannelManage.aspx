@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="false" Inherits="dorralor.administrator.ChannelManage" %>
+<%@ Page Language="C#" AutoEventWireup="false" ValidateRequest="false" Inherits="dorralor.administrator.ChannelManage" %>
 <%@ Register TagPrefix="FTB" Namespace="FreeTextBoxControls" Assembly="dorralor" %>
 <html><head><title>栏目管理</title></head>
 <body>

@@ -183,7 +183,7 @@ namespace dorralor.administrator
 				ff = (FormsIdentity)User.Identity;
 				FormsAuthenticationTicket authTicket=ff.Ticket;
 
-				return ff.Name;
+				return authTicket.Name;
 			}
 			finally
 			{

@@ -218,7 +218,7 @@ namespace  dorralor.administrator {
 		private string GetUsername() {
 			FormsIdentity fid=(FormsIdentity)User.Identity;
 			string UserName;
-			UserName=fid.Name;
+			UserName=fid.Ticket.Name;
 			return UserName;
 		}
 
