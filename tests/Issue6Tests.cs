@@ -27,9 +27,16 @@ namespace Tests
             }
         }
 
-        string Run(string path, string query, string method, string form = null)
+        string Run(string path, string query, string method)
         {
-            return Behind.Host(site.Root).Run(path, query, form, "admin", "系统管理员", typeof(Issue6Tests), method);
+            return Behind.Host(site.Root).Run(path, query, null, "admin", "系统管理员", typeof(Issue6Tests), method);
+        }
+
+        static Dictionary<string, string> Event(string target, params string[] more)
+        {
+            var d = new Dictionary<string, string> { { "__EVENTTARGET", target } };
+            for (int i = 0; i < more.Length; i += 2) d[more[i]] = more[i + 1];
+            return d;
         }
 
         Browser Admin()
@@ -52,6 +59,12 @@ namespace Tests
             p.GetType().GetMethod("FrameworkInitialize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(p, null);
             Behind.Call(p, "InitializeComponent");
             return p;
+        }
+
+        /// <summary>The texts of the page's labels, literals, text boxes, joined by |.</summary>
+        static string Texts(object p, params string[] names)
+        {
+            return string.Join("|", Array.ConvertAll(names, n => ((ITextControl)Behind.Control<Control>(p, n)).Text));
         }
 
         static string Html(Control c)
@@ -77,7 +90,6 @@ namespace Tests
             var p = Markup<dorralor.administrator.ChannelManage>("~/administrator/ChannelManage.aspx");
             Behind.Set(p, "msg", Behind.Msg(p));
             Behind.Control<TextBox>(p, "TbChannelName").Text = "招生简章";
-            Behind.Control<DropDownList>(p, "DdlChannelType").SelectedValue = "1";
             Behind.Control<FreeTextBoxControls.FreeTextBox>(p, "TbChannelContent").Text = "<p>今年招收<b>100</b>人</p>";
             Behind.Control<TextBox>(p, "TbChannelOrder").Text = "3";
             Behind.Call(p, "BtnInsert_Click", null, EventArgs.Empty);
@@ -88,9 +100,7 @@ namespace Tests
         {
             var p = Markup<dorralor.ChannelShow>("~/ChannelShow.aspx");
             Behind.Call(p, "Page_Load", null, EventArgs.Empty);
-            return Behind.Control<Label>(p, "LbTitle").Text + "|" + Behind.Control<Literal>(p, "LtConnect").Text + "|"
-                + Behind.Control<Label>(p, "LbGbNo").Text + "|" + Behind.Control<Label>(p, "LbPage").Text + "|"
-                + Html(Behind.Control<DataList>(p, "DataList1"));
+            return Texts(p, "LbTitle", "LtConnect", "LbGbNo", "LbPage") + "|" + Html(Behind.Control<DataList>(p, "DataList1"));
         }
 
         [Fact]
@@ -144,8 +154,7 @@ namespace Tests
             var p = Markup<dorralor.administrator.ChannelManage>("~/administrator/ChannelManage.aspx");
             Behind.Set(p, "msg", Behind.Msg(p));
             Behind.Call(p, "GetOnetoEdite", int.Parse(HttpContext.Current.Request.QueryString["Id"]));
-            string loaded = Behind.Control<TextBox>(p, "TbChannelName").Text + "|" + Behind.Control<TextBox>(p, "TbChannelLink").Text + "|"
-                + Behind.Control<DropDownList>(p, "DdlOpenType").SelectedValue + "|" + Behind.Control<CheckBox>(p, "CbIsUsed").Checked;
+            string loaded = Texts(p, "TbChannelName", "TbChannelLink") + "|" + Behind.Control<DropDownList>(p, "DdlOpenType").SelectedValue + "|" + Behind.Control<CheckBox>(p, "CbIsUsed").Checked;
             Behind.Control<TextBox>(p, "TbChannelName").Text = "旧栏目";
             Behind.Control<CheckBox>(p, "CbIsUsed").Checked = false;
             Behind.Call(p, "BtnUpdate_Click", null, EventArgs.Empty);
@@ -192,8 +201,7 @@ namespace Tests
         {
             var p = Markup<dorralor.ArticleShow>("~/ArticleShow.aspx");
             Behind.Call(p, "Page_Load", null, EventArgs.Empty);
-            return Behind.Control<Label>(p, "LbTitle").Text + "|" + Behind.Control<Label>(p, "LbATitle").Text + "|" + Behind.Control<Label>(p, "LbAa").Text
-                + "|" + Behind.Control<Label>(p, "Lbat").Text + "|" + Behind.Control<Literal>(p, "LtConnect").Text;
+            return Texts(p, "LbTitle", "LbATitle", "LbAa", "Lbat", "LtConnect");
         }
 
         [Fact]
@@ -201,9 +209,8 @@ namespace Tests
         {
             var b = Admin();
             Assert.Contains("<option selected=\"selected\" value=\"1\">新闻公告</option>", b.Get("/administrator/articleManage.aspx").Html);
-            var page = b.Post(null, new Dictionary<string, string> { { "__EVENTTARGET", "LbtnAddNews" } });
-            Assert.Contains("value=\"admin\"", page.Html);
-            page = b.Post("BtnAdd", new Dictionary<string, string> {
+            Assert.Contains("value=\"admin\"", b.Post(null, Event("LbtnAddNews")).Html);
+            var page = b.Post("BtnAdd", new Dictionary<string, string> {
                 { "TbArticle_Title", "报名开始" }, { "TbArticle_Content", "<p>请于五月报名</p>" }, { "DdlAlst", "2" } });
             // the article is saved; the request then stops at the expiry check (new Msg)
             Assert.Contains("Msg..ctor", page.Html);
@@ -224,39 +231,36 @@ namespace Tests
         [Fact]
         public void ArticleManageEditsAndDeletesButKeepsLockedArticles()
         {
-            Db("insert into dimac_Article (Article_slt, Article_Title, Article_Author, Article_link, Article_Time, Article_Content, Article_IsLock) values"
-                + " (2, '甲', 'a', '', '2026-01-01 00:00:00', '', 0), (2, '乙', 'a', '', '2026-01-01 00:00:00', '', 0),"
-                + " (2, '丙', 'a', '', '2026-01-01 00:00:00', '', 0), (2, '丁', 'a', '', '2026-01-01 00:00:00', '', -1)");
+            Db("insert into dimac_Article (Article_slt, Article_Title, Article_IsLock) values (2, '甲', 0), (2, '乙', 0), (2, '丁', -1)");
             Func<string, object> id = t => Db("select Article_ID from dimac_Article where Article_Title='" + t + "'");
             var b = Admin();
             b.Get("/administrator/articleManage.aspx");
-            var list = b.Post(null, new Dictionary<string, string> { { "DdlArticleSort", "2" }, { "__EVENTTARGET", "DdlArticleSort" } }).Html;
+            var list = b.Post(null, Event("DdlArticleSort", "DdlArticleSort", "2")).Html;
             Assert.Contains("<td><span style='color:blue'>[锁]</span>丁</td>", list);
 
             // edit: the article comes into the editor and goes back changed, into the "删除文章" category
-            var page = b.Post(null, new Dictionary<string, string> { { "__EVENTTARGET", Target(list, id("甲").ToString(), "编辑") } });
+            var page = b.Post(null, Event(Target(list, id("甲").ToString(), "编辑")));
             Assert.Contains("value=\"甲\" name=\"TbArticle_Title\"", page.Html);
             b.Post("BtnEdit", new Dictionary<string, string> { { "TbArticle_Title", "甲改" }, { "DdlAlst", "10101" } });
             Assert.Equal(10101L, Db("select Article_slt from dimac_Article where Article_Title='甲改'"));
 
             // delete one; a locked one is refused
             b.Get("/administrator/articleManage.aspx");
-            list = b.Post(null, new Dictionary<string, string> { { "DdlArticleSort", "2" }, { "__EVENTTARGET", "DdlArticleSort" } }).Html;
-            b.Post(null, new Dictionary<string, string> { { "__EVENTTARGET", Target(list, id("乙").ToString(), "删除") } });
+            list = b.Post(null, Event("DdlArticleSort", "DdlArticleSort", "2")).Html;
+            b.Post(null, Event(Target(list, id("乙").ToString(), "删除")));
             Assert.Null(id("乙"));
             // the locked row shows no delete link; its button posted all the same is refused
             b.Get("/administrator/articleManage.aspx");
-            list = b.Post(null, new Dictionary<string, string> { { "DdlArticleSort", "2" }, { "__EVENTTARGET", "DdlArticleSort" } }).Html;
+            list = b.Post(null, Event("DdlArticleSort", "DdlArticleSort", "2")).Html;
             string edit = Target(list, id("丁").ToString(), "编辑");
-            Assert.Contains("ArticleManage.DataGrid1_ItemCommand", b.Post(null, new Dictionary<string, string> { { "__EVENTTARGET", edit.Substring(0, edit.Length - 1) + "1" } }).Html);
+            Assert.Contains("ArticleManage.DataGrid1_ItemCommand", b.Post(null, Event(edit.Substring(0, edit.Length - 1) + "1")).Html);
             Assert.NotNull(id("丁"));
         }
 
         [Fact]
         public void ArticleManageDeletesTheTickedRows()
         {
-            Db("insert into dimac_Article (Article_slt, Article_Title, Article_Author, Article_link, Article_Time, Article_Content, Article_IsLock) values"
-                + " (1, '批一', 'a', '', '2026-01-01 00:00:00', '', 0), (1, '批二', 'a', '', '2026-01-01 00:00:00', '', 0), (1, '批三', 'a', '', '2026-01-01 00:00:00', '', 0)");
+            Db("insert into dimac_Article (Article_slt, Article_Title, Article_IsLock) values (1, '批一', 0), (1, '批二', 0), (1, '批三', 0)");
             var b = Admin();
             var html = b.Get("/administrator/articleManage.aspx").Html;
             var ticks = new Dictionary<string, string>();
@@ -275,7 +279,7 @@ namespace Tests
         {
             var b = Admin();
             b.Get("/administrator/articleManage.aspx");
-            b.Post(null, new Dictionary<string, string> { { "__EVENTTARGET", "LbtnAddNews" } });
+            b.Post(null, Event("LbtnAddNews"));
             var page = b.Post("BtnUppic", new Dictionary<string, string> { { "TbArticle_Content", "正文" } },
                 new Dictionary<string, Tuple<string, byte[]>> { { "upFilePic", Tuple.Create("photo.jpg", new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 }) } });
             Assert.Equal(HttpStatusCode.OK, page.Status);
@@ -290,8 +294,7 @@ namespace Tests
         {
             var p = Markup<dorralor.HelpCenter>("~/soft_help/HelpCenter.aspx");
             Behind.Call(p, "Page_Load", null, EventArgs.Empty);
-            return Behind.Control<Literal>(p, "LtConnect").Text + "|" + Behind.Control<Label>(p, "LbGbNo").Text + "|"
-                + Behind.Control<Label>(p, "LbPage").Text + "|" + Html(Behind.Control<DataList>(p, "DataList1"));
+            return Texts(p, "LtConnect", "LbGbNo", "LbPage") + "|" + Html(Behind.Control<DataList>(p, "DataList1"));
         }
 
         [Fact]
@@ -319,9 +322,11 @@ namespace Tests
 
         // ---- 6, 7: guestbook -----------------------------------------------------------------------------
 
+        /// <summary>The captcha question's answer as a visitor reads it, -1 if it shows no operands.</summary>
         static int Answer(string question)
         {
             var m = Regex.Match(question, "^(\\d+|[一二三四五六七八九])\\s*([+×－÷加乘减除])\\s*(\\d+|[一二三四五六七八九])");
+            if (!m.Success) return -1;
             Func<string, int> n = s => char.IsDigit(s[0]) ? int.Parse(s) : "零一二三四五六七八九".IndexOf(s[0]);
             int a = n(m.Groups[1].Value), c = n(m.Groups[3].Value);
             switch (m.Groups[2].Value) { case "+": case "加": return a + c; case "×": case "乘": return a * c; case "÷": case "除": return a / c; default: return a - c; }
@@ -329,36 +334,34 @@ namespace Tests
 
         public static string PostMessage()
         {
-            string answered = "";
-            for (int i = 0; i < 30; i++)
+            string ops = "";
+            var q = HttpContext.Current.Request.QueryString;
+            for (int i = 0; i < int.Parse(q["n"] ?? "30"); i++, System.Threading.Thread.Sleep(20))
             {
                 var g = Markup<dorralor.Gbook>("~/Gbook.aspx");
                 Behind.Call(g, "Page_Load", null, EventArgs.Empty);
-                var yzm = (dorralor.PanguYZM2)typeof(dorralor.Gbook).GetField("Yzm", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(g);
-                if (!Regex.IsMatch(Behind.Control<Label>(g, "LbYz1").Text, "^(\\d+|[一二三四五六七八九])\\s*([+×－÷加乘减除])\\s*(\\d+|[一二三四五六七八九])")
-                    || Answer(Behind.Control<Label>(g, "LbYz1").Text).ToString() != yzm.GetValue()) return "unanswerable: " + Behind.Control<Label>(g, "LbYz1").Text;
-                answered += Regex.Match(Behind.Control<Label>(g, "LbYz1").Text, "[+×－÷加乘减除]").Value;
-                System.Threading.Thread.Sleep(20);
+                string question = Texts(g, "LbYz1");
+                if (Answer(question) + "" != Behind.Control<dorralor.PanguYZM2>(g, "Yzm").GetValue()) return "unanswerable: " + question;
+                ops += Regex.Match(question, "[+×－÷加乘减除]").Value;
             }
             var p = Markup<dorralor.Gbook>("~/Gbook.aspx");
             Behind.Call(p, "Page_Load", null, EventArgs.Empty);
-            string wrong = Answer(Behind.Control<Label>(p, "LbYz1").Text) + 1 + "", right = Answer(Behind.Control<Label>(p, "LbYz1").Text) + "";
             Behind.Control<TextBox>(p, "TbNc").Text = "小王";
             Behind.Control<TextBox>(p, "TbLxfs").Text = "13800000000";
-            Behind.Control<TextBox>(p, "TbTitle").Text = HttpContext.Current.Request.QueryString["t"];
+            Behind.Control<TextBox>(p, "TbTitle").Text = q["t"];
             Behind.Control<TextBox>(p, "TbNr").Text = "什么时候考试";
-            Behind.Control<CheckBox>(p, "CbQqh").Checked = HttpContext.Current.Request.QueryString["q"] == "1";
-            Behind.Control<TextBox>(p, "tbyz").Text = HttpContext.Current.Request.QueryString["a"] == "wrong" ? wrong : right;
+            Behind.Control<CheckBox>(p, "CbQqh").Checked = q["q"] == "1";
+            Behind.Control<TextBox>(p, "tbyz").Text = Answer(Texts(p, "LbYz1")) + (q["a"] == "wrong" ? 1 : 0) + "";
             try { Behind.Call(p, "BtnLiuYan_Click", null, EventArgs.Empty); }
-            catch (TargetInvocationException e) { return answered + " stopped at " + e.InnerException.StackTrace.Contains("dorralor.Msg..ctor"); }
-            return answered;
+            catch (TargetInvocationException e) { return ops + " stopped at " + e.InnerException.StackTrace.Contains("dorralor.Msg..ctor"); }
+            return ops;
         }
 
         public static string ShowMessages()
         {
             var p = Markup<dorralor.Gbook>("~/Gbook.aspx");
             Behind.Call(p, "Page_Load", null, EventArgs.Empty);
-            return Behind.Control<Label>(p, "LbGbNo").Text + "|" + Behind.Control<Label>(p, "LbPage").Text + "|" + Html(Behind.Control<Repeater>(p, "Repeater1"));
+            return Texts(p, "LbGbNo", "LbPage") + "|" + Html(Behind.Control<Repeater>(p, "Repeater1"));
         }
 
         [Fact]
@@ -369,17 +372,19 @@ namespace Tests
             Assert.Contains("stopped at True", r);
             Assert.Matches("[加乘减除]", r);
             Assert.Equal(0L, Db("select count(*) from Gbook where GbookTitle='错答'"));
-            r = Run("Gbook.aspx", "t=" + Uri.EscapeDataString("考试时间") + "&q=0", nameof(PostMessage));
+            r = Run("Gbook.aspx", "t=" + Uri.EscapeDataString("考试时间"), nameof(PostMessage));
             Assert.Contains("stopped at True", r);
             Assert.Equal("小王|13800000000|什么时候考试|0|0", Db("select GbookName||'|'||GbookContact||'|'||GbookContent||'|'||GBookQQH||'|'||GbookCheck from Gbook where GbookTitle='考试时间'"));
             Assert.DoesNotContain("考试时间", Run("Gbook.aspx", "", nameof(ShowMessages)));
+            Run("Gbook.aspx", "t=" + Uri.EscapeDataString("私信") + "&q=1&n=0", nameof(PostMessage));
+            Assert.Equal("-1|0", Db("select GBookQQH||'|'||GbookCheck from Gbook where GbookTitle='私信'"));
 
             // the administrator opens it, answers and approves
             var id = Db("select GbookID from Gbook where GbookTitle='考试时间'").ToString();
             var b = Admin();
             var list = b.Get("/administrator/GbookAdmin.aspx").Html;
             Assert.DoesNotContain("当前状态无法操作数据", list);
-            var page = b.Post(null, new Dictionary<string, string> { { "__EVENTTARGET", Target(list, id, "查看") } });
+            var page = b.Post(null, Event(Target(list, id, "查看")));
             Assert.Contains("<span id=\"LbContact\">13800000000</span>", page.Html);
             Assert.Contains("<span id=\"LbContent\">什么时候考试</span>", page.Html);
             page = b.Post("Button1", new Dictionary<string, string> { { "TbAdminBack", "六月十日" }, { "CbShenhe", "on" } });
@@ -416,16 +421,15 @@ namespace Tests
             string keep = Db("select GbookID from Gbook where GbookTitle='待处理甲'").ToString(), gone = Db("select GbookID from Gbook where GbookTitle='将删除乙'").ToString();
             var b = Admin();
             b.Get("/administrator/GbookAdmin.aspx");
-            var html = b.Post(null, new Dictionary<string, string> {
-                { "DdlGbookSee", "select * from Gbook where GbookCheck=False order by GbookID desc" }, { "__EVENTTARGET", "DdlGbookSee" } }).Html;
+            var html = b.Post(null, Event("DdlGbookSee", "DdlGbookSee", "select * from Gbook where GbookCheck=False order by GbookID desc")).Html;
             Assert.Contains("<td style=\"color:Gold;\">待处理甲</td>", html);
             Assert.DoesNotContain("将删除乙", html);
 
-            Assert.Contains("Msg..ctor", b.Post(null, new Dictionary<string, string> { { "__EVENTTARGET", Target(html, keep, "不删除") } }).Html);
+            Assert.Contains("Msg..ctor", b.Post(null, Event(Target(html, keep, "不删除"))).Html);
             Assert.Equal(1L, Db("select count(*) from Gbook where gbookState=-1 and GbookID=" + keep));
 
             html = b.Get("/administrator/GbookAdmin.aspx").Html;
-            b.Post(null, new Dictionary<string, string> { { "__EVENTTARGET", Target(html, gone, "删除") } });
+            b.Post(null, Event(Target(html, gone, "删除")));
             Assert.Equal(0L, Db("select count(*) from Gbook where GbookID=" + gone));
             Assert.Equal("留言管理", Db("select LogType from B_Baokao_Log where LogTarget='将删除乙(ID:" + gone + ")被删除'"));
         }
