@@ -41,10 +41,6 @@ namespace Tests
 
         Browser Admin()
         {
-            // TODO(issue 4): the admin table and its seeded admin/admin888 come with issue 4
-            Db("create table if not exists admin (UserName TEXT, [Password] TEXT, UserType TEXT)");
-            Db("insert into admin (UserName, [Password], UserType) select 'admin', CAST(X'E4A8B3E298BDEA96A8EE858CE7BABAE8B998E0A1A1EBA6A8' AS TEXT), '系统管理员'"
-                + " where not exists (select 1 from admin where UserName='admin')");
             var b = site.NewBrowser();
             b.Get("admin/adminlogin.aspx");
             b.Post("btnLogin", new Dictionary<string, string> { { "tbName", "admin" }, { "tbPass", "admin888" } });

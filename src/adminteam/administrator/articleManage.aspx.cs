@@ -183,7 +183,7 @@ namespace dorralor.administrator
 				ff = (FormsIdentity)User.Identity;
 				FormsAuthenticationTicket authTicket=ff.Ticket;
 
-				return authTicket.Name;
+				return ff.Name;
 			}
 			finally
 			{
