@@ -25,10 +25,10 @@ namespace dorralor
             Response.Write("<frameset rows=\"160,*\" border=0 frameborder=\"0\" framespacing=\"0\">");
             Response.Write(System.Environment.NewLine);
 
-            Response.Write("<frame name=topFrame scrolling=No noresize target=\"main\" src=\"" + Sys.GetSysConfigCookie(this,"xxmc") + "/menu.aspx\">");
+            Response.Write("<frame name=topFrame scrolling=No noresize target=\"mainFrame\" src=\"menu.aspx\">");
             Response.Write(System.Environment.NewLine);
 
-           Response.Write(" <frame name=\"mainFrame\">");
+           Response.Write(" <frame name=\"mainFrame\" src=\"DorraLor.aspx\"></frameset>");
            
         }
 

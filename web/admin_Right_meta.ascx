@@ -1,0 +1,2 @@
+<%@ Control Language="C#" AutoEventWireup="false" Inherits="dorralor.meta" %>
+<div><asp:Literal ID="Literal1" runat="server" /></div>

@@ -1,0 +1,11 @@
+<%@ Page Language="C#" AutoEventWireup="false" %>
+<%@ Register TagPrefix="uc1" TagName="top" Src="top.ascx" %>
+<html><head><title>导航</title></head>
+<body>
+<form id="Form1" runat="server">
+<uc1:top ID="Top1" runat="server" />
+<div>
+<a href="DorraLor.aspx" target="mainFrame">报名协议</a>
+</div>
+</form>
+</body></html>
