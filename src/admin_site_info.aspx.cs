@@ -312,7 +312,7 @@ namespace dorralor.admin
         {
             string DBConnectionString = ConfigurationSettings.AppSettings["DorraLorDB"];
             DAL myDB = new DAL(DBConnectionString);
-            string strsql = "select " + DText + " from  [X_City] " + DVal;
+            string strsql = "select " + DText + "," + DVal + " from  [X_City] ";
             if (strSql != "")
             {
                 strsql += strSql;
@@ -322,7 +322,7 @@ namespace dorralor.admin
             if (mydt.Rows.Count > 0)
             {
                 DL.DataTextField = DText;
-                DL.DataValueField = DText;
+                DL.DataValueField = DVal;
                 DL.DataBind();
                 DL.SelectedIndex = 0;
                 return;

@@ -83,7 +83,7 @@ namespace dorralor.admin
             email = tbEmail.Text.Trim().Replace("'", "''");
             add = tbAddress.Text.Trim().Replace("'", "''");
             sn = tbSN.Text.Trim().Replace("'", "''");
-            cmd = "Insert Into [Admin]([Tel],[Email],[SN],[Address]) Values('" + tel + "','" + email + "','" + sn + "','" + add + "')";
+            cmd = "Update [Admin] Set [Tel]='" + tel + "',[Email]='" + email + "',[SN]='" + sn + "',[Address]='" + add + "' Where DeName='admin'";
             try
             {
                 dbk.ExecuteCmd(cmd);
@@ -137,7 +137,7 @@ namespace dorralor.admin
             //
             //返回登录
             //
-            Response.Redirect("./long.aspx");
+            Response.Redirect("./adminlogin.aspx");
         }
         #endregion
     }
