@@ -46,6 +46,7 @@ namespace Tests
         {
             var p = (T)BuildManager.CreateInstanceFromVirtualPath(path, typeof(System.Web.UI.Page));
             typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(p, new object[] { HttpContext.Current });
+            HttpContext.Current.Handler = p;
             Behind.Call(p, "FrameworkInitialize");
             return p;
         }
@@ -73,7 +74,7 @@ namespace Tests
             C<TextBox>(p, "tbQq").Text = "10001";
             C<TextBox>(p, "TbTel").Text = "010-12345678";
             C<TextBox>(p, "TbAdress").Text = "某某路1号";
-            string stop = Stops(p, "btOK_Click");
+            string stop = Stops(p, "btOK_Click", null, EventArgs.Empty);
             return stop + "|" + C<TextBox>(p, "tbSite_name").Text + "|" + C<TextBox>(p, "FtbCopyRight").Text;
         }
 
@@ -96,7 +97,7 @@ namespace Tests
             var city = C<DropDownList>(p, "ddCity");
             string picker = string.Join(",", ItemsOf(pro)) + "/" + string.Join(",", ItemsOf(city));
             pro.SelectedValue = "河北";
-            Behind.Call(p, "ddPro_SelectedIndexChanged");
+            Behind.Call(p, "ddPro_SelectedIndexChanged", null, EventArgs.Empty);
             picker += "/" + string.Join(",", ItemsOf(city));
             city.SelectedValue = city.Items.FindByText("保定市").Value;
             C<DropDownList>(p, "CbUnlockSignUp").SelectedValue = "False";
@@ -110,7 +111,7 @@ namespace Tests
             C<TextBox>(p, "tbDorralorText").Text = "注册说明";
             C<TextBox>(p, "tbClassText").Text = "选择专业说明";
             C<TextBox>(p, "TbCookieName").Text = "dorralor";
-            Behind.Call(p, "BtnOk2_Click");
+            Behind.Call(p, "BtnOk2_Click", null, EventArgs.Empty);
             return picker;
         }
 
@@ -129,7 +130,7 @@ namespace Tests
             Assert.Equal("报名已经结束|Default.aspx|报名公告|报名须知|河北|" + baoding + "|注册说明|选择专业说明|dorralor|<p>报名协议：考生须如实填写个人信息。</p>",
                 Scalar("select CloseInfo||'|'||IndexUrl||'|'||Notice||'|'||SingnUpInfo||'|'||ChildSp||'|'||ChildSpCity||'|'||zhuce_demo||'|'||ChooseClass_demo||'|'||CookiesName||'|'||dorralorxy from X_SysConfig where ID=1"));
             Assert.Equal("0|-1|0", Scalar("select IsUnlockSign||'|'||IsUseEmail||'|'||IsHaveKinescope from X_SysConfig where ID=1"));
-            Assert.Equal(1L, Scalar("select count(*) from B_Baokao_Log where LogType='系统设置' and LogUser='admin' and LogSuccess='True'"));
+            Assert.Equal(1L, Scalar("select count(*) from B_Baokao_Log where LogType='系统设置' and LogUser='admin' and LogSuccess=-1"));
         }
 
         public static string SavePayNewKey() { return SavePay("key-2024", "10012345"); }
@@ -143,7 +144,7 @@ namespace Tests
             C<TextBox>(p, "TbWangYinAccounts").Text = account;
             C<TextBox>(p, "TbZfInfo").Text = "网银支付";
             C<CheckBox>(p, "CbIsShenhe").Checked = true;
-            Behind.Call(p, "BtnSign_Click");
+            Behind.Call(p, "BtnSign_Click", null, EventArgs.Empty);
             return "";
         }
 
@@ -195,6 +196,7 @@ namespace Tests
         [Fact]
         public void DefaultFramesetLoadsMenuAndMain()
         {
+            Exec("update P_Code set banner='images/banner.jpg'");
             var b = site.NewBrowser();
             var d = b.Get("");
             Assert.Contains("<frame name=topFrame scrolling=No noresize target=\"mainFrame\" src=\"menu.aspx\">", d.Html);
@@ -202,7 +204,7 @@ namespace Tests
             var menu = b.Get("menu.aspx");
             Assert.Equal(System.Net.HttpStatusCode.OK, menu.Status);
             Assert.Contains("href=\"DorraLor.aspx\" target=\"mainFrame\"", menu.Html);
-            Assert.Contains("<img id=\"Top1_imgbanner\" src=\"" + Scalar("select banner from P_Code") + "\"", menu.Html);
+            Assert.Contains("<img id=\"Top1_imgbanner\" src=\"images/banner.jpg\"", menu.Html);
         }
 
         // ---- DorraLor.aspx ----
@@ -210,7 +212,7 @@ namespace Tests
         public static string ShowAgreement()
         {
             var p = Markup<dorralor.DorraLor>("~/DorraLor.aspx");
-            Behind.Call(p, "Page_Load");
+            Behind.Call(p, "Page_Load", null, EventArgs.Empty);
             return C<Literal>(p, "literXy").Text + "|" + C<Label>(p, "LbNotice").Text;
         }
 
@@ -231,7 +233,7 @@ namespace Tests
             var p = Markup<dorralor.list_xueke>("~/list-xueke.aspx");
             var mt = C<dorralor.meta>(p, "mt");
             string same = (p.FindControl("mt") == mt).ToString();
-            Behind.Call(mt, "Page_Load");
+            Behind.Call(mt, "Page_Load", null, EventArgs.Empty);
             return same + "|" + C<Literal>(mt, "Literal1").Text.Contains("服务器:") + "|" + Stops(new dorralor.Sys(), "CheckVersion", p);
         }
 
