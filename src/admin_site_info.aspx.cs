@@ -202,7 +202,7 @@ namespace dorralor.admin
         {
             System.Web.Security.FormsIdentity Id = (System.Web.Security.FormsIdentity)this.User.Identity;
             System.Web.Security.FormsAuthenticationTicket Ticket = Id.Ticket;
-            string strUserData = Ticket.Name; //Mono 的 FormsIdentity 不是 ClaimsIdentity：Id.Name 在 Mono 上使进程崩溃
+            string strUserData = Id.Name;
             return strUserData;
         }
 

@@ -167,13 +167,13 @@ namespace Tests
             b.Get("admin/adminlogin.aspx");
             b.Post("btnLogin", new Dictionary<string, string> { { "tbName", "admin" }, { "tbPass", "admin888" } });
             long rows = (long)Scalar("select count(*) from Admin");
-            b.Get("admin/log_sys_btn.aspx");
+            b.Get("/admin/log_sys_btn.aspx");
             Assert.Contains("name=\"tbPhone\"", b.Last.Html);
             var saved = b.Post("btnSubmit", new Dictionary<string, string> { { "tbPhone", "010-87654321" }, { "tbEmail", "bm@school.example" }, { "tbAddress", "O'Hara 路2号" }, { "tbSN", "SN-0001" } });
             Assert.Contains(StoppedAtMsg, saved.Html);
             Assert.Equal(rows, Scalar("select count(*) from Admin"));
             Assert.Equal("010-87654321|bm@school.example|O'Hara 路2号|SN-0001", Scalar("select Tel||'|'||Email||'|'||Address||'|'||SN from Admin where DeName='admin'"));
-            var again = b.Get("admin/log_sys_btn.aspx");
+            var again = b.Get("/admin/log_sys_btn.aspx");
             Assert.Contains("value=\"010-87654321\"", again.Html);
             Assert.Contains("value=\"O&#39;Hara 路2号\"", again.Html);
             Assert.EndsWith("/admin/adminlogin.aspx", b.Post("BtnBack").Url.AbsolutePath);

@@ -6,6 +6,8 @@
 <uc1:top ID="Top1" runat="server" />
 <div>
 <a href="DorraLor.aspx" target="mainFrame">报名协议</a>
+<a href="list-xueke.aspx" target="mainFrame">报考科目</a>
+<a href="admin/adminlogin.aspx" target="_top">管理登录</a>
 </div>
 </form>
 </body></html>
