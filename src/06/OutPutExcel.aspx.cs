@@ -25,7 +25,7 @@ namespace dorralor.administrator {
             string sqlStr;
             DAL dal;
             if (!Page.IsPostBack) {
-                sqlStr = dorralor.admin.GetPower + Convert.ToInt32(Request.QueryString["beian"]);
+                sqlStr = dorralor.admin.GetPower.Sql + Convert.ToInt32(Request.QueryString["beian"]);
                 dal = new DAL();
                 dal.FillDataTable(sqlStr, "myTab");
                 if (dal.dt.Rows.Count > 0) {
@@ -172,16 +172,16 @@ namespace dorralor.administrator {
             DAL dal;
             sqlStr = "select " + Request.QueryString["lst"];
             if (Request["xqsel"].ToString() == "1") {
-                sqlStr += " ,col1 as '区号'";
+                sqlStr = sqlStr.Replace(" from ", " ,col1 as [区号] from ");
             }
             if (Request["fsret"].ToString() == "1") {
-                sqlStr += " ,col8 as '审核'";
+                sqlStr = sqlStr.Replace(" from ", " ,col8 as [审核] from ");
             }
             if (Request["fsres"].ToString() == "1") {
-                sqlStr += " ,col31 as '备注信息'";
+                sqlStr = sqlStr.Replace(" from ", " ,col31 as [备注信息] from ");
             }
             if (Request["fsdat"].ToString() == "1") {
-                sqlStr += " ,col36 as '留言反馈'";
+                sqlStr = sqlStr.Replace(" from ", " ,col36 as [留言反馈] from ");
             }
             dal = new DAL();
             dal.FillDataTable(sqlStr, "mylist");
@@ -197,7 +197,7 @@ namespace dorralor.administrator {
             StringWriter stringWriter;
             HtmlTextWriter htmlWriter;
             fileName = "";
-            number = dorralor.admin.GetPower + Convert.ToInt32(Request.QueryString["beian"]);
+            number = dorralor.admin.GetPower.Sql + Convert.ToInt32(Request.QueryString["beian"]);
             dal = new DAL();
             dal.FillDataTable(number, "myTab");
             if (dal.dt.Rows.Count > 0) {
