@@ -378,7 +378,7 @@ namespace Tests
         {
             Sql("INSERT INTO agent2008 (autoid, authname, txttype, expvalues, expname, heads) VALUES (31, '5', '笔试', '页头', '标题', '页脚');"
                 + "INSERT INTO template VALUES (5, 12, '姓名[char1] 考点[examvenue] 号[num]-[idx] [txtorderName] [tmname]');"
-                + "INSERT INTO sysconfig (id, param3) VALUES (1, 'BK'), (2, 'XH'); INSERT INTO agent VALUES (7, '代理甲'); INSERT INTO enter2007_ttype VALUES (2, '初试');"
+                + "INSERT OR REPLACE INTO sysconfig (id, param3) VALUES (1, 'BK'), (2, 'XH'); INSERT INTO agent VALUES (7, '代理甲'); INSERT INTO enter2007_ttype VALUES (2, '初试');"
                 + "INSERT INTO enter2007_master (num, uid, authid, ttype2007, smobile, positiontype, batch, examvenue, txtorder, char1) VALUES"
                 + " (2026001, 'u31', 31, 2, '2026-12-01 09:00:00', 0, 1, '一号楼', 7, '孙九'), (2026002, 'u32', 31, 2, '2026-12-01 09:00:00', 0, 1, '二号楼', 0, '钱十'),"
                 + " (3026003, 'u33', 31, 2, '2026-12-01 09:00:00', 0, 1, '三号楼', 0, '李十一');"

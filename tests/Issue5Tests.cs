@@ -184,12 +184,11 @@ namespace Tests
         [Fact]
         public void SetupUpdatesSerialNumber()
         {
-            Exec("insert into sysconfig (param3) values ('BK')");
             var b = site.NewBrowser();
             b.Get("Setup.aspx");
             var r = b.Post("BtnTj", new Dictionary<string, string> { { "TbSn", " SN'2024 " } });
             Assert.Contains(StoppedAtMsg, r.Html);
-            Assert.Equal("SN'2024", Scalar("select SerialNumber from SYSCONFIG where param3='BK'"));
+            Assert.Equal("SN'2024", Scalar("select SerialNumber from SYSCONFIG where id=1"));
         }
 
         // ---- Default.aspx, menu.aspx, top.ascx ----

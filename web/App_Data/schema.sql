@@ -347,3 +347,4 @@ INSERT INTO X_City (ID, ParentID, CityName) VALUES (1, -1, '北京'), (2, 1, '�
 CREATE TABLE X_SysConfig (ID INTEGER PRIMARY KEY AUTOINCREMENT, IsUnlockSign YESNO, CloseInfo TEXT, IndexUrl TEXT, Notice TEXT, IsUseEmail YESNO, IsHaveKinescope YESNO, SingnUpInfo TEXT, ChildSp TEXT, ChildSpCity TEXT, IsNeedShenhe YESNO, WangYinAccounts TEXT, WangYinMd5 TEXT, ZhifuInfo TEXT, dorralorxy TEXT, CookiesName TEXT, zhuce_demo TEXT, ChooseClass_demo TEXT);
 INSERT INTO X_SysConfig (ID, IsUnlockSign, CloseInfo, IndexUrl, Notice, IsUseEmail, IsHaveKinescope, SingnUpInfo, ChildSp, ChildSpCity, IsNeedShenhe, WangYinAccounts, WangYinMd5, ZhifuInfo, dorralorxy, CookiesName, zhuce_demo, ChooseClass_demo) VALUES (1, -1, '', '', '', 0, 0, '', '北京', '2', 0, '', '', '', '', '', '', '');
 ALTER TABLE sysconfig ADD COLUMN SerialNumber TEXT;
+INSERT INTO sysconfig (id, param3, SerialNumber) VALUES (1, '', '');
