@@ -1,7 +1,10 @@
 <%@ Page Language="C#" AutoEventWireup="false" Inherits="dorralor.Gbook" %>
+<%@ Register TagPrefix="uc1" TagName="top" Src="top.ascx" %>
+<%@ Register TagPrefix="uc1" TagName="bottom" Src="bottom.ascx" %>
 <html><head><title>留言板</title></head>
 <body>
 <form id="Form1" runat="server">
+<uc1:top ID="Top1" runat="server" />
 <div id="d" runat="server">
 <asp:Label ID="LbNotice" runat="server" />
 <h2><asp:Label ID="LbTitle" runat="server" Text="留言板" /></h2>
@@ -34,5 +37,6 @@
 <asp:Button ID="BtnLiuYan" runat="server" Text="提交留言" />
 </div>
 </div>
+<uc1:bottom ID="Bottom1" runat="server" />
 </form>
 </body></html>

@@ -338,6 +338,17 @@ INSERT INTO WebCity_8AE53DC3 VALUES ('其他', '其他');
 CREATE TABLE EditPower (Edit YESNO, KaiShiYongHuShenHe YESNO);
 INSERT INTO EditPower VALUES (-1, -1);
 
+-- issue 5: admin/site_info.aspx, admin/log_sys_btn.aspx, Setup.aspx, DorraLor.aspx
+-- (Admin of log_sys_btn is issue 4's admin; SYSCONFIG of Setup is issue 10's sysconfig: Access names ignore case.)
+CREATE TABLE X_SingleSheet (ID INTEGER PRIMARY KEY AUTOINCREMENT, SingleName TEXT, sitename TEXT, siteban TEXT, sitemail TEXT, copyright TEXT, keywords TEXT, siteurl TEXT, qq TEXT, tel TEXT, address TEXT);
+INSERT INTO X_SingleSheet (SingleName, sitename, siteban, sitemail, copyright, keywords, siteurl, qq, tel, address) VALUES ('Setup', '', '', '', '', '', '', '', '', '');
+CREATE TABLE X_City (ID INTEGER PRIMARY KEY AUTOINCREMENT, ParentID INTEGER, CityName TEXT);
+INSERT INTO X_City (ID, ParentID, CityName) VALUES (1, -1, '北京'), (2, 1, '北京市'), (3, -1, '河北'), (4, 3, '石家庄市'), (5, 3, '保定市');
+CREATE TABLE X_SysConfig (ID INTEGER PRIMARY KEY AUTOINCREMENT, IsUnlockSign YESNO, CloseInfo TEXT, IndexUrl TEXT, Notice TEXT, IsUseEmail YESNO, IsHaveKinescope YESNO, SingnUpInfo TEXT, ChildSp TEXT, ChildSpCity TEXT, IsNeedShenhe YESNO, WangYinAccounts TEXT, WangYinMd5 TEXT, ZhifuInfo TEXT, dorralorxy TEXT, CookiesName TEXT, zhuce_demo TEXT, ChooseClass_demo TEXT);
+INSERT INTO X_SysConfig (ID, IsUnlockSign, CloseInfo, IndexUrl, Notice, IsUseEmail, IsHaveKinescope, SingnUpInfo, ChildSp, ChildSpCity, IsNeedShenhe, WangYinAccounts, WangYinMd5, ZhifuInfo, dorralorxy, CookiesName, zhuce_demo, ChooseClass_demo) VALUES (1, -1, '', '', '', 0, 0, '', '北京', '2', 0, '', '', '', '', '', '', '');
+ALTER TABLE sysconfig ADD COLUMN SerialNumber TEXT;
+INSERT INTO sysconfig (id, param3, SerialNumber) VALUES (1, '', '');
+
 -- issue 6: administrator/ChannelManage.aspx, ChannelShow.aspx, administrator/articleManage.aspx, ArticleShow.aspx,
 -- soft_help/HelpCenter.aspx, Gbook.aspx, administrator/GbookAdmin.aspx
 -- Channels: ChannelShow's columns; ChannelManage writes cname/cconnect/cRedirectUrl/corder and modules ('stop' = not

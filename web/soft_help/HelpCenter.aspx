@@ -1,7 +1,10 @@
 <%@ Page Language="C#" AutoEventWireup="false" Inherits="dorralor.HelpCenter" %>
+<%@ Register TagPrefix="uc1" TagName="top" Src="../top.ascx" %>
+<%@ Register TagPrefix="uc1" TagName="bottom" Src="../bottom.ascx" %>
 <html><head></head>
 <body>
 <form id="Form1" runat="server">
+<uc1:top ID="Top1" runat="server" />
 <div id="d" runat="server">
 <asp:Label ID="LbNotice" runat="server" />
 <h2><asp:Label ID="LbTitle" runat="server" Text="帮助中心" /></h2>
@@ -13,5 +16,6 @@
 	共 <asp:Label ID="LbGbNo" runat="server" /> 条 <asp:Label ID="LbPage" runat="server" />
 </div>
 </div>
+<uc1:bottom ID="Bottom1" runat="server" />
 </form>
 </body></html>
