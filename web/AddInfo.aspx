@@ -1,7 +1,10 @@
 <%@ Page Language="C#" AutoEventWireup="false" Inherits="dorralor.AddInfo" %>
+<%@ Register TagPrefix="uc1" TagName="top" Src="top.ascx" %>
+<%@ Register TagPrefix="uc1" TagName="bottom" Src="bottom.ascx" %>
 <html><head><title>报名信息录入</title></head>
 <body>
 <form id="Form1" runat="server" enctype="multipart/form-data">
+<uc1:top ID="Top1" runat="server" />
 <div id="d" runat="server"><asp:Label ID="LbNotice" runat="server" /></div>
 <div id="DivTitleThis" runat="server"><asp:Label ID="LabelTitleThisA" runat="server" /></div>
 <div id="Div37" runat="server"><asp:Label ID="LbClassInfo" runat="server" /></div>
@@ -307,5 +310,6 @@
 <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="TbYzm" ErrorMessage="请填写验证码" Text="*" /></div>
 <asp:Button ID="Button1" runat="server" Text="提交报名" />
 <asp:Button ID="Button2" runat="server" Text="退出" CausesValidation="false" />
+<uc1:bottom ID="Bottom1" runat="server" />
 </form>
 </body></html>

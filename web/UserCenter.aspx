@@ -1,7 +1,10 @@
 <%@ Page Language="C#" AutoEventWireup="false" Inherits="dorralor.UserCenter" %>
+<%@ Register TagPrefix="uc1" TagName="top" Src="top.ascx" %>
+<%@ Register TagPrefix="uc1" TagName="bottom" Src="bottom.ascx" %>
 <html><head><title>考生登录</title></head>
 <body>
 <form id="Form1" runat="server">
+<uc1:top ID="Top1" runat="server" />
 <div id="d" runat="server"><asp:Label ID="LbTitle" runat="server" Text="考生中心" /> <asp:Label ID="LbNotice" runat="server" /></div>
 <div id="UserLoginDiv" runat="server">
 <asp:Label ID="LbDorralorText" runat="server" /><br />
@@ -23,5 +26,6 @@
 <asp:HyperLink ID="HlMm" runat="server" NavigateUrl="usergroup/UserInfoEdit.aspx" Text="修改密码" />
 <asp:LinkButton ID="LbtnLoginOut" runat="server" Text="退出登录" CausesValidation="false" />
 </div>
+<uc1:bottom ID="Bottom1" runat="server" />
 </form>
 </body></html>

@@ -1,7 +1,10 @@
 <%@ Page Language="C#" AutoEventWireup="false" Inherits="dorralor.UserQ" %>
+<%@ Register TagPrefix="uc1" TagName="top" Src="top.ascx" %>
+<%@ Register TagPrefix="uc1" TagName="bottom" Src="bottom.ascx" %>
 <html><head><title>报名信息查询</title></head>
 <body>
 <form id="Form1" runat="server">
+<uc1:top ID="Top1" runat="server" />
 <asp:Label ID="LbTitle" runat="server" Text="我的报名信息" />
 <div id="ZdyInfo" runat="server">
 <div id="Div1" runat="server">
@@ -281,5 +284,6 @@
 <div id="Div36" runat="server"><asp:CheckBox ID="CbIsShenHe" runat="server" Text="已审核" Enabled="false" /></div>
 </div>
 <a href="PrintStuCard.aspx">打印准考证</a>
+<uc1:bottom ID="Bottom1" runat="server" />
 </form>
 </body></html>

@@ -337,6 +337,51 @@ INSERT INTO WebCity_8AE53DC3 VALUES ('其他', '其他');
 -- may the entry clerks (luru, 登陆员) submit
 CREATE TABLE EditPower (Edit YESNO, KaiShiYongHuShenHe YESNO);
 INSERT INTO EditPower VALUES (-1, -1);
+
+-- issue 5: admin/site_info.aspx, admin/log_sys_btn.aspx, Setup.aspx, DorraLor.aspx
+-- (Admin of log_sys_btn is issue 4's admin; SYSCONFIG of Setup is issue 10's sysconfig: Access names ignore case.)
+CREATE TABLE X_SingleSheet (ID INTEGER PRIMARY KEY AUTOINCREMENT, SingleName TEXT, sitename TEXT, siteban TEXT, sitemail TEXT, copyright TEXT, keywords TEXT, siteurl TEXT, qq TEXT, tel TEXT, address TEXT);
+INSERT INTO X_SingleSheet (SingleName, sitename, siteban, sitemail, copyright, keywords, siteurl, qq, tel, address) VALUES ('Setup', '', '', '', '', '', '', '', '', '');
+CREATE TABLE X_City (ID INTEGER PRIMARY KEY AUTOINCREMENT, ParentID INTEGER, CityName TEXT);
+INSERT INTO X_City (ID, ParentID, CityName) VALUES (1, -1, '北京'), (2, 1, '北京市'), (3, -1, '河北'), (4, 3, '石家庄市'), (5, 3, '保定市');
+CREATE TABLE X_SysConfig (ID INTEGER PRIMARY KEY AUTOINCREMENT, IsUnlockSign YESNO, CloseInfo TEXT, IndexUrl TEXT, Notice TEXT, IsUseEmail YESNO, IsHaveKinescope YESNO, SingnUpInfo TEXT, ChildSp TEXT, ChildSpCity TEXT, IsNeedShenhe YESNO, WangYinAccounts TEXT, WangYinMd5 TEXT, ZhifuInfo TEXT, dorralorxy TEXT, CookiesName TEXT, zhuce_demo TEXT, ChooseClass_demo TEXT);
+INSERT INTO X_SysConfig (ID, IsUnlockSign, CloseInfo, IndexUrl, Notice, IsUseEmail, IsHaveKinescope, SingnUpInfo, ChildSp, ChildSpCity, IsNeedShenhe, WangYinAccounts, WangYinMd5, ZhifuInfo, dorralorxy, CookiesName, zhuce_demo, ChooseClass_demo) VALUES (1, -1, '', '', '', 0, 0, '', '北京', '2', 0, '', '', '', '', '', '', '');
+ALTER TABLE sysconfig ADD COLUMN SerialNumber TEXT;
+INSERT INTO sysconfig (id, param3, SerialNumber) VALUES (1, '', '');
+
+-- issue 6: administrator/ChannelManage.aspx, ChannelShow.aspx, administrator/articleManage.aspx, ArticleShow.aspx,
+-- soft_help/HelpCenter.aspx, Gbook.aspx, administrator/GbookAdmin.aspx
+-- Channels: ChannelShow's columns; ChannelManage writes cname/cconnect/cRedirectUrl/corder and modules ('stop' = not
+-- in use) and keeps its own ChannelType (1 internal, 2 external link), OpenType and IsSystem. showtype: labelXy shows
+-- cconnect, newsXy lists the channel's tblNews rows.
+CREATE TABLE tblChannel (
+  id INTEGER PRIMARY KEY AUTOINCREMENT, cname TEXT, cconnect TEXT, showtype TEXT DEFAULT 'labelXy', modules TEXT,
+  cRedirectUrl TEXT, corder LONG, ChannelType TEXT, OpenType TEXT, IsSystem YESNO DEFAULT 0
+);
+INSERT INTO tblChannel (cname, cconnect, modules, cRedirectUrl, corder, ChannelType, OpenType, IsSystem)
+  VALUES ('网站公告', '欢迎使用网上报名系统。', '', '', 0, '1', '_self', -1);
+CREATE TABLE tblNews (
+  id INTEGER PRIMARY KEY AUTOINCREMENT, cSortID LONG, ctitle TEXT, cconnect TEXT, image_url TEXT, pltj LONG,
+  csendtime DATETIME, corder LONG, viy LONG
+);
+-- Articles (articleManage writes, ArticleShow reads) and their categories.
+CREATE TABLE dimac_ArticleSort (Article_slt INTEGER PRIMARY KEY AUTOINCREMENT, Article_sltName TEXT);
+INSERT INTO dimac_ArticleSort (Article_slt, Article_sltName) VALUES (1, '新闻公告'), (2, '报名须知');
+CREATE TABLE dimac_Article (
+  Article_ID INTEGER PRIMARY KEY AUTOINCREMENT, Article_slt LONG, Article_Title TEXT, Article_Author TEXT, Article_link TEXT,
+  Article_Time DATETIME, Article_Content TEXT, Article_IsLock YESNO DEFAULT 0
+);
+-- Help entries (HelpCenter lists the newest first).
+CREATE TABLE ff_help (n_id INTEGER PRIMARY KEY AUTOINCREMENT, n_title TEXT, n_content TEXT);
+-- Guestbook: one store, table Gbook (GbookAdmin reads and writes it, Gbook.aspx posts into it); Gbook.aspx reads it
+-- through the view 留言 (显示本条留言 = approved, 隐藏留言 = private, 答 = the administrator's reply).
+CREATE TABLE Gbook (
+  GbookID INTEGER PRIMARY KEY AUTOINCREMENT, GbookName TEXT, GbookTitle TEXT, GbookContact TEXT, GbookContent TEXT,
+  GbookBack TEXT, GBookQQH YESNO DEFAULT 0, GbookCheck YESNO DEFAULT 0, gbookState YESNO DEFAULT 0,
+  GbookTime DATETIME, GbookHead TEXT
+);
+CREATE VIEW 留言 AS SELECT GbookID AS ID, GbookName AS 姓名, GbookTitle AS 问, GbookBack AS 答, GbookContent AS 留言,
+  GbookCheck AS 显示本条留言, GBookQQH AS 隐藏留言, GbookTime AS 时间, GbookHead AS 头像 FROM Gbook;
 -- issue 9: AddInfo.aspx, UserCenter.aspx, FindPsd.aspx, usergroup/UserInfoEdit.aspx, UserQ.aspx, PrintStuCard.aspx,
 -- login.aspx, Force.aspx (the candidate side).
 -- AddInfo.aspx?GUID=: uexam is one candidate's class card (uexamguid, its site uexambelong = webset.websetguid);

@@ -1,7 +1,10 @@
 <%@ Page Language="C#" AutoEventWireup="false" Inherits="dorralor.UserInfoEdit" %>
+<%@ Register TagPrefix="uc1" TagName="top" Src="../top.ascx" %>
+<%@ Register TagPrefix="uc1" TagName="bottom" Src="../bottom.ascx" %>
 <html><head><title>修改报名资料</title></head>
 <body>
 <form id="Form1" runat="server" enctype="multipart/form-data">
+<uc1:top ID="Top1" runat="server" />
 <div id="SysInfo" runat="server"><asp:Label ID="LbTitle" runat="server" Text="修改报名资料" /><asp:Label ID="LbGBFLINFO" runat="server" /></div>
 <asp:ValidationSummary ID="ValidationSummary1" runat="server" />
 <div id="Div32" runat="server"><asp:Label ID="Label31" runat="server" Text="报名班级：" /><asp:DropDownList ID="DdlClass" runat="server" /></div>
@@ -365,5 +368,6 @@
 <div id="DivYzM" runat="server"><asp:Label ID="LbyzmTitle" runat="server" /></div>
 <div id="AdminInfo" runat="server"></div>
 <asp:Button ID="BtnEdit" runat="server" Text="修改" />
+<uc1:bottom ID="Bottom1" runat="server" />
 </form>
 </body></html>
