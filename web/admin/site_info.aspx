@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="false" Inherits="dorralor.admin.site_info" %>
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="dorralor.admin.site_info" ValidateRequest="false" %>
 <%@ Register TagPrefix="FTB" Namespace="FreeTextBoxControls" Assembly="dorralor" %>
 <html><head><title>网站设置</title></head>
 <body>
