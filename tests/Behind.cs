@@ -6,6 +6,7 @@ using System.Security.Principal;
 using System.Text;
 using System.Threading;
 using System.Web;
+using System.Web.Compilation;
 using System.Web.Hosting;
 using System.Web.Security;
 using System.Web.UI;
@@ -79,6 +80,20 @@ namespace Tests
             return page;
         }
 
+        /// <summary>
+        /// In a Run method: the page built from its markup (controls, list items, grid columns, templates, user controls), as the site
+        /// compiles it; wired: its events wired (InitializeComponent); msg: that field set to a Msg past the expiry check.
+        /// </summary>
+        public static T Markup<T>(string path, bool wired = false, string msg = null) where T : System.Web.UI.Page
+        {
+            var p = (T)BuildManager.CreateInstanceFromVirtualPath(path, typeof(System.Web.UI.Page));
+            typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(p, new object[] { HttpContext.Current });
+            Call(p, "FrameworkInitialize");
+            if (wired) Call(p, "InitializeComponent");
+            if (msg != null) Set(p, msg, Msg(p));
+            return p;
+        }
+
         /// <summary>A page's declared control (or other field) by name.</summary>
         public static T Control<T>(object page, string name)
         {
@@ -114,6 +129,16 @@ namespace Tests
             throw new MissingMethodException(page.GetType().Name, name);
         }
 
+        /// <summary>Where a request stops at the expiry check: new Msg (in a stack trace or an error page).</summary>
+        public const string StoppedAtMsg = "dorralor.Msg..ctor";
+
+        /// <summary>Calls a member whose request goes on into new Msg: says where it stopped.</summary>
+        public static string Stops(object target, string name, params object[] args)
+        {
+            try { Call(target, name, args); return "ran through"; }
+            catch (TargetInvocationException e) { return e.InnerException.StackTrace.Contains(StoppedAtMsg) ? "stopped at Msg" : e.InnerException.ToString(); }
+        }
+
         /// <summary>The page's Msg, as it stands once its constructor's expiry check has passed.</summary>
         public static dorralor.Msg Msg(System.Web.UI.Page page)
         {
@@ -121,5 +146,35 @@ namespace Tests
             typeof(dorralor.Msg).GetField("page", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(msg, page);
             return msg;
         }
+    }
+
+    /// <summary>A request posting one file (multipart), made the current one for the rest of a Run method.</summary>
+    public class Multipart : SimpleWorkerRequest
+    {
+        readonly byte[] body;
+        const string Boundary = "----multipart";
+
+        Multipart(string path, string query, byte[] body) : base(path.TrimStart('/'), query, new StringWriter()) { this.body = body; }
+
+        public static void Use(string path, string query, string input, string file, byte[] data)
+        {
+            var s = new MemoryStream();
+            var head = Encoding.UTF8.GetBytes("--" + Boundary + "\r\nContent-Disposition: form-data; name=\"" + input + "\"; filename=\"" + file + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
+            s.Write(head, 0, head.Length);
+            s.Write(data, 0, data.Length);
+            var tail = Encoding.UTF8.GetBytes("\r\n--" + Boundary + "--\r\n");
+            s.Write(tail, 0, tail.Length);
+            HttpContext.Current = new HttpContext(new Multipart(path, query, s.ToArray()));
+        }
+
+        public override string GetHttpVerbName() { return "POST"; }
+        public override string GetKnownRequestHeader(int index)
+        {
+            if (index == HeaderContentType) return "multipart/form-data; boundary=" + Boundary;
+            if (index == HeaderContentLength) return body.Length.ToString();
+            return base.GetKnownRequestHeader(index);
+        }
+        public override byte[] GetPreloadedEntityBody() { return body; }
+        public override bool IsEntireEntityBodyIsPreloaded() { return true; }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Net;
-using Mono.Data.Sqlite;
 using Xunit;
 
 namespace Tests
@@ -10,15 +9,6 @@ namespace Tests
     {
         readonly Site site;
         public DbTests(Site site) { this.site = site; }
-
-        object Db(string sql)
-        {
-            using (var c = new SqliteConnection("Data Source=" + site.DbPath))
-            {
-                c.Open();
-                using (var cmd = c.CreateCommand()) { cmd.CommandText = sql; return cmd.ExecuteScalar(); }
-            }
-        }
 
         [Fact]
         public void ErrorPageShowsTheTextAndTheGreetingFromTheSettings()
@@ -30,7 +20,7 @@ namespace Tests
             Assert.Contains("你好admin 正在操作“1财务网络管理系统”您的身份是招生老师 示例学校", page.Html);
 
             // the browser keeps the settings cookie and the next request reads it back, not the table
-            Db("update P_Code set xxmc='另一学校'");
+            site.Sql("update P_Code set xxmc='另一学校'");
             Assert.Contains("招生老师 示例学校", browser.Get("error.aspx?Err=x").Html);
             Assert.Contains("招生老师 另一学校", site.Get("error.aspx?Err=x").Html);
         }
@@ -38,7 +28,7 @@ namespace Tests
         [Fact]
         public void SignSuccessRedirectsToTheUrlInTheSettings()
         {
-            Db("update P_Code set SignSuccessMsg='URL勿删除:error.aspx?Err=signed'");
+            site.Sql("update P_Code set SignSuccessMsg='URL勿删除:error.aspx?Err=signed'");
             var page = site.Get("SignSuccess.aspx");
             Assert.EndsWith("/error.aspx?Err=signed", page.Url.ToString());
             Assert.Contains("<span id=\"ErrInfo\">signed</span>", page.Html);
@@ -50,7 +40,7 @@ namespace Tests
             var dal = new dorralor.DAL(site.DbPath, true);
             // the statement Sys.WriteLog makes under zh-CN
             dal.ExecuteCmd("insert into B_Baokao_Log values('t','u3','c','x','True','2026/12/10 15:04:05')");
-            Assert.Equal("-1|2026-12-10 15:04:05", Db("select LogSuccess || '|' || LogTime from B_Baokao_Log where LogUser='u3'"));
+            Assert.Equal("-1|2026-12-10 15:04:05", site.Sql("select LogSuccess || '|' || LogTime from B_Baokao_Log where LogUser='u3'"));
 
             dal.FillDataTable("select top 1 * from B_Baokao_Log where LogSuccess=True and LogTime>='2026/12/10'"
                 + " and LogUser in (select top 1 LogUser from [B_Baokao_Log] where Left(LogUser,1)='u' order by LogTime desc)", "log");

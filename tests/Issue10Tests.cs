@@ -7,10 +7,8 @@ using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
-using System.Web.Compilation;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Mono.Data.Sqlite;
 using Xunit;
 
 namespace Tests
@@ -20,28 +18,6 @@ namespace Tests
     {
         readonly Site site;
         public Issue10Tests(Site site) { this.site = site; }
-
-        public static object Sql(Site site, string sql)
-        {
-            using (var c = new SqliteConnection("Data Source=" + site.DbPath))
-            {
-                c.Open();
-                using (var cmd = c.CreateCommand()) { cmd.CommandText = sql; return cmd.ExecuteScalar(); }
-            }
-        }
-
-        object Sql(string sql) { return Sql(site, sql); }
-
-        // an account of that role (password 123456), logged in over HTTP
-        Browser Login(string name, string role)
-        {
-            Sql("INSERT INTO admin (UserName, [Password], UserType) SELECT '" + name + "', CAST(X'E0AF8EE197BDE9AC85ED99A8E8A1B6E4B688E3B5BAE8B0BE' AS TEXT), '" + role + "'"
-                + " WHERE NOT EXISTS (SELECT 1 FROM admin WHERE UserName='" + name + "')");
-            var b = site.NewBrowser();
-            b.Get("admin/adminlogin.aspx");
-            b.Post("btnLogin", new Dictionary<string, string> { { "tbName", name }, { "tbPass", "123456" } });
-            return b;
-        }
 
         static string Labels(params string[] first)
         {
@@ -55,15 +31,15 @@ namespace Tests
         // a class (manager = the settings UserName) whose admins are the given account, its template, three students
         long UserManageClass(string admin)
         {
-            Sql("INSERT INTO Baokao_Admin (Admin_Name) VALUES ('" + admin + "')");
-            long adminId = (long)Sql("SELECT max(Admin_id) FROM Baokao_Admin");
-            Sql("INSERT INTO colum (headmaster, columnname, name, nameen, namemachine, gender, nativeprovinces, native, " + Cols("labelname", 30) + ") VALUES "
+            site.Sql("INSERT INTO Baokao_Admin (Admin_Name) VALUES ('" + admin + "')");
+            long adminId = (long)site.Sql("SELECT max(Admin_id) FROM Baokao_Admin");
+            site.Sql("INSERT INTO colum (headmaster, columnname, name, nameen, namemachine, gender, nativeprovinces, native, " + Cols("labelname", 30) + ") VALUES "
                 + "(70, '班级', '姓名', '英文名', '', '性别', '', '籍贯', " + Labels("'电话|tel|1|列表显示'", "'学校|sch|1|不显示'") + ")");
-            Sql("INSERT INTO class (name, manager, headmastername, AdminUsers) VALUES ('一班', 'admin', 70, '" + adminId + "|')");
-            long cls = (long)Sql("SELECT max(id) FROM class");
-            Sql("INSERT INTO uchome_dorralor_items_db (name) VALUES ('笔试费')");
-            long item = (long)Sql("SELECT max(id) FROM uchome_dorralor_items_db");
-            Sql("INSERT INTO student (classid, Name, NameEn, Gender, Native, labelname1, labelname2, manager, isPay, Statement, ItemsId) VALUES "
+            site.Sql("INSERT INTO class (name, manager, headmastername, AdminUsers) VALUES ('一班', 'admin', 70, '" + adminId + "|')");
+            long cls = (long)site.Sql("SELECT max(id) FROM class");
+            site.Sql("INSERT INTO uchome_dorralor_items_db (name) VALUES ('笔试费')");
+            long item = (long)site.Sql("SELECT max(id) FROM uchome_dorralor_items_db");
+            site.Sql("INSERT INTO student (classid, Name, NameEn, Gender, Native, labelname1, labelname2, manager, isPay, Statement, ItemsId) VALUES "
                 + "(" + cls + ", '张三', 'Zhang', '男', '北京', '13800000001', '一中', 'admin', 0, 0, " + item + "),"
                 + "(" + cls + ", '李四', 'Li', '女', '上海', '13800000002', '二中', 'admin', -1, -1, 0),"
                 + "(" + cls + ", '王五', 'Wang', '男', '天津', '13800000003', '三中', 'admin', -1, 0, 0)");
@@ -78,7 +54,7 @@ namespace Tests
         [Fact]
         public void UserManageListsAClassWithItsTemplateAndFilters()
         {
-            var b = Login("t10sys", "系统管理员");
+            var b = site.Account("t10sys", "系统管理员");
             long cls = UserManageClass("t10sys");
             var page = b.Get("/administrator/UserManage.aspx");
             Assert.Contains("<option value=\"" + cls + "\">一班</option>", page.Html);
@@ -107,7 +83,7 @@ namespace Tests
             Assert.Empty(Names(page.Html));
 
             // only a 系统管理员 may delete ticked students
-            var zs = Login("t10zs", "招生管理员");
+            var zs = site.Account("t10zs", "招生管理员");
             Assert.DoesNotContain("BtnDelStu", zs.Get("/administrator/UserManage.aspx").Html);
         }
 
@@ -125,9 +101,9 @@ namespace Tests
         [Fact]
         public void UserManageDeletesApprovesAndTogglesPayment()
         {
-            var b = Login("t10sys2", "系统管理员");
+            var b = site.Account("t10sys2", "系统管理员");
             long cls = UserManageClass("t10sys2");
-            Func<string, object> stu = col => Sql("SELECT " + col + "<>0 FROM student WHERE classid=" + cls + " AND Name='张三'");
+            Func<string, object> stu = col => site.Sql("SELECT " + col + "<>0 FROM student WHERE classid=" + cls + " AND Name='张三'");
             Func<Page> list = () => b.Get("/administrator/UserManage.aspx?classid=" + cls);
 
             // each action does its work, then stops at the expiry check in new Msg (the alert it would show)
@@ -141,7 +117,7 @@ namespace Tests
             page = list();
             b.Post(Row(page, "张三", "审核"));
             Assert.Equal(1L, stu("Statement"));
-            Assert.Equal(1L, Sql("SELECT count(*) FROM B_Baokao_Log WHERE LogType='审核设置' AND LogUser='t10sys2' AND LogTarget LIKE '张三的报名编号：%'"));
+            Assert.Equal(1L, site.Sql("SELECT count(*) FROM B_Baokao_Log WHERE LogType='审核设置' AND LogUser='t10sys2' AND LogTarget LIKE '张三的报名编号：%'"));
 
             page = list();
             b.Post(Row(page, "张三", "考试费"));
@@ -149,11 +125,11 @@ namespace Tests
             page = list();
             b.Post(Row(page, "张三", "面试费"));
             Assert.Equal(0L, stu("isPay"));
-            Assert.Equal(2L, Sql("SELECT count(*) FROM B_Baokao_Log WHERE LogType='缴费设置' AND LogUser='t10sys2'"));
+            Assert.Equal(2L, site.Sql("SELECT count(*) FROM B_Baokao_Log WHERE LogType='缴费设置' AND LogUser='t10sys2'"));
 
             page = list();
             b.Post("BtnDelStu", new Dictionary<string, string> { { Row(page, "张三", "CheckBox1"), "on" } });
-            Assert.Equal(0L, Sql("SELECT count(*) FROM student WHERE classid=" + cls + " AND Name='张三'"));
+            Assert.Equal(0L, site.Sql("SELECT count(*) FROM student WHERE classid=" + cls + " AND Name='张三'"));
             page = list();
             b.Post(Row(page, "李四", "删除"));
             Assert.Equal(new[] { "王五" }, Names(list().Html));
@@ -162,14 +138,14 @@ namespace Tests
         [Fact]
         public void StuInfoShowsOneApplicantWithTheLabelsOfItsFieldSet()
         {
-            var b = Login("t10info", "系统管理员");
-            Sql("INSERT INTO BM_FieldSet (FieldName, FieldName1, FieldName2, FieldName3, FieldName4, " + Cols("FieldName", 32).Substring(Cols("FieldName", 4).Length + 1) + ") VALUES ('表', '身份证号', '照片', '电话|1', '$NOSHOW$'"
+            var b = site.Account("t10info", "系统管理员");
+            site.Sql("INSERT INTO BM_FieldSet (FieldName, FieldName1, FieldName2, FieldName3, FieldName4, " + Cols("FieldName", 32).Substring(Cols("FieldName", 4).Length + 1) + ") VALUES ('表', '身份证号', '照片', '电话|1', '$NOSHOW$'"
                 + string.Concat(Enumerable.Repeat(", '$NOSHOW$'", 28)) + ")");
-            long set = (long)Sql("SELECT max(id) FROM BM_FieldSet");
-            Sql("INSERT INTO BM_MessionType (ISGD) VALUES ('GD')");
-            long type = (long)Sql("SELECT max(id) FROM BM_MessionType");
-            Sql("INSERT INTO BM_College (StuName, IDport, Field1, Field2, Pic, FieldShow, ISGD) VALUES ('赵六', '110101200001010011', '13900000009', '隐藏值', 'upload/zl.jpg', " + set + ", 'GD')");
-            long col = (long)Sql("SELECT max(id) FROM BM_College");
+            long set = (long)site.Sql("SELECT max(id) FROM BM_FieldSet");
+            site.Sql("INSERT INTO BM_MessionType (ISGD) VALUES ('GD')");
+            long type = (long)site.Sql("SELECT max(id) FROM BM_MessionType");
+            site.Sql("INSERT INTO BM_College (StuName, IDport, Field1, Field2, Pic, FieldShow, ISGD) VALUES ('赵六', '110101200001010011', '13900000009', '隐藏值', 'upload/zl.jpg', " + set + ", 'GD')");
+            long col = (long)site.Sql("SELECT max(id) FROM BM_College");
             var html = b.Get("/administrator/StuInfo.aspx?messtypeid=" + type + "&colid=" + col).Html;
             Assert.Contains("<span id=\"LabelName\">姓名</span>：赵六", html);
             Assert.Contains("<span id=\"LabelIDport\">身份证号</span>：110101200001010011", html);
@@ -182,11 +158,11 @@ namespace Tests
         [Fact]
         public void OutPutExcelShowsSearchesChoosesColumnsAndDownloads()
         {
-            var b = Login("t10out", "admin");
-            Sql("INSERT INTO dorralor_form (col2, col3, col4, col5, col6, col7, col8, col10, " + Cols("col", 40).Substring(Cols("col", 10).Length + 1) + ") VALUES "
+            var b = site.Account("t10out", "admin");
+            site.Sql("INSERT INTO dorralor_form (col2, col3, col4, col5, col6, col7, col8, col10, " + Cols("col", 40).Substring(Cols("col", 10).Length + 1) + ") VALUES "
                 + "('姓名', '电话', '', '', '', '', '审核', '', '血型|1', '备用|2'" + string.Concat(Enumerable.Repeat(", '无|1'", 28)) + ")");
-            long form = (long)Sql("SELECT max(id) FROM dorralor_form");
-            Sql("INSERT INTO dorralor_list (beian, col1, col2, col9, col31, 冬训预约表1, 冬训预约表2) VALUES "
+            long form = (long)site.Sql("SELECT max(id) FROM dorralor_form");
+            site.Sql("INSERT INTO dorralor_list (beian, col1, col2, col9, col31, 冬训预约表1, 冬训预约表2) VALUES "
                 + "(" + form + ", '010', '陈一', '13700000001', '备注一', 'A型', 'x'), (" + form + ", '021', '陈二', '13700000002', '', 'B型', 'y'), (0, '', '别的表', '', '', '', '')");
             string url = "/administrator/OutPutExcel.aspx?beian=" + form + "&lst=" + Uri.EscapeDataString("* from dorralor_list where beian=" + form) + "&xqsel=1&fsret=1&fsres=1&fsdat=1";
             var page = b.Get(url);
@@ -221,23 +197,23 @@ namespace Tests
         [Fact]
         public void LaaffAddsTheAmountToTheRecordAndLogsIt()
         {
-            Sql("INSERT INTO Dorralor (SN, StrIsPaidMoney, PayInfo) VALUES ('2026001', '100', '旧记录')");
-            long id = (long)Sql("SELECT max(id) FROM Dorralor");
-            Func<object> paid = () => Sql("SELECT StrIsPaidMoney || '|' || PayInfo FROM Dorralor WHERE id=" + id);
+            site.Sql("INSERT INTO Dorralor (SN, StrIsPaidMoney, PayInfo) VALUES ('2026001', '100', '旧记录')");
+            long id = (long)site.Sql("SELECT max(id) FROM Dorralor");
+            Func<object> paid = () => site.Sql("SELECT StrIsPaidMoney || '|' || PayInfo FROM Dorralor WHERE id=" + id);
 
             // the work is done before the alert of the new total, which stops at the expiry check in new Msg
-            var b = Login("t10jf", "缴费专员");
+            var b = site.Account("t10jf", "缴费专员");
             b.Get("/administrator/link/laaff.aspx?id=" + id + "&num=50");
             var now = (string)paid();
             Assert.StartsWith("150|缴费：50元，时间：", now);
             Assert.EndsWith("，操作员：t10jf\r旧记录", now);
-            Assert.Equal(1L, Sql("SELECT count(*) FROM B_Baokao_Log WHERE LogType='缴费设置' AND LogUser='t10jf' AND LogCmd='增加缴费金额' AND LogTarget='报名号：2026001，记录ID：" + id + "，增加金额：50'"));
+            Assert.Equal(1L, site.Sql("SELECT count(*) FROM B_Baokao_Log WHERE LogType='缴费设置' AND LogUser='t10jf' AND LogCmd='增加缴费金额' AND LogTarget='报名号：2026001，记录ID：" + id + "，增加金额：50'"));
 
             // refused: an amount missing, a role that may not pay
             b.Get("/administrator/link/laaff.aspx?id=" + id);
-            Login("t10zs2", "招生管理员").Get("/administrator/link/laaff.aspx?id=" + id + "&num=50");
+            site.Account("t10zs2", "招生管理员").Get("/administrator/link/laaff.aspx?id=" + id + "&num=50");
             Assert.Equal(now, paid());
-            Login("t10sys3", "系统管理员").Get("/administrator/link/laaff.aspx?id=" + id + "&num=5");
+            site.Account("t10sys3", "系统管理员").Get("/administrator/link/laaff.aspx?id=" + id + "&num=5");
             Assert.StartsWith("155|", (string)paid());
         }
 
@@ -295,7 +271,7 @@ namespace Tests
         {
             string path = Path.Combine(site.Root, "App_Data", "t10.xlsx");
             File.WriteAllBytes(path, Xlsx("学生", new[] { new[] { "姓名", "电话" }, new[] { "周七", "13600000007" }, new[] { "吴八", "13600000008" } }));
-            var b = Login("t10in", "系统管理员");
+            var b = site.Account("t10in", "系统管理员");
             b.Get("/administrator/InPutExcel.aspx");
             var page = b.Post("BtnView", new Dictionary<string, string> { { "FileExcelPath", path }, { "TbSheetName", "学生" } });
             Assert.Contains("<td>姓名</td><td>电话</td>", page.Html);
@@ -304,7 +280,7 @@ namespace Tests
 
             // a sheet that is not there goes to the message, which is behind the expiry check
             var stack = Behind.Host(site.Root).Run("administrator/InPutExcel.aspx", "path=" + Uri.EscapeDataString(path), null, "t10in", "系统管理员", typeof(Issue10Tests), nameof(ViewWrongSheet));
-            Assert.Contains("dorralor.Msg..ctor", stack);
+            Assert.Contains(Behind.StoppedAtMsg, stack);
             Assert.Contains("BtnView_Click", stack);
         }
 
@@ -312,10 +288,7 @@ namespace Tests
         // filter, confirm, delete (a confirmed one refused), batch delete, cancel all confirmations
         public static string StuListJobs()
         {
-            var p = (System.Web.UI.Page)BuildManager.CreateInstanceFromVirtualPath("~/administrator/StuList.aspx", typeof(System.Web.UI.Page));
-            typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(p, new object[] { HttpContext.Current });
-            p.GetType().GetMethod("FrameworkInitialize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(p, null);
-            Behind.Set(p, "msg", Behind.Msg(p));
+            var p = Behind.Markup<System.Web.UI.Page>("~/administrator/StuList.aspx", false, "msg");
             var g = Behind.Control<DataGrid>(p, "DataGrid1");
             Action bind = () => typeof(dorralor.administrator.StuList).GetMethod("BindStuList", BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(p, null);
             Func<string> rows = () => "[" + string.Join(",", g.Items.Cast<DataGridItem>().Select(i => i.Cells[2].Text)) + "]";
@@ -345,7 +318,7 @@ namespace Tests
         [Fact]
         public void StuListManagesTheStudentsOfOneSubject()
         {
-            Sql("INSERT INTO xueke (Xkbh, XkName, powerType, strSqlStuTable, strSql) VALUES (41, '数学', 'p1,p2', 'student where XkName=''数学''', 'where XkName=''数学''');"
+            site.Sql("INSERT INTO xueke (Xkbh, XkName, powerType, strSqlStuTable, strSql) VALUES (41, '数学', 'p1,p2', 'student where XkName=''数学''', 'where XkName=''数学''');"
                 + "INSERT INTO sysSetup VALUES ('t10xk', 'p9'), ('t10xk', 'p2');"
                 + "INSERT INTO student (Sbh, Name, XkName, StuIsConfirmed, AddTime) VALUES (901, '张一', '数学', -1, datetime('now', 'localtime', '-1 day')),"
                 + "(902, '张二', '数学', 0, datetime('now', 'localtime', '-10 days')), (903, '李三', '数学', 0, datetime('now', 'localtime')), (904, '张四', '物理', -1, datetime('now', 'localtime'))");
@@ -354,8 +327,8 @@ namespace Tests
             Assert.StartsWith("数学[901,902,903][901,902][901,904]stop\n", r);
             Assert.Contains("opener.document.getElementById('xk').innerHTML='数学'", r);
             Assert.Contains("alert('该学生已经被您确认", r);
-            Assert.Equal("901:0|904:1", Sql("SELECT group_concat(Sbh || ':' || (StuIsConfirmed<>0), '|') FROM student WHERE Sbh>900"));
-            Assert.Equal(2L, Sql("SELECT count(*) FROM B_Baokao_Log WHERE LogUser='t10xk' AND LogCmd='删除学生'"));
+            Assert.Equal("901:0|904:1", site.Sql("SELECT group_concat(Sbh || ':' || (StuIsConfirmed<>0), '|') FROM student WHERE Sbh>900"));
+            Assert.Equal(2L, site.Sql("SELECT count(*) FROM B_Baokao_Log WHERE LogUser='t10xk' AND LogCmd='删除学生'"));
             Assert.StartsWith("权限不够!", host.Run("administrator/StuList.aspx", "Xkbh=41", null, "t10none", "招生管理员", typeof(Issue10Tests), nameof(StuListJobs)));
         }
 
@@ -376,7 +349,7 @@ namespace Tests
         [Fact]
         public void PrintCardsFillTheTemplatesWithEachMatchedRecord()
         {
-            Sql("INSERT INTO agent2008 (autoid, authname, txttype, expvalues, expname, heads) VALUES (31, '5', '笔试', '页头', '标题', '页脚');"
+            site.Sql("INSERT INTO agent2008 (autoid, authname, txttype, expvalues, expname, heads) VALUES (31, '5', '笔试', '页头', '标题', '页脚');"
                 + "INSERT INTO template VALUES (5, 12, '姓名[char1] 考点[examvenue] 号[num]-[idx] [txtorderName] [tmname]');"
                 + "INSERT OR REPLACE INTO sysconfig (id, param3) VALUES (1, 'BK'), (2, 'XH'); INSERT INTO agent VALUES (7, '代理甲'); INSERT INTO enter2007_ttype VALUES (2, '初试');"
                 + "INSERT INTO enter2007_master (num, uid, authid, ttype2007, smobile, positiontype, batch, examvenue, txtorder, char1) VALUES"

@@ -8,7 +8,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Web;
-using System.Web.Hosting;
 using System.Web.UI.WebControls;
 using Mono.Data.Sqlite;
 using Xunit;
@@ -21,35 +20,7 @@ namespace Tests
         readonly Site site;
         public Issue11Tests(Site site) { this.site = site; }
 
-        object Sql(string sql)
-        {
-            using (var c = new SqliteConnection("Data Source=" + site.DbPath))
-            {
-                c.Open();
-                using (var cmd = c.CreateCommand()) { cmd.CommandText = sql; return cmd.ExecuteScalar(); }
-            }
-        }
-
-        long Count(string sql) { return Convert.ToInt64(Sql(sql)); }
-
-        // an account of that role (password 123456), logged in over HTTP
-        Browser Login(string name, string role)
-        {
-            Sql("CREATE TABLE IF NOT EXISTS admin (id INTEGER PRIMARY KEY AUTOINCREMENT, UserName TEXT, [Password] TEXT, UserType TEXT);"
-                + "INSERT INTO admin (UserName, [Password], UserType) SELECT '" + name + "', CAST(X'E0AF8EE197BDE9AC85ED99A8E8A1B6E4B688E3B5BAE8B0BE' AS TEXT), '" + role + "'"
-                + " WHERE NOT EXISTS (SELECT 1 FROM admin WHERE UserName='" + name + "')");
-            var b = site.NewBrowser();
-            b.Get("admin/adminlogin.aspx");
-            b.Post("btnLogin", F("tbName", name, "tbPass", "123456"));
-            return b;
-        }
-
-        static Dictionary<string, string> F(params string[] kv)
-        {
-            var d = new Dictionary<string, string>();
-            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-            return d;
-        }
+        long Count(string sql) { return Convert.ToInt64(site.Sql(sql)); }
 
         static Dictionary<string, Tuple<string, byte[]>> Upload(string input, string name, string text)
         {
@@ -119,33 +90,33 @@ namespace Tests
         [Fact]
         public void MailtoStudentGathersAndClearsAddresses()
         {
-            Sql("INSERT INTO zt_Class (clsid, clsname, schoolnum, admin_id, isDelete, finish, clstype) VALUES (101, '一班', 2026, 0, 0, 0, 0), (102, '二班', 2026, 0, 0, 0, 0)");
-            Sql("INSERT INTO zt_Student (clsID, Email, type) VALUES (101, 's1@bm.cn', 2), (101, 'no-address', 2), (102, 's2@bm.cn', 3)");
-            Sql("INSERT INTO zt_administrator (Email) VALUES ('boss@bm.cn')");
-            var b = Login("i11setup", "0");
+            site.Sql("INSERT INTO zt_Class (clsid, clsname, schoolnum, admin_id, isDelete, finish, clstype) VALUES (101, '一班', 2026, 0, 0, 0, 0), (102, '二班', 2026, 0, 0, 0, 0)");
+            site.Sql("INSERT INTO zt_Student (clsID, Email, type) VALUES (101, 's1@bm.cn', 2), (101, 'no-address', 2), (102, 's2@bm.cn', 3)");
+            site.Sql("INSERT INTO zt_administrator (Email) VALUES ('boss@bm.cn')");
+            var b = site.Account("i11setup", "0");
             var page = b.Get("/admin/MailtoStudent.aspx?emailto=Some@BM.cn");
             Assert.Equal("some@bm.cn", page.Form()["txtTo"].Trim());
             Assert.Contains(">二班</option>", page.Html);
 
             // 全部班级 drops the class filter; all admins are added; text without @ and . is left out
-            var to = b.Post("BtnGetemail", F("DdlClass", "0", "DdlUserType", "1", "DdlAdmin", "1")).Form()["txtTo"];
+            var to = b.Post("BtnGetemail", Browser.Fields("DdlClass", "0", "DdlUserType", "1", "DdlAdmin", "1")).Form()["txtTo"];
             foreach (var a in new[] { "s1@bm.cn;", "s2@bm.cn;", "boss@bm.cn;" }) Assert.Contains(a, to);
             Assert.DoesNotContain("no-address", to);
-            Assert.Equal("s2@bm.cn;", b.Post("BtnGetemail", F("DdlClass", "102", "DdlUserType", "1", "DdlAdmin", "0")).Form()["txtTo"].Trim());
-            Assert.Equal("s2@bm.cn;", b.Post("BtnGetemail", F("DdlClass", "0", "DdlUserType", "3", "DdlAdmin", "0")).Form()["txtTo"].Trim());
+            Assert.Equal("s2@bm.cn;", b.Post("BtnGetemail", Browser.Fields("DdlClass", "102", "DdlUserType", "1", "DdlAdmin", "0")).Form()["txtTo"].Trim());
+            Assert.Equal("s2@bm.cn;", b.Post("BtnGetemail", Browser.Fields("DdlClass", "0", "DdlUserType", "3", "DdlAdmin", "0")).Form()["txtTo"].Trim());
             Assert.Equal("", b.Post("BtnQk").Form()["txtTo"].Trim());
         }
 
         [Fact]
         public void MailtoStudentKeepsASubAdminToTheClassHeAdministers()
         {
-            Sql("INSERT INTO Baokao_Admin (Admin_Name) VALUES ('i11sub')");
+            site.Sql("INSERT INTO Baokao_Admin (Admin_Name) VALUES ('i11sub')");
             long id = Count("SELECT Admin_id FROM Baokao_Admin WHERE Admin_Name='i11sub'");
-            Sql("INSERT INTO zt_Class (clsid, clsname, schoolnum, admin_id, isDelete, finish, clstype) VALUES (201, '三班', 2026, " + id + ", 0, 0, 0), (202, '四班', 2026, 0, 0, 0, 0)");
-            Sql("INSERT INTO zt_Student (clsID, Email, type) VALUES (201, 'c3@bm.cn', 2), (202, 'c4@bm.cn', 2)");
-            var b = Login("i11sub", "subadmin");
+            site.Sql("INSERT INTO zt_Class (clsid, clsname, schoolnum, admin_id, isDelete, finish, clstype) VALUES (201, '三班', 2026, " + id + ", 0, 0, 0), (202, '四班', 2026, 0, 0, 0, 0)");
+            site.Sql("INSERT INTO zt_Student (clsID, Email, type) VALUES (201, 'c3@bm.cn', 2), (202, 'c4@bm.cn', 2)");
+            var b = site.Account("i11sub", "subadmin");
             b.Get("/admin/MailtoStudent.aspx");
-            Assert.Equal("c3@bm.cn;", b.Post("BtnGetemail", F("DdlClass", "0", "DdlUserType", "1", "DdlAdmin", "0")).Form()["txtTo"].Trim());
+            Assert.Equal("c3@bm.cn;", b.Post("BtnGetemail", Browser.Fields("DdlClass", "0", "DdlUserType", "1", "DdlAdmin", "0")).Form()["txtTo"].Trim());
         }
 
         [Fact]
@@ -153,10 +124,10 @@ namespace Tests
         {
             using (var smtp = new Sink())
             {
-                var b = Login("i11setup", "0");
+                var b = site.Account("i11setup", "0");
                 b.Get("/admin/MailtoStudent.aspx");
                 // the mails go out before the success report, which stops at the expiry check
-                b.Post("btnSend", F("txtTo", "x1@bm.cn;x2@bm.cn", "txtSubject", "考试通知", "txtBody", "明天八点考试"), Upload("File1", "notice.txt", "带上准考证"));
+                b.Post("btnSend", Browser.Fields("txtTo", "x1@bm.cn;x2@bm.cn", "txtSubject", "考试通知", "txtBody", "明天八点考试"), Upload("File1", "notice.txt", "带上准考证"));
                 Assert.Equal(2, smtp.Mails.Count);
                 var gb = Encoding.GetEncoding("GB2312");
                 string body = string.Concat(gb.GetBytes("明天八点考试").Select(x => "=" + x.ToString("X2")));
@@ -174,10 +145,10 @@ namespace Tests
         [Fact]
         public void MailtoStudentReportsAFailedSendAsAFailure()
         {
-            var b = Login("i11setup", "0");
+            var b = site.Account("i11setup", "0");
             b.Get("/admin/MailtoStudent.aspx");
             // no SMTP server: the send's own failure report is reached (it stops at the expiry check), not the success one
-            var page = b.Post("btnSend", F("txtTo", "x3@bm.cn", "txtSubject", "s", "txtBody", "b"));
+            var page = b.Post("btnSend", Browser.Fields("txtTo", "x3@bm.cn", "txtSubject", "s", "txtBody", "b"));
             Assert.Matches("Msg..ctor[^\\n]*\\n?\\s*at dorralor.admin.MailtoStudent.send", WebUtility.HtmlDecode(page.Html));
         }
 
@@ -189,7 +160,7 @@ namespace Tests
             string dir = Root("administrator/data/UpDir/files");
             File.WriteAllText(Path.Combine(dir, "older.txt"), "x");
             File.SetLastWriteTime(Path.Combine(dir, "older.txt"), new DateTime(2020, 1, 1));
-            var b = Login("i11admin", "系统管理员");
+            var b = site.Account("i11admin", "系统管理员");
             b.Get("/administrator/UpFiles.aspx");
             string name = "exam-registration-notice-for-all-candidates.txt";
             b.Post("BtnUpLoad", null, Upload("FileFrom", name, "须知"));
@@ -205,10 +176,10 @@ namespace Tests
         {
             string dir = Root("administrator/data/UpDir/images");
             foreach (var f in new[] { "a.txt", "b.txt", "c.txt" }) File.WriteAllText(Path.Combine(dir, f), f);
-            var b = Login("i11admin", "系统管理员");
+            var b = site.Account("i11admin", "系统管理员");
             b.Get("/administrator/UpFiles.aspx");
-            var list = b.Post(null, F("DdlPath", "images", "__EVENTTARGET", "DdlPath"));
-            b.Post("BtnDels", F(Row(list, "a.txt") + "$CheckItem", "on"));
+            var list = b.Post(null, Browser.Fields("DdlPath", "images", "__EVENTTARGET", "DdlPath"));
+            b.Post("BtnDels", Browser.Fields(Row(list, "a.txt") + "$CheckItem", "on"));
             Assert.False(File.Exists(Path.Combine(dir, "a.txt")));
             Assert.True(File.Exists(Path.Combine(dir, "b.txt")));
             b.Last = list;
@@ -223,7 +194,7 @@ namespace Tests
             Directory.CreateDirectory(Root("administrator/Temp/sub"));
             File.WriteAllBytes(Root("administrator/Temp/sub/x.bin"), new byte[5000]);
             File.WriteAllBytes(Root("sh/honor/Temp/y.bin"), new byte[2048]);
-            var b = Login("i11admin", "系统管理员");
+            var b = site.Account("i11admin", "系统管理员");
             var page = b.Get("/administrator/CleartempFiles.aspx");
             Assert.Contains("<span id=\"Label1\">4Kb</span>", page.Html);
             Assert.Contains("<span id=\"Label2\">2Kb</span>", page.Html);
@@ -273,26 +244,10 @@ namespace Tests
         public static string UploadDb()
         {
             var user = HttpContext.Current.User;
-            byte[] db = File.ReadAllBytes(Q("file")), head = Encoding.UTF8.GetBytes("--b11\r\nContent-Disposition: form-data; name=\"File1\"; filename=\"" + Path.GetFileName(Q("file")) + "\"\r\n\r\n");
-            byte[] body = head.Concat(db).Concat(Encoding.UTF8.GetBytes("\r\n--b11--\r\n")).ToArray();
-            HttpContext.Current = new HttpContext(new Multipart(body)) { User = user };
+            Multipart.Use("admin/dbmanage.aspx", "", "File1", Path.GetFileName(Q("file")), File.ReadAllBytes(Q("file")));
+            HttpContext.Current.User = user;
             Behind.Call(Page<dorralor.admin.dbmanage>("MessageBox"), "BtnUp_Click");
             return "";
-        }
-
-        class Multipart : SimpleWorkerRequest
-        {
-            readonly byte[] body;
-            public Multipart(byte[] body) : base("admin/dbmanage.aspx", "", new StringWriter()) { this.body = body; }
-            public override string GetHttpVerbName() { return "POST"; }
-            public override string GetKnownRequestHeader(int index)
-            {
-                if (index == HeaderContentType) return "multipart/form-data; boundary=b11";
-                if (index == HeaderContentLength) return body.Length.ToString();
-                return base.GetKnownRequestHeader(index);
-            }
-            public override byte[] GetPreloadedEntityBody() { return body; }
-            public override bool IsEntireEntityBodyIsPreloaded() { return true; }
         }
 
         [Fact]
@@ -302,10 +257,10 @@ namespace Tests
             // the copy is made; its success report then stops at the expiry check
             Assert.ThrowsAny<Exception>(() => Run("admin/dbmanage.aspx", "name=bk1&button=btnBackup_Click", Backup));
             Assert.Equal(File.ReadAllBytes(site.DbPath), File.ReadAllBytes(bk));
-            Sql("UPDATE P_Code SET xxmc='备份之后'");
+            site.Sql("UPDATE P_Code SET xxmc='备份之后'");
             Assert.Contains("已存在同名的备份文件", Run("admin/dbmanage.aspx", "name=bk1&button=btnBackup_Click", Backup));
             Assert.NotEqual(File.ReadAllBytes(site.DbPath), File.ReadAllBytes(bk));
-            Sql("UPDATE P_Code SET xxmc='示例学校'");
+            site.Sql("UPDATE P_Code SET xxmc='示例学校'");
             Assert.Contains("请输入合法的文件名", Run("admin/dbmanage.aspx", "name=../x&button=btnBackup_Click", Backup));
             Assert.Contains("bk1", Run("admin/dbmanage.aspx", null, Backups).Split('\n')[0].Split(','));
         }
@@ -314,9 +269,9 @@ namespace Tests
         public void DbmanageRestoresDownloadsAndDeletesABackup()
         {
             Assert.ThrowsAny<Exception>(() => Run("admin/dbmanage.aspx", "name=bk2&button=btnBackup_Click", Backup));
-            Sql("UPDATE P_Code SET xxmc='恢复之前'");
+            site.Sql("UPDATE P_Code SET xxmc='恢复之前'");
             Assert.Contains("数据库恢复成功", Run("admin/dbmanage.aspx", "cmd=backup&name=bk2", Command));
-            Assert.Equal("示例学校", Sql("SELECT xxmc FROM P_Code"));
+            Assert.Equal("示例学校", site.Sql("SELECT xxmc FROM P_Code"));
             Assert.Equal(1L, Count("SELECT count(*) FROM B_Baokao_Log WHERE LogType='数据库恢复' AND LogUser='i11admin' AND LogSuccess"));
 
             Assert.StartsWith("SQLite format 3", Run("admin/dbmanage.aspx", "cmd=Download&name=bk2", Download).Split('\n')[1]);
@@ -346,9 +301,9 @@ namespace Tests
             using (var c = new SqliteConnection("Data Source=" + file)) { c.Open(); using (var cmd = c.CreateCommand()) { cmd.CommandText = "UPDATE P_Code SET xxmc='上传的库'"; cmd.ExecuteNonQuery(); } }
             // the uploaded file replaces the live one; the success report then stops at the expiry check
             Assert.ThrowsAny<Exception>(() => Run("admin/dbmanage.aspx", "file=" + HttpUtility.UrlEncode(file), UploadDb));
-            Assert.Equal("上传的库", Sql("SELECT xxmc FROM P_Code"));
+            Assert.Equal("上传的库", site.Sql("SELECT xxmc FROM P_Code"));
             Assert.Empty(Directory.GetFiles(Root("temp"), "*.mdb"));
-            Sql("UPDATE P_Code SET xxmc='示例学校'");
+            site.Sql("UPDATE P_Code SET xxmc='示例学校'");
         }
 
         public static string Purge()
@@ -361,7 +316,7 @@ namespace Tests
         [Fact]
         public void DelDbEmptiesEachTableAndLogsIt()
         {
-            foreach (var t in new[] { "dorralordb", "title", "xuexiao_class", "xuexiao" }) Sql("INSERT INTO " + t + " DEFAULT VALUES");
+            foreach (var t in new[] { "dorralordb", "title", "xuexiao_class", "xuexiao" }) site.Sql("INSERT INTO " + t + " DEFAULT VALUES");
             var output = Run("administrator/delDb.aspx", null, Purge);
             foreach (var t in new[] { "dorralordb", "title", "xuexiao_class", "xuexiao" }) Assert.Equal(0L, Count("SELECT count(*) FROM " + t));
             Assert.Equal(4, Regex.Matches(output, "alert\\('回收已成功'\\)").Count);
@@ -375,13 +330,13 @@ namespace Tests
         public void DbEditRunsAStatementForAnAdminAndLogsItWithTheAddress()
         {
             long before = Count("SELECT count(*) FROM xuexiao");
-            var b = Login("i11db", "admin");
+            var b = site.Account("i11db", "admin");
             b.Get("/administrator/DbEdit.aspx");
-            b.Post("BtnCmdSql", F("TbSqlStr", "INSERT INTO xuexiao DEFAULT VALUES"));
+            b.Post("BtnCmdSql", Browser.Fields("TbSqlStr", "INSERT INTO xuexiao DEFAULT VALUES"));
             Assert.Equal(before + 1, Count("SELECT count(*) FROM xuexiao"));
             Assert.Equal(1L, Count("SELECT count(*) FROM B_Baokao_Log WHERE LogType='NO' AND LogUser='i11db' AND LogCmd='127.0.0.1' AND LogTarget='insert into xuexiao default values'"));
 
-            var other = Login("i11admin", "系统管理员").Get("/administrator/DbEdit.aspx").Html;
+            var other = site.Account("i11admin", "系统管理员").Get("/administrator/DbEdit.aspx").Html;
             Assert.Contains("请联系管理员以获得更多信息!", other);
             Assert.Matches("<input[^>]*disabled[^>]*BtnCmdSql|<input[^>]*BtnCmdSql[^>]*disabled", other);
         }
@@ -390,14 +345,14 @@ namespace Tests
         public void SqlCmdRunsAStatementWithTheRightPasswordOnly()
         {
             long before = Count("SELECT count(*) FROM title");
-            var b = Login("i11sql", "4");
+            var b = site.Account("i11sql", "4");
             b.Get("/administrator/SqlCmd.aspx");
-            b.Post("BtnCmdSql", F("TbSqlStr", "INSERT INTO title DEFAULT VALUES", "TbAdminPass", "wrong"));
+            b.Post("BtnCmdSql", Browser.Fields("TbSqlStr", "INSERT INTO title DEFAULT VALUES", "TbAdminPass", "wrong"));
             Assert.Equal(before, Count("SELECT count(*) FROM title"));
             b.Get("SqlCmd.aspx");
-            b.Post("BtnCmdSql", F("TbSqlStr", "INSERT INTO title DEFAULT VALUES", "TbAdminPass", "nono"));
+            b.Post("BtnCmdSql", Browser.Fields("TbSqlStr", "INSERT INTO title DEFAULT VALUES", "TbAdminPass", "nono"));
             Assert.Equal(before + 1, Count("SELECT count(*) FROM title"));
-            Assert.Matches("<textarea[^>]*disabled", Login("i11admin", "系统管理员").Get("/administrator/SqlCmd.aspx").Html);
+            Assert.Matches("<textarea[^>]*disabled", site.Account("i11admin", "系统管理员").Get("/administrator/SqlCmd.aspx").Html);
         }
 
         // ---- administrator/QQ.aspx
@@ -406,9 +361,9 @@ namespace Tests
         public void QQWritesLoadsAndEmptiesItsOwnScriptFile()
         {
             File.WriteAllText(Root("js/other.htm"), "other");
-            var b = Login("i11admin", "系统管理员");
+            var b = site.Account("i11admin", "系统管理员");
             b.Get("/administrator/QQ.aspx");
-            var page = b.Post("BtnOK", F("TbTitle", "客服", "TbQQNo", "10001对话\r\n10002座机\r\n10003国际"));
+            var page = b.Post("BtnOK", Browser.Fields("TbTitle", "客服", "TbQQNo", "10001对话\r\n10002座机\r\n10003国际"));
             string js = page.Form()["TbJS"];
             Assert.Contains("src='js/QQ客服.htm'", js);
             foreach (var p in new[] { "p=1:10001:25", "p=2:10002:25", "p=12:10003:25" }) Assert.Contains(p, js);
@@ -427,7 +382,7 @@ namespace Tests
 
         void Log(string type, string target, int daysAgo, int seconds = 0)
         {
-            Sql("INSERT INTO B_Baokao_Log VALUES ('" + type + "', 'i11admin', 'cmd', '" + target + "', -1, '"
+            site.Sql("INSERT INTO B_Baokao_Log VALUES ('" + type + "', 'i11admin', 'cmd', '" + target + "', -1, '"
                 + DateTime.Now.AddDays(-daysAgo).AddSeconds(-seconds).ToString("yyyy-MM-dd HH:mm:ss") + "')");
         }
 
@@ -437,20 +392,20 @@ namespace Tests
             Log("系统设置", "last-week", 2);
             Log("系统设置", "two-weeks-ago", 14);
             for (int i = 0; i < 24; i++) Log("登记表管理", "page-" + i, 3, i);
-            var b = Login("i11admin", "系统管理员");
+            var b = site.Account("i11admin", "系统管理员");
             var page = b.Get("/administrator/Logmanage.aspx");
             Assert.Equal(DateTime.Now.AddDays(-7).ToString("yyyy/M/d", System.Globalization.CultureInfo.InvariantCulture), page.Form()["TbStartTime"]);
             Assert.Contains("last-week", page.Html);
             Assert.DoesNotContain("two-weeks-ago", page.Html);
 
-            page = b.Post("BtnFind", F("TbStartTime", DateTime.Now.AddDays(-30).ToString("yyyy/M/d", System.Globalization.CultureInfo.InvariantCulture), "DdlSort", "系统设置"));
+            page = b.Post("BtnFind", Browser.Fields("TbStartTime", DateTime.Now.AddDays(-30).ToString("yyyy/M/d", System.Globalization.CultureInfo.InvariantCulture), "DdlSort", "系统设置"));
             Assert.Contains("two-weeks-ago", page.Html);
             Assert.DoesNotContain("page-0", page.Html);
 
-            page = b.Post("BtnFind", F("DdlSort", "登记表管理"));
+            page = b.Post("BtnFind", Browser.Fields("DdlSort", "登记表管理"));
             Assert.Equal(20, Regex.Matches(page.Html, "\\$DelCheck\"").Count);
             string next = Regex.Match(page.Html, "__doPostBack\\((?:'|&#39;)([^'&]+)(?:'|&#39;)[^>]*>&gt;<").Groups[1].Value;
-            page = b.Post(null, F("__EVENTTARGET", next));
+            page = b.Post(null, Browser.Fields("__EVENTTARGET", next));
             Assert.Equal(4, Regex.Matches(page.Html, "\\$DelCheck\"").Count);
         }
 
@@ -461,11 +416,11 @@ namespace Tests
             Log("数据库备份", "old-one", 12);
             Log("数据库备份", "old-all", 20);
             Log("数据库备份", "recent", 1);
-            var b = Login("i11admin", "系统管理员");
+            var b = site.Account("i11admin", "系统管理员");
             b.Get("/administrator/Logmanage.aspx");
-            var list = b.Post("BtnFind", F("TbStartTime", DateTime.Now.AddDays(-30).ToString("yyyy/M/d", System.Globalization.CultureInfo.InvariantCulture), "DdlSort", "数据库备份"));
+            var list = b.Post("BtnFind", Browser.Fields("TbStartTime", DateTime.Now.AddDays(-30).ToString("yyyy/M/d", System.Globalization.CultureInfo.InvariantCulture), "DdlSort", "数据库备份"));
             // each delete is done before its report, which stops at the expiry check
-            b.Post("BtnDelSelected", F(Row(list, "old-selected") + "$DelCheck", "on"));
+            b.Post("BtnDelSelected", Browser.Fields(Row(list, "old-selected") + "$DelCheck", "on"));
             Assert.Equal(0L, Count("SELECT count(*) FROM B_Baokao_Log WHERE LogTarget='old-selected'"));
             b.Last = list;
             b.Post(Row(list, "old-one") + "$ctl00");

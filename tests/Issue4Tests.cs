@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Text;
-using System.Web.Compilation;
 using System.Web.UI.WebControls;
-using Mono.Data.Sqlite;
 using Xunit;
 
 namespace Tests
@@ -15,23 +12,6 @@ namespace Tests
         readonly Site site;
         public Issue4Tests(Site site) { this.site = site; }
 
-        Browser Login(string name, string pass)
-        {
-            var b = site.NewBrowser();
-            b.Get("/admin/adminlogin.aspx");
-            b.Post("btnLogin", new Dictionary<string, string> { { "tbName", name }, { "tbPass", pass } });
-            return b;
-        }
-
-        object Scalar(string sql)
-        {
-            using (var c = new SqliteConnection("Data Source=" + site.DbPath))
-            {
-                c.Open();
-                using (var cmd = c.CreateCommand()) { cmd.CommandText = sql; return cmd.ExecuteScalar(); }
-            }
-        }
-
         // ---- job 1 + 3: login as several roles, the frames show who is logged in; the menu follows the role
 
         [Fact]
@@ -39,7 +19,7 @@ namespace Tests
         {
             foreach (var a in new[] { new[] { "admin", "admin888", "系统管理员" }, new[] { "jfzy", "123456", "缴费专员" }, new[] { "setup0", "123456", "0" } })
             {
-                var b = Login(a[0], a[1]);
+                var b = site.Login(a[0], a[1]);
                 Assert.Equal("/administrator/Default.aspx", b.Last.Url.AbsolutePath);
                 Assert.Contains("<frameset cols=\"180,*\">\r\n<frame name=\"menuFrame\"", b.Last.Html);
                 Assert.Contains("src=\"common/Left.aspx\"", b.Last.Html);
@@ -62,7 +42,7 @@ namespace Tests
         {
             foreach (var a in new[] { new[] { "admin", "123456" }, new[] { "nobody", "admin888" } })
             {
-                var b = Login(a[0], a[1]);
+                var b = site.Login(a[0], a[1]);
                 Assert.Equal("/admin/adminlogin.aspx", b.Last.Url.AbsolutePath);
                 Assert.Contains("用户名或密码错误", b.Last.Html);
                 Assert.Equal("/admin/adminlogin.aspx", b.Get("/administrator/top.aspx").Url.AbsolutePath);
@@ -86,26 +66,15 @@ namespace Tests
         [Fact]
         public void Logout_LogsAndSignsOut()
         {
-            var b = Login("luru", "123456");
+            var b = site.Login("luru", "123456");
             Assert.Contains("luru", b.Get("/administrator/top.aspx").Html);
             var p = b.Get("/admin/out.aspx");
             Assert.Equal("/Default.aspx", p.Url.AbsolutePath);
-            Assert.Equal(1L, Scalar("select count(*) from B_Baokao_Log where LogType='管理员退出' and LogUser='luru'"));
+            Assert.Equal(1L, site.Sql("select count(*) from B_Baokao_Log where LogType='管理员退出' and LogUser='luru'"));
             Assert.Equal("/admin/adminlogin.aspx", b.Get("/administrator/top.aspx").Url.AbsolutePath);
         }
 
         // ---- job 4: admin/admin.aspx, behind the expiry check in its Page_Load
-
-        /// <summary>The page as its markup builds it (columns, list items), its events wired, its msg past the check.</summary>
-        static T Built<T>(string path) where T : System.Web.UI.Page
-        {
-            var p = (T)BuildManager.CreateInstanceFromVirtualPath(path, typeof(T));
-            typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(p, new object[] { System.Web.HttpContext.Current });
-            p.GetType().GetMethod("FrameworkInitialize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(p, null);
-            Behind.Call(p, "InitializeComponent");
-            Behind.Set(p, "msg", Behind.Msg(p));
-            return p;
-        }
 
         static string Rows(dorralor.admin.admin p)
         {
@@ -116,7 +85,7 @@ namespace Tests
             return s.ToString();
         }
 
-        public static string List() { return Rows(Built<dorralor.admin.admin>("/admin/admin.aspx")); }
+        public static string List() { return Rows(Behind.Markup<dorralor.admin.admin>("/admin/admin.aspx", true, "msg")); }
 
         [Fact]
         public void AccountList_ShowsEveryAccount_OthersMayNotDelete()
@@ -133,7 +102,7 @@ namespace Tests
 
         public static string Add()
         {
-            var p = Built<dorralor.admin.admin>("/admin/admin.aspx");
+            var p = Behind.Markup<dorralor.admin.admin>("/admin/admin.aspx", true, "msg");
             Behind.Control<TextBox>(p, "tbName").Text = "newadm";
             Behind.Control<TextBox>(p, "tbPass").Text = "pw1";
             Behind.Control<DropDownList>(p, "tbType").SelectedValue = "招生管理员";
@@ -147,7 +116,7 @@ namespace Tests
 
         public static string AddDuplicate()
         {
-            var p = Built<dorralor.admin.admin>("/admin/admin.aspx");
+            var p = Behind.Markup<dorralor.admin.admin>("/admin/admin.aspx", true, "msg");
             Behind.Control<TextBox>(p, "tbName").Text = "gly";
             Behind.Control<TextBox>(p, "tbPass").Text = "x";
             Behind.Call(p, "btnOK_Click", null, EventArgs.Empty);
@@ -160,18 +129,18 @@ namespace Tests
             var host = Behind.Host(site.Root);
             var r = host.Run("/admin/admin.aspx", "", null, "admin", "系统管理员", typeof(Issue4Tests), nameof(Add));
             Assert.Contains("操作成功", r);
-            Assert.Equal("新管理员|n@x.cn|1001|010-1", Scalar("select RealName||'|'||email||'|'||QQ||'|'||Tel from admin where UserName='newadm'"));
-            var b = Login("newadm", "pw1");
+            Assert.Equal("新管理员|n@x.cn|1001|010-1", site.Sql("select RealName||'|'||email||'|'||QQ||'|'||Tel from admin where UserName='newadm'"));
+            var b = site.Login("newadm", "pw1");
             Assert.Contains("id=\"LbAdminRole\">招生管理员<", b.Get("/administrator/top.aspx").Html);
 
             r = host.Run("/admin/admin.aspx", "", null, "admin", "系统管理员", typeof(Issue4Tests), nameof(AddDuplicate));
             Assert.Contains("用户重复", r);
-            Assert.Equal(1L, Scalar("select count(*) from admin where UserName='gly'"));
+            Assert.Equal(1L, site.Sql("select count(*) from admin where UserName='gly'"));
         }
 
         static string Command(string handler, string user)
         {
-            var p = Built<dorralor.admin.admin>("/admin/admin.aspx");
+            var p = Behind.Markup<dorralor.admin.admin>("/admin/admin.aspx", true, "msg");
             Behind.Call(p, "BindDataGrid");
             var grid = Behind.Control<DataGrid>(p, "DataGrid1");
             DataGridItem item = null;
@@ -191,15 +160,15 @@ namespace Tests
             var host = Behind.Host(site.Root);
             var r = host.Run("/admin/admin.aspx", "", null, "admin", "系统管理员", typeof(Issue4Tests), nameof(DeleteSupervise));
             Assert.Contains("操作成功", r);
-            Assert.Equal(0L, Scalar("select count(*) from admin where UserName='supervise'"));
-            Assert.Equal(1L, Scalar("select count(*) from B_Baokao_Log where LogType='删除用户' and LogTarget='supervise'"));
+            Assert.Equal(0L, site.Sql("select count(*) from admin where UserName='supervise'"));
+            Assert.Equal(1L, site.Sql("select count(*) from B_Baokao_Log where LogType='删除用户' and LogTarget='supervise'"));
 
             r = host.Run("/admin/admin.aspx", "", null, "admin", "系统管理员", typeof(Issue4Tests), nameof(DeleteAdmin));
             Assert.Contains("对不起", r);
-            Assert.Equal(1L, Scalar("select count(*) from admin where UserName='admin'"));
+            Assert.Equal(1L, site.Sql("select count(*) from admin where UserName='admin'"));
 
             r = host.Run("/admin/admin.aspx", "", null, "admin", "系统管理员", typeof(Issue4Tests), nameof(EditMan));
-            Assert.EndsWith("\n/administrator/admin_info_edit.aspx?id=" + Scalar("select id from admin where UserName='man'"), r);
+            Assert.EndsWith("\n/administrator/admin_info_edit.aspx?id=" + site.Sql("select id from admin where UserName='man'"), r);
         }
 
         // ---- job 5: administrator/admin_info_edit.aspx through the site (its Msg comes after the save)
@@ -207,16 +176,16 @@ namespace Tests
         [Fact]
         public void EditAccount_ChangesWhatTheLoginChecks_BackGoesToTheList()
         {
-            var id = Scalar("select id from admin where UserName='women'");
-            var b = Login("admin", "admin888");
+            var id = site.Sql("select id from admin where UserName='women'");
+            var b = site.Login("admin", "admin888");
             var p = b.Get("/administrator/admin_info_edit.aspx?id=" + id);
             Assert.Contains("value=\"women\"", p.Html);
             Assert.DoesNotContain("disabled", p.Html);
             b.Post("btnOK", new Dictionary<string, string> { { "tbName", "women2" }, { "tbPass", "pw2" }, { "tbType", "登陆员" }, { "TbRealName", "女" }, { "tbQQ", "2002" } });
-            Assert.Equal("women2|登陆员|女|2002", Scalar("select UserName||'|'||UserType||'|'||RealName||'|'||QQ from admin where id=" + id));
-            Assert.Equal(1L, Scalar("select count(*) from B_Baokao_Log where LogCmd='修改管理员信息' and LogTarget='women2' and LogSuccess=-1"));
-            Assert.Contains("id=\"LbAdminRole\">登陆员<", Login("women2", "pw2").Get("/administrator/top.aspx").Html);
-            Assert.Equal("/admin/adminlogin.aspx", Login("women2", "123456").Last.Url.AbsolutePath);
+            Assert.Equal("women2|登陆员|女|2002", site.Sql("select UserName||'|'||UserType||'|'||RealName||'|'||QQ from admin where id=" + id));
+            Assert.Equal(1L, site.Sql("select count(*) from B_Baokao_Log where LogCmd='修改管理员信息' and LogTarget='women2' and LogSuccess=-1"));
+            Assert.Contains("id=\"LbAdminRole\">登陆员<", site.Login("women2", "pw2").Get("/administrator/top.aspx").Html);
+            Assert.Equal("/admin/adminlogin.aspx", site.Login("women2", "123456").Last.Url.AbsolutePath);
 
             b.Get("/administrator/admin_info_edit.aspx?id=" + id);
             b.Post("btnCancle");
@@ -226,12 +195,12 @@ namespace Tests
         [Fact]
         public void EditAccount_OtherRolesMayNotChangeTypeOrPasswordNorOthersRecords()
         {
-            var b = Login("xxjs", "123456");
-            var own = b.Get("/administrator/admin_info_edit.aspx?id=" + Scalar("select id from admin where UserName='xxjs'")).Html;
+            var b = site.Login("xxjs", "123456");
+            var own = b.Get("/administrator/admin_info_edit.aspx?id=" + site.Sql("select id from admin where UserName='xxjs'")).Html;
             Assert.Matches("name=\"tbPass\"[^>]*disabled", own);
             Assert.Matches("name=\"tbType\"[^>]*[dD]isabled", own); // Mono marks a disabled select with class aspNetDisabled
             Assert.DoesNotMatch("name=\"btnOK\"[^>]*disabled", own);
-            var other = b.Get("/administrator/admin_info_edit.aspx?id=" + Scalar("select id from admin where UserName='xxgly'")).Html;
+            var other = b.Get("/administrator/admin_info_edit.aspx?id=" + site.Sql("select id from admin where UserName='xxgly'")).Html;
             Assert.Matches("name=\"btnOK\"[^>]*disabled", other);
         }
 
@@ -240,15 +209,15 @@ namespace Tests
         [Fact]
         public void ChangePassword_WrongOldRefused_ThenOnlyTheNewOneLogsIn()
         {
-            var b = Login("dly", "123456");
+            var b = site.Login("dly", "123456");
             b.Get("/admin/changepassword.aspx");
             b.Post("btnSubmit", new Dictionary<string, string> { { "TBOriginalPass", "bad" }, { "TBNew", "n1" }, { "TBConfirm", "n1" } });
-            Assert.Equal("/administrator/Default.aspx", Login("dly", "123456").Last.Url.AbsolutePath);
+            Assert.Equal("/administrator/Default.aspx", site.Login("dly", "123456").Last.Url.AbsolutePath);
 
             b.Get("/admin/changepassword.aspx");
             b.Post("btnSubmit", new Dictionary<string, string> { { "TBOriginalPass", "123456" }, { "TBNew", "n1" }, { "TBConfirm", "n1" } });
-            Assert.Equal("/admin/adminlogin.aspx", Login("dly", "123456").Last.Url.AbsolutePath);
-            Assert.Equal("/administrator/Default.aspx", Login("dly", "n1").Last.Url.AbsolutePath);
+            Assert.Equal("/admin/adminlogin.aspx", site.Login("dly", "123456").Last.Url.AbsolutePath);
+            Assert.Equal("/administrator/Default.aspx", site.Login("dly", "n1").Last.Url.AbsolutePath);
         }
     }
 }

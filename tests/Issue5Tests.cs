@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Web;
-using System.Web.Compilation;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Mono.Data.Sqlite;
 using Xunit;
 
 namespace Tests
@@ -16,26 +13,6 @@ namespace Tests
         readonly Site site;
         public Issue5Tests(Site site) { this.site = site; }
 
-        const string StoppedAtMsg = "dorralor.Msg..ctor";
-
-        object Scalar(string sql)
-        {
-            using (var c = new SqliteConnection("Data Source=" + site.DbPath))
-            {
-                c.Open();
-                using (var cmd = new SqliteCommand(sql, c)) return cmd.ExecuteScalar();
-            }
-        }
-
-        void Exec(string sql)
-        {
-            using (var c = new SqliteConnection("Data Source=" + site.DbPath))
-            {
-                c.Open();
-                using (var cmd = new SqliteCommand(sql, c)) cmd.ExecuteNonQuery();
-            }
-        }
-
         string Run(string path, string query, string method)
         {
             return Behind.Host(site.Root).Run(path, query, null, "admin", "系统管理员", typeof(Issue5Tests), method);
@@ -44,21 +21,12 @@ namespace Tests
         /// <summary>In a Run method: the page built from its markup (its controls, static list items and user controls).</summary>
         static T Markup<T>(string path) where T : System.Web.UI.Page
         {
-            var p = (T)BuildManager.CreateInstanceFromVirtualPath(path, typeof(System.Web.UI.Page));
-            typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(p, new object[] { HttpContext.Current });
+            var p = Behind.Markup<T>(path);
             HttpContext.Current.Handler = p;
-            Behind.Call(p, "FrameworkInitialize");
             return p;
         }
 
         static T C<T>(object page, string name) { return Behind.Control<T>(page, name); }
-
-        /// <summary>Calls a member whose request goes on into new Msg: says where it stopped.</summary>
-        static string Stops(object target, string name, params object[] args)
-        {
-            try { Behind.Call(target, name, args); return "ran through"; }
-            catch (TargetInvocationException e) { return e.InnerException.StackTrace.Contains(StoppedAtMsg) ? "stopped at Msg" : e.InnerException.ToString(); }
-        }
 
         // ---- admin/site_info.aspx ----
 
@@ -74,7 +42,7 @@ namespace Tests
             C<TextBox>(p, "tbQq").Text = "10001";
             C<TextBox>(p, "TbTel").Text = "010-12345678";
             C<TextBox>(p, "TbAdress").Text = "某某路1号";
-            string stop = Stops(p, "btOK_Click", null, EventArgs.Empty);
+            string stop = Behind.Stops(p, "btOK_Click", null, EventArgs.Empty);
             return stop + "|" + C<TextBox>(p, "tbSite_name").Text + "|" + C<TextBox>(p, "FtbCopyRight").Text;
         }
 
@@ -84,8 +52,8 @@ namespace Tests
             string r = Run("admin/site_info.aspx", "ot=0", nameof(SaveBasicInfo));
             Assert.StartsWith("stopped at Msg|某某学院网上报名|版权所有 O'Neil 学院\n", r);
             Assert.Equal("某某学院网上报名|images/banner.jpg|bm@school.example|版权所有 O'Neil 学院|报名,考试|bm.school.example|10001|010-12345678|某某路1号",
-                Scalar("select sitename||'|'||siteban||'|'||sitemail||'|'||copyright||'|'||keywords||'|'||siteurl||'|'||qq||'|'||tel||'|'||address from X_SingleSheet where SingleName='Setup'"));
-            Assert.Equal(1L, Scalar("select count(*) from B_Baokao_Log where LogType='其他' and LogUser='admin' and LogCmd='更新系统基本信息' and LogTarget='基本信息更新了'"));
+                site.Sql("select sitename||'|'||siteban||'|'||sitemail||'|'||copyright||'|'||keywords||'|'||siteurl||'|'||qq||'|'||tel||'|'||address from X_SingleSheet where SingleName='Setup'"));
+            Assert.Equal(1L, site.Sql("select count(*) from B_Baokao_Log where LogType='其他' and LogUser='admin' and LogCmd='更新系统基本信息' and LogTarget='基本信息更新了'"));
         }
 
         public static string SaveSystemSettings()
@@ -124,13 +92,13 @@ namespace Tests
         public void SiteInfoSystemSettingsSave()
         {
             string r = Run("admin/site_info.aspx", "ot=1", nameof(SaveSystemSettings));
-            string baoding = Scalar("select ID from X_City where CityName='保定市'").ToString();
+            string baoding = site.Sql("select ID from X_City where CityName='保定市'").ToString();
             Assert.StartsWith("北京=北京,河北=河北/北京市=2/石家庄市=4,保定市=" + baoding + "\n", r);
             Assert.Contains("alert('相关配置更新成功！');window.location.href='site_info.aspx'", r);
             Assert.Equal("报名已经结束|Default.aspx|报名公告|报名须知|河北|" + baoding + "|注册说明|选择专业说明|dorralor|<p>报名协议：考生须如实填写个人信息。</p>",
-                Scalar("select CloseInfo||'|'||IndexUrl||'|'||Notice||'|'||SingnUpInfo||'|'||ChildSp||'|'||ChildSpCity||'|'||zhuce_demo||'|'||ChooseClass_demo||'|'||CookiesName||'|'||dorralorxy from X_SysConfig where ID=1"));
-            Assert.Equal("0|-1|0", Scalar("select IsUnlockSign||'|'||IsUseEmail||'|'||IsHaveKinescope from X_SysConfig where ID=1"));
-            Assert.Equal(1L, Scalar("select count(*) from B_Baokao_Log where LogType='系统设置' and LogUser='admin' and LogSuccess=-1"));
+                site.Sql("select CloseInfo||'|'||IndexUrl||'|'||Notice||'|'||SingnUpInfo||'|'||ChildSp||'|'||ChildSpCity||'|'||zhuce_demo||'|'||ChooseClass_demo||'|'||CookiesName||'|'||dorralorxy from X_SysConfig where ID=1"));
+            Assert.Equal("0|-1|0", site.Sql("select IsUnlockSign||'|'||IsUseEmail||'|'||IsHaveKinescope from X_SysConfig where ID=1"));
+            Assert.Equal(1L, site.Sql("select count(*) from B_Baokao_Log where LogType='系统设置' and LogUser='admin' and LogSuccess=-1"));
         }
 
         public static string SavePayNewKey() { return SavePay("key-2024", "10012345"); }
@@ -152,10 +120,10 @@ namespace Tests
         public void SiteInfoPaymentKeepsMaskedKey()
         {
             Assert.Contains("支付设置信息更新成功", Run("admin/site_info.aspx", "ot=2", nameof(SavePayNewKey)));
-            string stored = (string)Scalar("select WangYinMd5 from X_SysConfig where ID=1");
+            string stored = (string)site.Sql("select WangYinMd5 from X_SysConfig where ID=1");
             Assert.Equal("key-2024", dorralor.MySecurity.DecryptSys(stored));
             Assert.Contains("支付设置信息更新成功", Run("admin/site_info.aspx", "ot=2", nameof(SavePayMasked)));
-            Assert.Equal(stored + "|10054321|网银支付|-1", Scalar("select WangYinMd5||'|'||WangYinAccounts||'|'||ZhifuInfo||'|'||IsNeedShenhe from X_SysConfig where ID=1"));
+            Assert.Equal(stored + "|10054321|网银支付|-1", site.Sql("select WangYinMd5||'|'||WangYinAccounts||'|'||ZhifuInfo||'|'||IsNeedShenhe from X_SysConfig where ID=1"));
         }
 
         // ---- admin/log_sys_btn.aspx ----
@@ -163,16 +131,14 @@ namespace Tests
         [Fact]
         public void LogSysBtnSavesContactRow()
         {
-            var b = site.NewBrowser();
-            b.Get("admin/adminlogin.aspx");
-            b.Post("btnLogin", new Dictionary<string, string> { { "tbName", "admin" }, { "tbPass", "admin888" } });
-            long rows = (long)Scalar("select count(*) from Admin");
+            var b = site.Login("admin", "admin888");
+            long rows = (long)site.Sql("select count(*) from Admin");
             b.Get("/admin/log_sys_btn.aspx");
             Assert.Contains("name=\"tbPhone\"", b.Last.Html);
             var saved = b.Post("btnSubmit", new Dictionary<string, string> { { "tbPhone", "010-87654321" }, { "tbEmail", "bm@school.example" }, { "tbAddress", "O'Hara 路2号" }, { "tbSN", "SN-0001" } });
-            Assert.Contains(StoppedAtMsg, saved.Html);
-            Assert.Equal(rows, Scalar("select count(*) from Admin"));
-            Assert.Equal("010-87654321|bm@school.example|O'Hara 路2号|SN-0001", Scalar("select Tel||'|'||Email||'|'||Address||'|'||SN from Admin where DeName='admin'"));
+            Assert.Contains(Behind.StoppedAtMsg, saved.Html);
+            Assert.Equal(rows, site.Sql("select count(*) from Admin"));
+            Assert.Equal("010-87654321|bm@school.example|O'Hara 路2号|SN-0001", site.Sql("select Tel||'|'||Email||'|'||Address||'|'||SN from Admin where DeName='admin'"));
             var again = b.Get("/admin/log_sys_btn.aspx");
             Assert.Contains("value=\"010-87654321\"", again.Html);
             Assert.Contains("value=\"O&#39;Hara 路2号\"", again.Html);
@@ -187,8 +153,8 @@ namespace Tests
             var b = site.NewBrowser();
             b.Get("Setup.aspx");
             var r = b.Post("BtnTj", new Dictionary<string, string> { { "TbSn", " SN'2024 " } });
-            Assert.Contains(StoppedAtMsg, r.Html);
-            Assert.Equal("SN'2024", Scalar("select SerialNumber from SYSCONFIG where id=1"));
+            Assert.Contains(Behind.StoppedAtMsg, r.Html);
+            Assert.Equal("SN'2024", site.Sql("select SerialNumber from SYSCONFIG where id=1"));
         }
 
         // ---- Default.aspx, menu.aspx, top.ascx ----
@@ -196,7 +162,7 @@ namespace Tests
         [Fact]
         public void DefaultFramesetLoadsMenuAndMain()
         {
-            Exec("update P_Code set banner='images/banner.jpg'");
+            site.Sql("update P_Code set banner='images/banner.jpg'");
             var b = site.NewBrowser();
             var d = b.Get("");
             Assert.Contains("<frame name=topFrame scrolling=No noresize target=\"mainFrame\" src=\"menu.aspx\">", d.Html);
@@ -219,11 +185,11 @@ namespace Tests
         [Fact]
         public void AgreementShowsTextOrGoesOnToSignUp()
         {
-            Exec("update X_SysConfig set dorralorxy='<p>短协议</p>'");
+            site.Sql("update X_SysConfig set dorralorxy='<p>短协议</p>'");
             Assert.EndsWith("/UserCenter.aspx", site.Get("DorraLor.aspx").Url.AbsolutePath);
-            Exec("update X_SysConfig set dorralorxy='<p>报名协议：考生须如实填写个人信息，按时缴费。</p>'");
-            Assert.Contains(StoppedAtMsg, site.Get("DorraLor.aspx").Html);
-            Assert.StartsWith("<p>报名协议：考生须如实填写个人信息，按时缴费。</p>|" + Scalar("select NoticeRun from P_Code") + "\n", Run("DorraLor.aspx", "", nameof(ShowAgreement)));
+            site.Sql("update X_SysConfig set dorralorxy='<p>报名协议：考生须如实填写个人信息，按时缴费。</p>'");
+            Assert.Contains(Behind.StoppedAtMsg, site.Get("DorraLor.aspx").Html);
+            Assert.StartsWith("<p>报名协议：考生须如实填写个人信息，按时缴费。</p>|" + site.Sql("select NoticeRun from P_Code") + "\n", Run("DorraLor.aspx", "", nameof(ShowAgreement)));
         }
 
         // ---- list-xueke.aspx and its meta control ----
@@ -234,13 +200,13 @@ namespace Tests
             var mt = C<dorralor.meta>(p, "mt");
             string same = (p.FindControl("mt") == mt).ToString();
             Behind.Call(mt, "Page_Load", null, EventArgs.Empty);
-            return same + "|" + C<Literal>(mt, "Literal1").Text.Contains("服务器:") + "|" + Stops(new dorralor.Sys(), "CheckVersion", p);
+            return same + "|" + C<Literal>(mt, "Literal1").Text.Contains("服务器:") + "|" + Behind.Stops(new dorralor.Sys(), "CheckVersion", p);
         }
 
         [Fact]
         public void ListXuekeStopsAtExpiryAndVersionChecks()
         {
-            Assert.Contains(StoppedAtMsg, site.Get("list-xueke.aspx").Html);
+            Assert.Contains(Behind.StoppedAtMsg, site.Get("list-xueke.aspx").Html);
             Assert.StartsWith("True|True|stopped at Msg\n", Run("list-xueke.aspx", "", nameof(ListXuekeBehind)));
         }
     }

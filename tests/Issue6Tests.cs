@@ -7,7 +7,6 @@ using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Mono.Data.Sqlite;
 using Xunit;
 
 namespace Tests
@@ -17,15 +16,6 @@ namespace Tests
     {
         readonly Site site;
         public Issue6Tests(Site site) { this.site = site; }
-
-        object Db(string sql)
-        {
-            using (var c = new SqliteConnection("Data Source=" + site.DbPath))
-            {
-                c.Open();
-                using (var cmd = c.CreateCommand()) { cmd.CommandText = sql; return cmd.ExecuteScalar(); }
-            }
-        }
 
         string Run(string path, string query, string method)
         {
@@ -37,24 +27,6 @@ namespace Tests
             var d = new Dictionary<string, string> { { "__EVENTTARGET", target } };
             for (int i = 0; i < more.Length; i += 2) d[more[i]] = more[i + 1];
             return d;
-        }
-
-        Browser Admin()
-        {
-            var b = site.NewBrowser();
-            b.Get("admin/adminlogin.aspx");
-            b.Post("btnLogin", new Dictionary<string, string> { { "tbName", "admin" }, { "tbPass", "admin888" } });
-            return b;
-        }
-
-        /// <summary>In a Run method: the page built from its markup (controls, grid columns, templates), as the site compiles it.</summary>
-        static T Markup<T>(string path) where T : System.Web.UI.Page
-        {
-            var p = (T)System.Web.Compilation.BuildManager.CreateInstanceFromVirtualPath(path, typeof(System.Web.UI.Page));
-            typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(p, new object[] { HttpContext.Current });
-            p.GetType().GetMethod("FrameworkInitialize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(p, null);
-            Behind.Call(p, "InitializeComponent");
-            return p;
         }
 
         /// <summary>The texts of the page's labels, literals, text boxes, joined by |.</summary>
@@ -83,8 +55,7 @@ namespace Tests
 
         public static string AddChannel()
         {
-            var p = Markup<dorralor.administrator.ChannelManage>("~/administrator/ChannelManage.aspx");
-            Behind.Set(p, "msg", Behind.Msg(p));
+            var p = Behind.Markup<dorralor.administrator.ChannelManage>("~/administrator/ChannelManage.aspx", true, "msg");
             Behind.Control<TextBox>(p, "TbChannelName").Text = "招生简章";
             Behind.Control<FreeTextBoxControls.FreeTextBox>(p, "TbChannelContent").Text = "<p>今年招收<b>100</b>人</p>";
             Behind.Control<TextBox>(p, "TbChannelOrder").Text = "3";
@@ -94,7 +65,7 @@ namespace Tests
 
         public static string ShowChannel()
         {
-            var p = Markup<dorralor.ChannelShow>("~/ChannelShow.aspx");
+            var p = Behind.Markup<dorralor.ChannelShow>("~/ChannelShow.aspx", true);
             Behind.Call(p, "Page_Load", null, EventArgs.Empty);
             return Texts(p, "LbTitle", "LtConnect", "LbGbNo", "LbPage") + "|" + Html(Behind.Control<DataList>(p, "DataList1"));
         }
@@ -104,7 +75,7 @@ namespace Tests
         {
             string r = Run("administrator/ChannelManage.aspx", "", nameof(AddChannel));
             Assert.Contains("alert('栏目添加一条记录！');window.location.href='ChannelManage.aspx'", r);
-            var id = Db("select id from tblChannel where cname='招生简章' and ChannelType='1' and corder=3 and modules='' and IsSystem=0");
+            var id = site.Sql("select id from tblChannel where cname='招生简章' and ChannelType='1' and corder=3 and modules='' and IsSystem=0");
 
             r = Run("ChannelShow.aspx", "id=" + id, nameof(ShowChannel));
             Assert.StartsWith("招生简章|<p>今年招收<b>100</b>人</p>|", r);
@@ -113,8 +84,7 @@ namespace Tests
 
         public static string ListAndDeleteChannels()
         {
-            var p = Markup<dorralor.administrator.ChannelManage>("~/administrator/ChannelManage.aspx");
-            Behind.Set(p, "msg", Behind.Msg(p));
+            var p = Behind.Markup<dorralor.administrator.ChannelManage>("~/administrator/ChannelManage.aspx", true, "msg");
             Behind.Call(p, "BindToGrid");
             string list = "";
             var items = new List<DataGridItem>();
@@ -132,7 +102,7 @@ namespace Tests
         [Fact]
         public void ChannelManageMarksSystemChannelsAndDeletesOnlyTheOthers()
         {
-            Db("insert into tblChannel (cname, cconnect, modules, cRedirectUrl, corder, ChannelType, OpenType, IsSystem) values"
+            site.Sql("insert into tblChannel (cname, cconnect, modules, cRedirectUrl, corder, ChannelType, OpenType, IsSystem) values"
                 + " ('外链', '', '', 'http://x.example/', 8, '2', '_blank', 0), ('保留栏目', '', '', '', 9, '1', '_self', 0)");
             string r = Run("administrator/ChannelManage.aspx", "", nameof(ListAndDeleteChannels));
             Assert.Contains("网站公告:内部链接:<font color='red'>系统栏目</font>:False;", r);
@@ -140,15 +110,14 @@ namespace Tests
             // the system channel is refused, the others go
             Assert.Contains("系统栏目不允许删除！", r);
             Assert.Contains("您成功删除了一条记录", r);
-            Assert.Equal(1L, Db("select count(*) from tblChannel where cname='网站公告'"));
-            Assert.Equal(0L, Db("select count(*) from tblChannel where cname='外链'"));
-            Assert.Equal(1L, Db("select count(*) from B_Baokao_Log where LogCmd='Run::Proc_Channel_DeleteByID' and LogSuccess=0 and LogUser='admin'"));
+            Assert.Equal(1L, site.Sql("select count(*) from tblChannel where cname='网站公告'"));
+            Assert.Equal(0L, site.Sql("select count(*) from tblChannel where cname='外链'"));
+            Assert.Equal(1L, site.Sql("select count(*) from B_Baokao_Log where LogCmd='Run::Proc_Channel_DeleteByID' and LogSuccess=0 and LogUser='admin'"));
         }
 
         public static string EditChannel()
         {
-            var p = Markup<dorralor.administrator.ChannelManage>("~/administrator/ChannelManage.aspx");
-            Behind.Set(p, "msg", Behind.Msg(p));
+            var p = Behind.Markup<dorralor.administrator.ChannelManage>("~/administrator/ChannelManage.aspx", true, "msg");
             Behind.Call(p, "GetOnetoEdite", int.Parse(HttpContext.Current.Request.QueryString["Id"]));
             string loaded = Texts(p, "TbChannelName", "TbChannelLink") + "|" + Behind.Control<DropDownList>(p, "DdlOpenType").SelectedValue + "|" + Behind.Control<CheckBox>(p, "CbIsUsed").Checked;
             Behind.Control<TextBox>(p, "TbChannelName").Text = "旧栏目";
@@ -160,17 +129,17 @@ namespace Tests
         [Fact]
         public void ChannelEditedOutOfUseIsStoppedOnChannelShow()
         {
-            Db("insert into tblChannel (cname, cconnect, modules, cRedirectUrl, corder, ChannelType, OpenType, IsSystem) values ('改名', 'x', '', 'error.aspx?Err=moved', 4, '2', '_blank', 0)");
-            var id = Db("select id from tblChannel where cname='改名'");
+            site.Sql("insert into tblChannel (cname, cconnect, modules, cRedirectUrl, corder, ChannelType, OpenType, IsSystem) values ('改名', 'x', '', 'error.aspx?Err=moved', 4, '2', '_blank', 0)");
+            var id = site.Sql("select id from tblChannel where cname='改名'");
             string r = Run("administrator/ChannelManage.aspx", "Id=" + id, nameof(EditChannel));
             Assert.StartsWith("改名|error.aspx?Err=moved|_blank|True", r);
             Assert.Contains("栏目修改成功！", r);
-            Assert.Equal("旧栏目|stop", Db("select cname || '|' || modules from tblChannel where id=" + id));
+            Assert.Equal("旧栏目|stop", site.Sql("select cname || '|' || modules from tblChannel where id=" + id));
 
             // a stopped channel sends the visitor to its link, or is missing without one
             var page = site.Get("ChannelShow.aspx?id=" + id);
             Assert.Contains("<span id=\"ErrInfo\">moved</span>", page.Html);
-            Db("update tblChannel set cRedirectUrl='' where id=" + id);
+            site.Sql("update tblChannel set cRedirectUrl='' where id=" + id);
             Assert.StartsWith("栏目不存在！", site.Get("ChannelShow.aspx?id=" + id).Html);
             Assert.StartsWith("栏目不存在！", site.Get("ChannelShow.aspx?id=9999").Html);
             Assert.StartsWith("不存在的栏目！", site.Get("ChannelShow.aspx").Html);
@@ -179,10 +148,10 @@ namespace Tests
         [Fact]
         public void ChannelShowListsItsNewsTwentyAPage()
         {
-            Db("insert into tblChannel (cname, showtype, modules, corder) values ('通知', 'newsXy', '', 0)");
-            var id = Db("select id from tblChannel where cname='通知'");
+            site.Sql("insert into tblChannel (cname, showtype, modules, corder) values ('通知', 'newsXy', '', 0)");
+            var id = site.Sql("select id from tblChannel where cname='通知'");
             for (int i = 1; i <= 25; i++)
-                Db("insert into tblNews (cSortID, ctitle, cconnect, csendtime, corder) values (" + id + ", '通知" + i + "号', '', '2026-01-01 00:00:00', " + i + ")");
+                site.Sql("insert into tblNews (cSortID, ctitle, cconnect, csendtime, corder) values (" + id + ", '通知" + i + "号', '', '2026-01-01 00:00:00', " + i + ")");
             string r = Run("ChannelShow.aspx", "id=" + id + "&NPageid=2", nameof(ShowChannel));
             Assert.StartsWith("通知||25|", r);
             Assert.Contains("href=\"ChannelShow.aspx?NPageid=2&id=" + id + "\" title=\"第2页\"><font color=#9b2890>[2]</font>", r);
@@ -195,7 +164,7 @@ namespace Tests
 
         public static string ShowArticle()
         {
-            var p = Markup<dorralor.ArticleShow>("~/ArticleShow.aspx");
+            var p = Behind.Markup<dorralor.ArticleShow>("~/ArticleShow.aspx", true);
             Behind.Call(p, "Page_Load", null, EventArgs.Empty);
             return Texts(p, "LbTitle", "LbATitle", "LbAa", "Lbat", "LtConnect");
         }
@@ -203,21 +172,21 @@ namespace Tests
         [Fact]
         public void ArticleAddedInArticleManageIsWhatArticleShowShows()
         {
-            var b = Admin();
+            var b = site.Login("admin", "admin888");
             Assert.Contains("<option selected=\"selected\" value=\"1\">新闻公告</option>", b.Get("/administrator/articleManage.aspx").Html);
             Assert.Contains("value=\"admin\"", b.Post(null, Event("LbtnAddNews")).Html);
             var page = b.Post("BtnAdd", new Dictionary<string, string> {
                 { "TbArticle_Title", "报名开始" }, { "TbArticle_Content", "<p>请于五月报名</p>" }, { "DdlAlst", "2" } });
             // the article is saved; the request then stops at the expiry check (new Msg)
             Assert.Contains("Msg..ctor", page.Html);
-            var id = Db("select Article_ID from dimac_Article where Article_Title='报名开始' and Article_slt=2 and Article_Author='admin' and Article_link='' and Article_IsLock=0");
+            var id = site.Sql("select Article_ID from dimac_Article where Article_Title='报名开始' and Article_slt=2 and Article_Author='admin' and Article_link='' and Article_IsLock=0");
 
             string r = Run("ArticleShow.aspx", "id=" + id, nameof(ShowArticle));
             Assert.StartsWith("报名须知|报名开始|admin|" + DateTime.Now.ToShortDateString() + "|<p>请于五月报名</p>\n", r);
             Assert.Contains("<script>document.title='报名须知 - 报名开始';</script>", r);
 
             // an article with a link sends the visitor there; a missing or bad id shows the message
-            Db("update dimac_Article set Article_link='error.aspx?Err=linked' where Article_ID=" + id);
+            site.Sql("update dimac_Article set Article_link='error.aspx?Err=linked' where Article_ID=" + id);
             Assert.Contains("<span id=\"ErrInfo\">linked</span>", site.Get("ArticleShow.aspx?id=" + id).Html);
             Assert.Equal("文章不存在！", site.Get("ArticleShow.aspx?id=9999").Html);
             Assert.Equal("文章不存在！", site.Get("ArticleShow.aspx?id=x1").Html);
@@ -227,9 +196,9 @@ namespace Tests
         [Fact]
         public void ArticleManageEditsAndDeletesButKeepsLockedArticles()
         {
-            Db("insert into dimac_Article (Article_slt, Article_Title, Article_IsLock) values (2, '甲', 0), (2, '乙', 0), (2, '丁', -1)");
-            Func<string, object> id = t => Db("select Article_ID from dimac_Article where Article_Title='" + t + "'");
-            var b = Admin();
+            site.Sql("insert into dimac_Article (Article_slt, Article_Title, Article_IsLock) values (2, '甲', 0), (2, '乙', 0), (2, '丁', -1)");
+            Func<string, object> id = t => site.Sql("select Article_ID from dimac_Article where Article_Title='" + t + "'");
+            var b = site.Login("admin", "admin888");
             b.Get("/administrator/articleManage.aspx");
             var list = b.Post(null, Event("DdlArticleSort", "DdlArticleSort", "2")).Html;
             Assert.Contains("<td><span style='color:blue'>[锁]</span>丁</td>", list);
@@ -238,7 +207,7 @@ namespace Tests
             var page = b.Post(null, Event(Target(list, id("甲").ToString(), "编辑")));
             Assert.Contains("value=\"甲\" name=\"TbArticle_Title\"", page.Html);
             b.Post("BtnEdit", new Dictionary<string, string> { { "TbArticle_Title", "甲改" }, { "DdlAlst", "10101" } });
-            Assert.Equal(10101L, Db("select Article_slt from dimac_Article where Article_Title='甲改'"));
+            Assert.Equal(10101L, site.Sql("select Article_slt from dimac_Article where Article_Title='甲改'"));
 
             // delete one; a locked one is refused
             b.Get("/administrator/articleManage.aspx");
@@ -256,24 +225,24 @@ namespace Tests
         [Fact]
         public void ArticleManageDeletesTheTickedRows()
         {
-            Db("insert into dimac_Article (Article_slt, Article_Title, Article_IsLock) values (1, '批一', 0), (1, '批二', 0), (1, '批三', 0)");
-            var b = Admin();
+            site.Sql("insert into dimac_Article (Article_slt, Article_Title, Article_IsLock) values (1, '批一', 0), (1, '批二', 0), (1, '批三', 0)");
+            var b = site.Login("admin", "admin888");
             var html = b.Get("/administrator/articleManage.aspx").Html;
             var ticks = new Dictionary<string, string>();
             foreach (var t in new[] { "批一", "批三" })
             {
-                var row = Regex.Match(html, "name=\"([^\"]+ItemChecked)\" /></td><td>" + Db("select Article_ID from dimac_Article where Article_Title='" + t + "'") + "</td>");
+                var row = Regex.Match(html, "name=\"([^\"]+ItemChecked)\" /></td><td>" + site.Sql("select Article_ID from dimac_Article where Article_Title='" + t + "'") + "</td>");
                 ticks[row.Groups[1].Value] = "on";
             }
             var page = b.Post("BtnDelCmd", ticks);
             Assert.Contains("Msg..ctor", page.Html);
-            Assert.Equal("批二", Db("select group_concat(Article_Title) from dimac_Article where Article_Title like '批%'"));
+            Assert.Equal("批二", site.Sql("select group_concat(Article_Title) from dimac_Article where Article_Title like '批%'"));
         }
 
         [Fact]
         public void ArticleImageUploadGoesIntoTheContent()
         {
-            var b = Admin();
+            var b = site.Login("admin", "admin888");
             b.Get("/administrator/articleManage.aspx");
             b.Post(null, Event("LbtnAddNews"));
             var page = b.Post("BtnUppic", new Dictionary<string, string> { { "TbArticle_Content", "正文" } },
@@ -288,7 +257,7 @@ namespace Tests
 
         public static string ShowHelp()
         {
-            var p = Markup<dorralor.HelpCenter>("~/soft_help/HelpCenter.aspx");
+            var p = Behind.Markup<dorralor.HelpCenter>("~/soft_help/HelpCenter.aspx", true);
             Behind.Call(p, "Page_Load", null, EventArgs.Empty);
             return Texts(p, "LtConnect", "LbGbNo", "LbPage") + "|" + Html(Behind.Control<DataList>(p, "DataList1"));
         }
@@ -296,9 +265,9 @@ namespace Tests
         [Fact]
         public void HelpCenterListsTheNewestTwentyAPage()
         {
-            Db("delete from ff_help");
+            site.Sql("delete from ff_help");
             Assert.Contains("<br>暂无帮助内容|0|", Run("soft_help/HelpCenter.aspx", "", nameof(ShowHelp)));
-            for (int i = 1; i <= 25; i++) Db("insert into ff_help (n_title, n_content) values ('帮助" + i + "条', '')");
+            for (int i = 1; i <= 25; i++) site.Sql("insert into ff_help (n_title, n_content) values ('帮助" + i + "条', '')");
 
             string r = Run("soft_help/HelpCenter.aspx", "", nameof(ShowHelp));
             Assert.Contains("|25|&nbsp<a href='.?PageNum=1'><font color='#7E9F2D'>1</font></a>&nbsp<a href='.?PageNum=2'>", r);
@@ -334,13 +303,13 @@ namespace Tests
             var q = HttpContext.Current.Request.QueryString;
             for (int i = 0; i < int.Parse(q["n"] ?? "30"); i++, System.Threading.Thread.Sleep(20))
             {
-                var g = Markup<dorralor.Gbook>("~/Gbook.aspx");
+                var g = Behind.Markup<dorralor.Gbook>("~/Gbook.aspx", true);
                 Behind.Call(g, "Page_Load", null, EventArgs.Empty);
                 string question = Texts(g, "LbYz1");
                 if (Answer(question) + "" != Behind.Control<dorralor.PanguYZM2>(g, "Yzm").GetValue()) return "unanswerable: " + question;
                 ops += Regex.Match(question, "[+×－÷加乘减除]").Value;
             }
-            var p = Markup<dorralor.Gbook>("~/Gbook.aspx");
+            var p = Behind.Markup<dorralor.Gbook>("~/Gbook.aspx", true);
             Behind.Call(p, "Page_Load", null, EventArgs.Empty);
             Behind.Control<TextBox>(p, "TbNc").Text = "小王";
             Behind.Control<TextBox>(p, "TbLxfs").Text = "13800000000";
@@ -355,7 +324,7 @@ namespace Tests
 
         public static string ShowMessages()
         {
-            var p = Markup<dorralor.Gbook>("~/Gbook.aspx");
+            var p = Behind.Markup<dorralor.Gbook>("~/Gbook.aspx", true);
             Behind.Call(p, "Page_Load", null, EventArgs.Empty);
             return Texts(p, "LbGbNo", "LbPage") + "|" + Html(Behind.Control<Repeater>(p, "Repeater1"));
         }
@@ -367,17 +336,17 @@ namespace Tests
             string r = Run("Gbook.aspx", "t=" + Uri.EscapeDataString("错答") + "&a=wrong", nameof(PostMessage));
             Assert.Contains("stopped at True", r);
             Assert.Matches("[加乘减除]", r);
-            Assert.Equal(0L, Db("select count(*) from Gbook where GbookTitle='错答'"));
+            Assert.Equal(0L, site.Sql("select count(*) from Gbook where GbookTitle='错答'"));
             r = Run("Gbook.aspx", "t=" + Uri.EscapeDataString("考试时间"), nameof(PostMessage));
             Assert.Contains("stopped at True", r);
-            Assert.Equal("小王|13800000000|什么时候考试|0|0", Db("select GbookName||'|'||GbookContact||'|'||GbookContent||'|'||GBookQQH||'|'||GbookCheck from Gbook where GbookTitle='考试时间'"));
+            Assert.Equal("小王|13800000000|什么时候考试|0|0", site.Sql("select GbookName||'|'||GbookContact||'|'||GbookContent||'|'||GBookQQH||'|'||GbookCheck from Gbook where GbookTitle='考试时间'"));
             Assert.DoesNotContain("考试时间", Run("Gbook.aspx", "", nameof(ShowMessages)));
             Run("Gbook.aspx", "t=" + Uri.EscapeDataString("私信") + "&q=1&n=0", nameof(PostMessage));
-            Assert.Equal("-1|0", Db("select GBookQQH||'|'||GbookCheck from Gbook where GbookTitle='私信'"));
+            Assert.Equal("-1|0", site.Sql("select GBookQQH||'|'||GbookCheck from Gbook where GbookTitle='私信'"));
 
             // the administrator opens it, answers and approves
-            var id = Db("select GbookID from Gbook where GbookTitle='考试时间'").ToString();
-            var b = Admin();
+            var id = site.Sql("select GbookID from Gbook where GbookTitle='考试时间'").ToString();
+            var b = site.Login("admin", "admin888");
             var list = b.Get("/administrator/GbookAdmin.aspx").Html;
             Assert.DoesNotContain("当前状态无法操作数据", list);
             var page = b.Post(null, Event(Target(list, id, "查看")));
@@ -385,7 +354,7 @@ namespace Tests
             Assert.Contains("<span id=\"LbContent\">什么时候考试</span>", page.Html);
             page = b.Post("Button1", new Dictionary<string, string> { { "TbAdminBack", "六月十日" }, { "CbShenhe", "on" } });
             Assert.Contains("Msg..ctor", page.Html);
-            Assert.Equal("六月十日|-1", Db("select GbookBack||'|'||GbookCheck from Gbook where GbookID=" + id));
+            Assert.Equal("六月十日|-1", site.Sql("select GbookBack||'|'||GbookCheck from Gbook where GbookID=" + id));
 
             r = Run("Gbook.aspx", "", nameof(ShowMessages));
             Assert.Contains("<b>考试时间</b> — 小王<br />什么时候考试<br />回复：六月十日", r);
@@ -394,10 +363,10 @@ namespace Tests
         [Fact]
         public void GbookShowsApprovedPublicMessagesTenAPage()
         {
-            Db("delete from Gbook");
+            site.Sql("delete from Gbook");
             for (int i = 1; i <= 13; i++)
-                Db("insert into Gbook (GbookName, GbookTitle, GbookContent, GBookQQH, GbookCheck, GbookTime) values ('n', '公开" + i + "号', '', 0, -1, '2026-01-01 00:00:" + (10 + i) + "')");
-            Db("insert into Gbook (GbookName, GbookTitle, GbookContent, GBookQQH, GbookCheck) values ('n', '悄悄话', '', -1, -1), ('n', '未审核', '', 0, 0), ('n', '旧留言', '', null, -1)");
+                site.Sql("insert into Gbook (GbookName, GbookTitle, GbookContent, GBookQQH, GbookCheck, GbookTime) values ('n', '公开" + i + "号', '', 0, -1, '2026-01-01 00:00:" + (10 + i) + "')");
+            site.Sql("insert into Gbook (GbookName, GbookTitle, GbookContent, GBookQQH, GbookCheck) values ('n', '悄悄话', '', -1, -1), ('n', '未审核', '', 0, 0), ('n', '旧留言', '', null, -1)");
             string r = Run("Gbook.aspx", "", nameof(ShowMessages));
             Assert.StartsWith("14|&nbsp;<a href=\"?ShowType=ShowPage&Page=1\" title=\"第1页\">[1]</a>&nbsp;<a href=\"?ShowType=ShowPage&Page=2\"", r);
             Assert.DoesNotContain("悄悄话", r);
@@ -413,21 +382,21 @@ namespace Tests
         [Fact]
         public void GbookAdminFiltersKeepsAndDeletesMessages()
         {
-            Db("insert into Gbook (GbookName, GbookTitle, GbookContent, GBookQQH, GbookCheck) values ('n', '待处理甲', '', -1, 0), ('n', '将删除乙', '', 0, -1)");
-            string keep = Db("select GbookID from Gbook where GbookTitle='待处理甲'").ToString(), gone = Db("select GbookID from Gbook where GbookTitle='将删除乙'").ToString();
-            var b = Admin();
+            site.Sql("insert into Gbook (GbookName, GbookTitle, GbookContent, GBookQQH, GbookCheck) values ('n', '待处理甲', '', -1, 0), ('n', '将删除乙', '', 0, -1)");
+            string keep = site.Sql("select GbookID from Gbook where GbookTitle='待处理甲'").ToString(), gone = site.Sql("select GbookID from Gbook where GbookTitle='将删除乙'").ToString();
+            var b = site.Login("admin", "admin888");
             b.Get("/administrator/GbookAdmin.aspx");
             var html = b.Post(null, Event("DdlGbookSee", "DdlGbookSee", "select * from Gbook where GbookCheck=False order by GbookID desc")).Html;
             Assert.Contains("<td style=\"color:Gold;\">待处理甲</td>", html);
             Assert.DoesNotContain("将删除乙", html);
 
             Assert.Contains("Msg..ctor", b.Post(null, Event(Target(html, keep, "不删除"))).Html);
-            Assert.Equal(1L, Db("select count(*) from Gbook where gbookState=-1 and GbookID=" + keep));
+            Assert.Equal(1L, site.Sql("select count(*) from Gbook where gbookState=-1 and GbookID=" + keep));
 
             html = b.Get("/administrator/GbookAdmin.aspx").Html;
             b.Post(null, Event(Target(html, gone, "删除")));
-            Assert.Equal(0L, Db("select count(*) from Gbook where GbookID=" + gone));
-            Assert.Equal("留言管理", Db("select LogType from B_Baokao_Log where LogTarget='将删除乙(ID:" + gone + ")被删除'"));
+            Assert.Equal(0L, site.Sql("select count(*) from Gbook where GbookID=" + gone));
+            Assert.Equal("留言管理", site.Sql("select LogType from B_Baokao_Log where LogTarget='将删除乙(ID:" + gone + ")被删除'"));
         }
     }
 }

@@ -1,11 +1,8 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
-using System.Web.Compilation;
 using System.Web.UI.WebControls;
-using Mono.Data.Sqlite;
 using Xunit;
 using TempManage2 = dorralor.administrator.TempManage2;
 
@@ -17,47 +14,22 @@ namespace Tests
         readonly Site site;
         public Issue7Tests(Site site) { this.site = site; }
 
-        object Db(string sql)
-        {
-            using (var c = new SqliteConnection("Data Source=" + site.DbPath))
-            {
-                c.Open();
-                using (var cmd = c.CreateCommand()) { cmd.CommandText = sql; return cmd.ExecuteScalar(); }
-            }
-        }
-
-        long Count(string sql) { return Convert.ToInt64(Db("select count(*) from " + sql)); }
+        long Count(string sql) { return Convert.ToInt64(site.Sql("select count(*) from " + sql)); }
 
         // an admin account of this test's own (password admin888), then the login page issues the ticket
-        Browser Admin()
-        {
-            Db("CREATE TABLE IF NOT EXISTS admin (UserName TEXT, [Password] TEXT, UserType TEXT)");
-            if (Count("admin where UserName='issue7'") == 0)
-                Db("INSERT INTO admin (UserName,[Password],UserType) VALUES ('issue7', CAST(X'E4A8B3E298BDEA96A8EE858CE7BABAE8B998E0A1A1EBA6A8' AS TEXT), '系统管理员')");
-            var b = site.NewBrowser();
-            b.Get("/admin/adminlogin.aspx");
-            b.Post("btnLogin", new Dictionary<string, string> { { "tbName", "issue7" }, { "tbPass", "admin888" } });
-            return b;
-        }
+        Browser Admin() { return site.Account("issue7", "系统管理员", "admin888"); }
 
         long NewClass(string name, string start, string end, string admins, int batch)
         {
-            Db("INSERT INTO dt_DorralorClass (classname,Sort,InputTempID,Cardtemp1,Cardtemp2,ClassMoneyNo,InfoRemark,StartTime,EndTime,UserPageSize,AdminPageSize,AdminUsers,BktID) "
+            site.Sql("INSERT INTO dt_DorralorClass (classname,Sort,InputTempID,Cardtemp1,Cardtemp2,ClassMoneyNo,InfoRemark,StartTime,EndTime,UserPageSize,AdminPageSize,AdminUsers,BktID) "
                 + "VALUES ('" + name + "',1,1,'<p>导出</p>','<p>打印</p>','F1','说明','" + start + "','" + end + "','20','20','" + admins + "'," + batch + ")");
-            return (long)Db("select max(Classid) from dt_DorralorClass");
+            return (long)site.Sql("select max(Classid) from dt_DorralorClass");
         }
 
         static string Button(Page page, string rowText, string label)
         {
             var row = Regex.Matches(page.Html, "<tr>(?:(?!</tr>).)*</tr>", RegexOptions.Singleline).Cast<Match>().First(m => m.Value.Contains(rowText));
             return Regex.Match(row.Value, "name=\"([^\"]+)\" value=\"" + label + "\"").Groups[1].Value;
-        }
-
-        static Dictionary<string, string> F(params string[] kv)
-        {
-            var d = new Dictionary<string, string>();
-            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-            return d;
         }
 
         // ---- ClassManage, over HTTP ----
@@ -86,10 +58,10 @@ namespace Tests
             b.Get("/administrator/ClassManage.aspx?m=add");
             Assert.Contains("<option value=\"1\">默认报名模板</option>", b.Last.Html);
             Assert.Contains(">admin(系统管理员)</label>", b.Last.Html);
-            b.Post("BtnInsert", F("TbClassName", "A高一", "TbChannelOrder", "3", "TbStartTime", "2026-1-1", "TbEndTime", "2099-1-1",
+            b.Post("BtnInsert", Browser.Fields("TbClassName", "A高一", "TbChannelOrder", "3", "TbStartTime", "2026-1-1", "TbEndTime", "2099-1-1",
                 "TbClassMoneyNo", "F9", "TbInfoRemark", "备注", "CblAdmin$0", "1", "tbCardTemp1", "<b>导出</b>", "tbCardTemp2", "<b>打印</b>"));
             Assert.Equal("3|1|<b>导出</b>|<b>打印</b>|F9|备注|2026-1-1|2099-1-1|20|20|1||1",
-                Db("select Sort||'|'||InputTempID||'|'||Cardtemp1||'|'||Cardtemp2||'|'||ClassMoneyNo||'|'||InfoRemark||'|'||StartTime||'|'||EndTime||'|'||UserPageSize||'|'||AdminPageSize||'|'||AdminUsers||'|'||BktID from dt_DorralorClass where classname='A高一'"));
+                site.Sql("select Sort||'|'||InputTempID||'|'||Cardtemp1||'|'||Cardtemp2||'|'||ClassMoneyNo||'|'||InfoRemark||'|'||StartTime||'|'||EndTime||'|'||UserPageSize||'|'||AdminPageSize||'|'||AdminUsers||'|'||BktID from dt_DorralorClass where classname='A高一'"));
             Assert.Contains("<td>A高一</td>", b.Get("ClassManage.aspx").Html);
         }
 
@@ -104,8 +76,8 @@ namespace Tests
             Assert.Contains("value=\"E原名\" name=\"TbClassName\"", page.Html);
             Assert.Matches("<input id=\"CblAdmin_0\" type=\"checkbox\"[^>]* checked=\"checked\"", page.Html);
             Assert.Contains("<span id=\"LbTemp\">[1]姓名,[2]身份证号,</span>", page.Html);
-            b.Post("BtnUpdate", F("TbClassName", "E新名", "TbEndTime", "2030-6-1"));
-            Assert.Equal("E新名|2030-6-1|1||<p>导出</p>", Db("select classname||'|'||EndTime||'|'||AdminUsers||'|'||Cardtemp1 from dt_DorralorClass where Classid=" + id));
+            b.Post("BtnUpdate", Browser.Fields("TbClassName", "E新名", "TbEndTime", "2030-6-1"));
+            Assert.Equal("E新名|2030-6-1|1||<p>导出</p>", site.Sql("select classname||'|'||EndTime||'|'||AdminUsers||'|'||Cardtemp1 from dt_DorralorClass where Classid=" + id));
         }
 
         [Fact]
@@ -124,10 +96,10 @@ namespace Tests
         {
             var cols = string.Join(",", Enumerable.Range(1, 30).Select(i => "T" + i + ",C" + i));
             var vals = string.Join(",", Enumerable.Range(1, 30).Select(i => i == 3 ? "'input','电话|input'" : i == 4 ? "'text','备注|input'" : i == 5 ? "'input','说明|label'" : "'text','|label'"));
-            Db("INSERT INTO dt_DorralorInputTemplet (ID,Tempname," + cols + ") VALUES (2,'第二模板'," + vals + ")");
+            site.Sql("INSERT INTO dt_DorralorInputTemplet (ID,Tempname," + cols + ") VALUES (2,'第二模板'," + vals + ")");
             var b = Admin();
             b.Get("/administrator/ClassManage.aspx?m=add");
-            var page = b.Post(null, F("__EVENTTARGET", "DdlTempID", "DdlTempID", "2"));
+            var page = b.Post(null, Browser.Fields("__EVENTTARGET", "DdlTempID", "DdlTempID", "2"));
             Assert.Contains("<span id=\"LbTemp\">[3]电话,</span>", page.Html);
         }
 
@@ -139,28 +111,28 @@ namespace Tests
             b.Get("/administrator/ClassManage.aspx?m=edt&id=" + id);
             Assert.DoesNotContain("id=\"apDiv1\"", b.Last.Html);
 
-            var page = b.Post(null, F("__EVENTTARGET", "LbSjdcmbEdt"));
+            var page = b.Post(null, Browser.Fields("__EVENTTARGET", "LbSjdcmbEdt"));
             Assert.Matches("<textarea name=\"FtbCardTemp\"[^>]*>\\s*&lt;p&gt;导出&lt;/p&gt;</textarea>", page.Html);
             Assert.Contains("name=\"BtnHtmlEdterOk2\"", page.Html);
             Assert.DoesNotContain("name=\"BtnHtmlEdterOk1\"", page.Html);
-            page = b.Post("BtnHtmlEdterOk2", F("FtbCardTemp", "<h1>新导出</h1>"));
+            page = b.Post("BtnHtmlEdterOk2", Browser.Fields("FtbCardTemp", "<h1>新导出</h1>"));
             Assert.DoesNotContain("id=\"apDiv1\"", page.Html);
             Assert.Matches("name=\"tbCardTemp1\"[^>]*>\\s*&lt;h1&gt;新导出&lt;/h1&gt;</textarea>", page.Html);
 
-            b.Post(null, F("__EVENTTARGET", "LbXsdymbEdt"));
-            page = b.Post("Button3", F("FtbCardTemp", "<i>不要</i>"));
+            b.Post(null, Browser.Fields("__EVENTTARGET", "LbXsdymbEdt"));
+            page = b.Post("Button3", Browser.Fields("FtbCardTemp", "<i>不要</i>"));
             Assert.DoesNotContain("id=\"apDiv1\"", page.Html);
             Assert.Matches("name=\"tbCardTemp2\"[^>]*>\\s*&lt;p&gt;打印&lt;/p&gt;</textarea>", page.Html);
 
             b.Post("BtnUpdate");
-            Assert.Equal("<h1>新导出</h1>|<p>打印</p>", Db("select Cardtemp1||'|'||Cardtemp2 from dt_DorralorClass where Classid=" + id));
+            Assert.Equal("<h1>新导出</h1>|<p>打印</p>", site.Sql("select Cardtemp1||'|'||Cardtemp2 from dt_DorralorClass where Classid=" + id));
         }
 
         [Fact]
         public void LinkBuilderListsTheOpenSignUpLinks()
         {
-            Db("INSERT INTO dt_Class (cname,isout,ename,chinesename) VALUES ('zx',0,'zaixian','不对外')");
-            Db("UPDATE dt_ConfigSystem SET ConfigValue='bm|zx|' WHERE id=1");
+            site.Sql("INSERT INTO dt_Class (cname,isout,ename,chinesename) VALUES ('zx',0,'zaixian','不对外')");
+            site.Sql("UPDATE dt_ConfigSystem SET ConfigValue='bm|zx|' WHERE id=1");
             var b = Admin();
             b.Get("/administrator/ClassManage.aspx?m=sc");
             var page = b.Post("Button1");
@@ -176,25 +148,25 @@ namespace Tests
             long before = Count("dt_DorralorClass");
             var b = Admin();
             b.Get("/administrator/ClassManage.aspx?m=add");
-            b.Post("BtnInsert", F("TbClassName", "R坏日期", "TbStartTime", "明天", "TbEndTime", "2099-1-1"));
+            b.Post("BtnInsert", Browser.Fields("TbClassName", "R坏日期", "TbStartTime", "明天", "TbEndTime", "2099-1-1"));
             Assert.Equal(before, Count("dt_DorralorClass"));
 
-            Db("UPDATE P_Code SET MaxClass='" + before + "'");
+            site.Sql("UPDATE P_Code SET MaxClass='" + before + "'");
             try
             {
                 b = Admin();    // a new browser reads the settings afresh
                 b.Get("/administrator/ClassManage.aspx?m=add");
-                b.Post("BtnInsert", F("TbClassName", "R超额", "TbStartTime", "2026-1-1", "TbEndTime", "2099-1-1"));
+                b.Post("BtnInsert", Browser.Fields("TbClassName", "R超额", "TbStartTime", "2026-1-1", "TbEndTime", "2099-1-1"));
                 Assert.Equal(0L, Count("dt_DorralorClass where classname='R超额'"));
             }
-            finally { Db("UPDATE P_Code SET MaxClass='100'"); }
+            finally { site.Sql("UPDATE P_Code SET MaxClass='100'"); }
         }
 
         [Fact]
         public void DeleteIsRefusedWhileTheClassHasRegistrations()
         {
             long id = NewClass("D有报名", "2026-1-1", "2099-1-1", "admin", 1);
-            Db("INSERT INTO dt_dorralor (Classid) VALUES (" + id + ")");
+            site.Sql("INSERT INTO dt_dorralor (Classid) VALUES (" + id + ")");
             var b = Admin();
             b.Get("/administrator/ClassManage.aspx");
             b.Post(Button(b.Last, "<td>D有报名</td>", "删除"));
@@ -205,21 +177,13 @@ namespace Tests
         // ---- TempManage2: its Page_Load begins with new Msg, so every job starts behind the check, in-process ----
 
         // the page as its markup builds it (controls, list items, grid columns), its events wired
-        static TempManage2 Page2()
-        {
-            var p = (TempManage2)BuildManager.CreateInstanceFromVirtualPath("~/administrator/TempManage2.aspx", typeof(System.Web.UI.Page));
-            typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(p, new object[] { System.Web.HttpContext.Current });
-            typeof(System.Web.UI.Page).GetMethod("FrameworkInitialize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(p, null);
-            Behind.Call(p, "InitializeComponent");
-            Behind.Set(p, "MessageBox", Behind.Msg(p));
-            return p;
-        }
+        static TempManage2 Page2() { return Behind.Markup<TempManage2>("~/administrator/TempManage2.aspx", true, "MessageBox"); }
 
         // runs a handler that ends in new Msg(this): its work is done, then the expiry check stops the request
         static string Stopped(object page, string handler)
         {
             try { Behind.Call(page, handler, null, EventArgs.Empty); return "not stopped"; }
-            catch (TargetInvocationException e) when (e.InnerException.StackTrace.Contains("dorralor.Msg..ctor")) { return "stopped by the expiry check"; }
+            catch (TargetInvocationException e) when (e.InnerException.StackTrace.Contains(Behind.StoppedAtMsg)) { return "stopped by the expiry check"; }
         }
 
         static T C<T>(object p, string id) { return Behind.Control<T>(p, id); }
@@ -243,7 +207,7 @@ namespace Tests
 
         void NewTemplate(int id, string name, string isfinal)
         {
-            Db("INSERT INTO ds_template SELECT '" + name + "'," + id + ",ds_pic,ds_psd,'" + name + "显示',ds_city,ds_email,ds_Mobie,ds_qq,ds_tel,"
+            site.Sql("INSERT INTO ds_template SELECT '" + name + "'," + id + ",ds_pic,ds_psd,'" + name + "显示',ds_city,ds_email,ds_Mobie,ds_qq,ds_tel,"
                 + string.Join(",", Enumerable.Range(1, 30).Select(i => "Form" + i)) + ",'" + isfinal + "' FROM ds_template WHERE ds_id=1");
         }
 
@@ -265,7 +229,7 @@ namespace Tests
         {
             NewTemplate(52, "T删除", "否");
             NewTemplate(53, "T在用", "否");
-            Db("INSERT INTO ds_dorralor (ds_sheng) VALUES (53)");
+            site.Sql("INSERT INTO ds_dorralor (ds_sheng) VALUES (53)");
             var host = Behind.Host(site.Root);
             var r = host.Run("/administrator/TempManage2.aspx", "name=T删除&cmd=Delete", null, "issue7", "系统管理员", typeof(Issue7Tests), nameof(Command));
             Assert.Contains("alert('登记表模板删除成功！');window.location.href='javascript:history.back()';", r);
@@ -302,7 +266,7 @@ namespace Tests
             var r = host.Run("/administrator/TempManage2.aspx", "option=ADD&id=54&f3=爱好&g3=读书%23跑步", null, "issue7", "系统管理员", typeof(Issue7Tests), nameof(Add));
             Assert.StartsWith("abcdefg=选择模板复制,1=标准登记表\n性别|下拉框|男#女|所在城市|ID=\nstopped by the expiry check", r);
             Assert.Equal("T新表|T新表显示|所在城市|姓名|文本框|必填|显示|无|请填写姓名|无|爱好|复选框|选填|隐藏|无|无|读书#跑步|否",
-                Db("select ds_tmpname||'|'||ds_tmpname1||'|'||ds_city||'|'||Form1||'|'||Form3||'|'||ds_isfinal from ds_template where ds_id=54"));
+                site.Sql("select ds_tmpname||'|'||ds_tmpname1||'|'||ds_city||'|'||Form1||'|'||Form3||'|'||ds_isfinal from ds_template where ds_id=54"));
             Assert.Equal(1L, Count("B_Baokao_Log where LogCmd='添加登记表模板' and LogTarget='T新表'"));
         }
 
@@ -329,7 +293,7 @@ namespace Tests
             var r = host.Run("/administrator/TempManage2.aspx", "option=EDIT&id=55", null, "issue7", "系统管理员", typeof(Issue7Tests), nameof(Edit));
             Assert.StartsWith("T修改|T修改显示|55|是\nstopped by the expiry check", r);
             Assert.Equal("T修改|T修改显示|是|真实姓名|文本框|必填|显示|无|请填写姓名|无",
-                Db("select ds_tmpname||'|'||ds_tmpname1||'|'||ds_isfinal||'|'||Form1 from ds_template where ds_id=55"));
+                site.Sql("select ds_tmpname||'|'||ds_tmpname1||'|'||ds_isfinal||'|'||Form1 from ds_template where ds_id=55"));
             Assert.Equal(1L, Count("B_Baokao_Log where LogCmd='修改登记表模板' and LogTarget='T修改[模板ID：55]'"));
 
             Assert.EndsWith("TempManage2.aspx", host.Run("/administrator/TempManage2.aspx", "option=EDIT&id=55", null, "issue7", "系统管理员", typeof(Issue7Tests), nameof(Cancel)));

@@ -7,6 +7,7 @@ using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
+using Mono.Data.Sqlite;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -54,6 +55,38 @@ namespace Tests
         public Browser NewBrowser() { return new Browser("http://127.0.0.1:" + Port + "/"); }
 
         public Page Get(string path) { return NewBrowser().Get(path); }
+
+        /// <summary>Runs the SQL on the site's database (args as @p0, @p1, …); returns the first value it selects.</summary>
+        public object Sql(string sql, params object[] args)
+        {
+            using (var c = new SqliteConnection("Data Source=" + DbPath))
+            {
+                c.Open();
+                using (var cmd = c.CreateCommand())
+                {
+                    cmd.CommandText = sql;
+                    for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
+                    return cmd.ExecuteScalar();
+                }
+            }
+        }
+
+        /// <summary>A new browser, logged in at admin/adminlogin.aspx.</summary>
+        public Browser Login(string name, string pass)
+        {
+            var b = NewBrowser();
+            b.Get("admin/adminlogin.aspx");
+            b.Post("btnLogin", Browser.Fields("tbName", name, "tbPass", pass));
+            return b;
+        }
+
+        /// <summary>An admin account of that role (added unless there, its password stored as MySecurity.MD5), logged in.</summary>
+        public Browser Account(string name, string role, string pass = "123456")
+        {
+            Sql("INSERT INTO admin (UserName, [Password], UserType) SELECT @p0, @p1, @p2 WHERE NOT EXISTS (SELECT 1 FROM admin WHERE UserName=@p0)",
+                name, new dorralor.MySecurity().MD5(pass), role);
+            return Login(name, pass);
+        }
 
         static string FindRepo()
         {
@@ -130,6 +163,14 @@ namespace Tests
         }
 
         public Page Get(string path) { return Send(new HttpRequestMessage(HttpMethod.Get, new Uri(Last != null ? Last.Url : baseUri, path))); }
+
+        /// <summary>Form fields from name, value, name, value, …</summary>
+        public static Dictionary<string, string> Fields(params string[] kv)
+        {
+            var d = new Dictionary<string, string>();
+            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
+            return d;
+        }
 
         /// <summary>Posts the last page's form with the given fields changed and the named button pressed.</summary>
         public Page Post(string button, Dictionary<string, string> fields = null, Dictionary<string, Tuple<string, byte[]>> files = null)
