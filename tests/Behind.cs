@@ -119,12 +119,12 @@ namespace Tests
         /// <summary>Calls a page's (private) member by name, as its event wiring would.</summary>
         public static object Call(object page, string name, params object[] args)
         {
-            if (args.Length == 0 && page.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new[] { typeof(object), typeof(EventArgs) }, null) != null)
-                args = new object[] { null, EventArgs.Empty };
             for (var t = page.GetType(); t != null; t = t.BaseType)
             {
                 var m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-                if (m != null) return m.Invoke(page, args);
+                if (m == null) continue;
+                if (args.Length == 0 && m.GetParameters().Length == 2) args = new object[] { null, EventArgs.Empty };
+                return m.Invoke(page, args);
             }
             throw new MissingMethodException(page.GetType().Name, name);
         }
