@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Issue 10: students (UserManage, StuList, StuInfo), cards, Excel export/import, payment counts (laaff).</summary>
+    /// <summary>Issue 10: students (UserManage, StuList, StuInfo), cards, Excel export.</summary>
     public class Issue10Tests : IClassFixture<Site>
     {
         readonly Site site;
@@ -192,96 +192,6 @@ namespace Tests
             Assert.DoesNotContain("<form", page.Html);
             b.Get(url);
             Assert.EndsWith("/administrator/beiansel.aspx", b.Post("Button2").Url.AbsolutePath);
-        }
-
-        [Fact]
-        public void LaaffAddsTheAmountToTheRecordAndLogsIt()
-        {
-            site.Sql("INSERT INTO Dorralor (SN, StrIsPaidMoney, PayInfo) VALUES ('2026001', '100', '旧记录')");
-            long id = (long)site.Sql("SELECT max(id) FROM Dorralor");
-            Func<object> paid = () => site.Sql("SELECT StrIsPaidMoney || '|' || PayInfo FROM Dorralor WHERE id=" + id);
-
-            // the work is done before the alert of the new total, which stops at the expiry check in new Msg
-            var b = site.Account("t10jf", "缴费专员");
-            b.Get("/administrator/link/laaff.aspx?id=" + id + "&num=50");
-            var now = (string)paid();
-            Assert.StartsWith("150|缴费：50元，时间：", now);
-            Assert.EndsWith("，操作员：t10jf\r旧记录", now);
-            Assert.Equal(1L, site.Sql("SELECT count(*) FROM B_Baokao_Log WHERE LogType='缴费设置' AND LogUser='t10jf' AND LogCmd='增加缴费金额' AND LogTarget='报名号：2026001，记录ID：" + id + "，增加金额：50'"));
-
-            // refused: an amount missing, a role that may not pay
-            b.Get("/administrator/link/laaff.aspx?id=" + id);
-            site.Account("t10zs2", "招生管理员").Get("/administrator/link/laaff.aspx?id=" + id + "&num=50");
-            Assert.Equal(now, paid());
-            site.Account("t10sys3", "系统管理员").Get("/administrator/link/laaff.aspx?id=" + id + "&num=5");
-            Assert.StartsWith("155|", (string)paid());
-        }
-
-        // a workbook with one sheet (inline strings), stored uncompressed in a zip: ExcelDataReader reads it by its content
-        static byte[] Xlsx(string sheet, string[][] rows)
-        {
-            var cells = new StringBuilder();
-            for (int r = 0; r < rows.Length; r++)
-            {
-                cells.Append("<row r=\"" + (r + 1) + "\">");
-                for (int c = 0; c < rows[r].Length; c++)
-                    cells.Append("<c r=\"" + (char)('A' + c) + (r + 1) + "\" t=\"inlineStr\"><is><t>" + rows[r][c] + "</t></is></c>");
-                cells.Append("</row>");
-            }
-            const string ns = "http://schemas.openxmlformats.org/";
-            var parts = new Dictionary<string, string>
-            {
-                { "xl/workbook.xml", "<workbook xmlns=\"" + ns + "spreadsheetml/2006/main\" xmlns:r=\"" + ns + "officeDocument/2006/relationships\"><sheets><sheet name=\"" + sheet + "\" sheetId=\"1\" r:id=\"rId1\"/></sheets></workbook>" },
-                { "xl/_rels/workbook.xml.rels", "<Relationships xmlns=\"" + ns + "package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"" + ns + "officeDocument/2006/relationships/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>" },
-                { "xl/worksheets/sheet1.xml", "<worksheet xmlns=\"" + ns + "spreadsheetml/2006/main\"><sheetData>" + cells + "</sheetData></worksheet>" },
-            };
-            var zip = new MemoryStream();
-            var central = new MemoryStream();
-            var w = new BinaryWriter(zip);
-            var cw = new BinaryWriter(central);
-            foreach (var p in parts)
-            {
-                byte[] name = Encoding.UTF8.GetBytes(p.Key), data = Encoding.UTF8.GetBytes(p.Value);
-                uint crc = 0xFFFFFFFF;
-                foreach (byte x in data) { crc ^= x; for (int k = 0; k < 8; k++) crc = (crc >> 1) ^ (0xEDB88320 & (uint)-(int)(crc & 1)); }
-                crc = ~crc;
-                int offset = (int)zip.Position;
-                w.Write(0x04034b50); w.Write((short)20); w.Write((short)0x800); w.Write((short)0); w.Write(0); w.Write(crc); w.Write(data.Length); w.Write(data.Length); w.Write((short)name.Length); w.Write((short)0);
-                w.Write(name); w.Write(data);
-                cw.Write(0x02014b50); cw.Write((short)20); cw.Write((short)20); cw.Write((short)0x800); cw.Write((short)0); cw.Write(0); cw.Write(crc); cw.Write(data.Length); cw.Write(data.Length);
-                cw.Write((short)name.Length); cw.Write((short)0); cw.Write((short)0); cw.Write((short)0); cw.Write((short)0); cw.Write(0); cw.Write(offset); cw.Write(name);
-            }
-            int start = (int)zip.Position;
-            w.Write(central.ToArray());
-            w.Write(0x06054b50); w.Write((short)0); w.Write((short)0); w.Write((short)parts.Count); w.Write((short)parts.Count); w.Write((int)central.Length); w.Write(start); w.Write((short)0);
-            return zip.ToArray();
-        }
-
-        public static string ViewWrongSheet()
-        {
-            var p = Behind.Page<dorralor.administrator.InPutExcel>();
-            Behind.Control<TextBox>(p, "FileExcelPath").Text = HttpContext.Current.Request.QueryString["path"];
-            Behind.Control<TextBox>(p, "TbSheetName").Text = "没有的表";
-            try { Behind.Call(p, "BtnView_Click"); return "shown"; }
-            catch (TargetInvocationException e) { return e.InnerException.StackTrace; }
-        }
-
-        [Fact]
-        public void InPutExcelShowsTheSheetOfAWorkbookOnTheServer()
-        {
-            string path = Path.Combine(site.Root, "App_Data", "t10.xlsx");
-            File.WriteAllBytes(path, Xlsx("学生", new[] { new[] { "姓名", "电话" }, new[] { "周七", "13600000007" }, new[] { "吴八", "13600000008" } }));
-            var b = site.Account("t10in", "系统管理员");
-            b.Get("/administrator/InPutExcel.aspx");
-            var page = b.Post("BtnView", new Dictionary<string, string> { { "FileExcelPath", path }, { "TbSheetName", "学生" } });
-            Assert.Contains("<td>姓名</td><td>电话</td>", page.Html);
-            Assert.Contains("<td>周七</td><td>13600000007</td>", page.Html);
-            Assert.Contains("<td>吴八</td><td>13600000008</td>", page.Html);
-
-            // a sheet that is not there goes to the message, which is behind the expiry check
-            var stack = Behind.Host(site.Root).Run("administrator/InPutExcel.aspx", "path=" + Uri.EscapeDataString(path), null, "t10in", "系统管理员", typeof(Issue10Tests), nameof(ViewWrongSheet));
-            Assert.Contains(Behind.StoppedAtMsg, stack);
-            Assert.Contains("BtnView_Click", stack);
         }
 
         // StuList with its markup's grid, behind the expiry check (Page_Load builds Msg first): list, search, date

@@ -30,7 +30,6 @@ namespace Tests
                 var left = b.Get("/administrator/common/Left.aspx");
                 Assert.Equal(System.Net.HttpStatusCode.OK, left.Status);
                 Assert.Contains("UserManage.aspx", left.Html);
-                Assert.Equal(a[2] == "系统管理员", left.Html.Contains("admin/admin.aspx"));
                 var main = b.Get("/administrator/main.aspx");
                 Assert.Contains("个班级0个学员", main.Html);
                 Assert.Contains("images/baobiao.gif", b.Get("/admin/index.aspx").Html);

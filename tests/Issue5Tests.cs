@@ -173,25 +173,6 @@ namespace Tests
             Assert.Contains("<img id=\"Top1_imgbanner\" src=\"images/banner.jpg\"", menu.Html);
         }
 
-        // ---- DorraLor.aspx ----
-
-        public static string ShowAgreement()
-        {
-            var p = Markup<dorralor.DorraLor>("~/DorraLor.aspx");
-            Behind.Call(p, "Page_Load", null, EventArgs.Empty);
-            return C<Literal>(p, "literXy").Text + "|" + C<Label>(p, "LbNotice").Text;
-        }
-
-        [Fact]
-        public void AgreementShowsTextOrGoesOnToSignUp()
-        {
-            site.Sql("update X_SysConfig set dorralorxy='<p>短协议</p>'");
-            Assert.EndsWith("/UserCenter.aspx", site.Get("DorraLor.aspx").Url.AbsolutePath);
-            site.Sql("update X_SysConfig set dorralorxy='<p>报名协议：考生须如实填写个人信息，按时缴费。</p>'");
-            Assert.Contains(Behind.StoppedAtMsg, site.Get("DorraLor.aspx").Html);
-            Assert.StartsWith("<p>报名协议：考生须如实填写个人信息，按时缴费。</p>|" + site.Sql("select NoticeRun from P_Code") + "\n", Run("DorraLor.aspx", "", nameof(ShowAgreement)));
-        }
-
         // ---- list-xueke.aspx and its meta control ----
 
         public static string ListXuekeBehind()

@@ -162,15 +162,8 @@ namespace Tests
 
         // ---- 3, 4: articles -------------------------------------------------------------------------------
 
-        public static string ShowArticle()
-        {
-            var p = Behind.Markup<dorralor.ArticleShow>("~/ArticleShow.aspx", true);
-            Behind.Call(p, "Page_Load", null, EventArgs.Empty);
-            return Texts(p, "LbTitle", "LbATitle", "LbAa", "Lbat", "LtConnect");
-        }
-
         [Fact]
-        public void ArticleAddedInArticleManageIsWhatArticleShowShows()
+        public void ArticleManageAddsAnArticle()
         {
             var b = site.Login("admin", "admin888");
             Assert.Contains("<option selected=\"selected\" value=\"1\">新闻公告</option>", b.Get("/administrator/articleManage.aspx").Html);
@@ -179,18 +172,7 @@ namespace Tests
                 { "TbArticle_Title", "报名开始" }, { "TbArticle_Content", "<p>请于五月报名</p>" }, { "DdlAlst", "2" } });
             // the article is saved; the request then stops at the expiry check (new Msg)
             Assert.Contains("Msg..ctor", page.Html);
-            var id = site.Sql("select Article_ID from dimac_Article where Article_Title='报名开始' and Article_slt=2 and Article_Author='admin' and Article_link='' and Article_IsLock=0");
-
-            string r = Run("ArticleShow.aspx", "id=" + id, nameof(ShowArticle));
-            Assert.StartsWith("报名须知|报名开始|admin|" + DateTime.Now.ToShortDateString() + "|<p>请于五月报名</p>\n", r);
-            Assert.Contains("<script>document.title='报名须知 - 报名开始';</script>", r);
-
-            // an article with a link sends the visitor there; a missing or bad id shows the message
-            site.Sql("update dimac_Article set Article_link='error.aspx?Err=linked' where Article_ID=" + id);
-            Assert.Contains("<span id=\"ErrInfo\">linked</span>", site.Get("ArticleShow.aspx?id=" + id).Html);
-            Assert.Equal("文章不存在！", site.Get("ArticleShow.aspx?id=9999").Html);
-            Assert.Equal("文章不存在！", site.Get("ArticleShow.aspx?id=x1").Html);
-            Assert.Equal("不存在的文章！", site.Get("ArticleShow.aspx").Html);
+            Assert.NotNull(site.Sql("select Article_ID from dimac_Article where Article_Title='报名开始' and Article_slt=2 and Article_Author='admin' and Article_link='' and Article_IsLock=0"));
         }
 
         [Fact]

@@ -23,8 +23,8 @@ CREATE TABLE P_Code (
 );
 INSERT INTO P_Code VALUES (
   '', '', '', '', '', '', '', '', '', '', '',
-  '示例学校', '网上报名系统', '网上报名', '', '', '127.0.0.1/', 'True', '欢迎使用网上报名系统', 'URL勿删除:Default.aspx', '系统维护中，暂停报名。',
-  'admin', '1', '网上报名系统', '招生办', '2026', '2026', '1', '', '', '',
+  '示例学校', '报名系统', '网上报名', '', '', '127.0.0.1/', 'True', '欢迎使用报名系统', 'URL勿删除:Default.aspx', '系统维护中，暂停报名。',
+  'admin', '1', '报名系统', '招生办', '2026', '2026', '1', '', '', '',
   '班级', '班级', '班级', '1', '报名',
   '报名', '报名', '报名', '报名', '报名', '考场', '考场', '考场',
   'T09基本信息', 'T09基本信息', 'T30用户档案', 'ZhouQi', '1', '1', '1', '100',
@@ -252,8 +252,8 @@ CREATE TABLE dorralor_form (id INTEGER PRIMARY KEY AUTOINCREMENT, col1 TEXT, col
 CREATE TABLE dorralor_list (id INTEGER PRIMARY KEY AUTOINCREMENT, beian LONG, col1 TEXT, col2 TEXT, col3 TEXT, col4 TEXT, col5 TEXT, col6 TEXT, col7 TEXT, col8 TEXT, col9 TEXT, col10 TEXT, col11 TEXT, col12 TEXT, col13 TEXT, col14 TEXT, col15 TEXT, col16 TEXT, col17 TEXT, col18 TEXT, col19 TEXT, col20 TEXT, col21 TEXT, col22 TEXT, col23 TEXT, col24 TEXT, col25 TEXT, col26 TEXT, col27 TEXT, col28 TEXT, col29 TEXT, col30 TEXT, col31 TEXT, col32 TEXT, col33 TEXT, col34 TEXT, col35 TEXT, col36 TEXT,
   冬训预约表1 TEXT, 冬训预约表2 TEXT, 冬训预约表3 TEXT, 冬训预约表4 TEXT, 冬训预约表5 TEXT, 冬训预约表6 TEXT, 冬训预约表7 TEXT, 冬训预约表8 TEXT, 冬训预约表9 TEXT, 冬训预约表10 TEXT, 冬训预约表11 TEXT, 冬训预约表12 TEXT, 冬训预约表13 TEXT, 冬训预约表14 TEXT, 冬训预约表15 TEXT, 冬训预约表16 TEXT, 冬训预约表17 TEXT, 冬训预约表18 TEXT, 冬训预约表19 TEXT, 冬训预约表20 TEXT, 冬训预约表21 TEXT, 冬训预约表22 TEXT, 冬训预约表23 TEXT, 冬训预约表24 TEXT, 冬训预约表25 TEXT, 冬训预约表26 TEXT, 冬训预约表27 TEXT, 冬训预约表28 TEXT, 冬训预约表29 TEXT, 冬训预约表30 TEXT);
 CREATE TABLE dorralor_Access (id INTEGER PRIMARY KEY AUTOINCREMENT, AccessUser TEXT);
--- laaff (jf): the sign-up record (UserQ reads it too): StrIsPaidMoney the paid amount, PayInfo its history.
-CREATE TABLE IF NOT EXISTS Dorralor (id INTEGER PRIMARY KEY AUTOINCREMENT, SN TEXT, PayMoney TEXT, StrIsPaidMoney TEXT, PayInfo TEXT,
+-- The sign-up records UserQ shows: StrIsPaidMoney the paid amount.
+CREATE TABLE IF NOT EXISTS Dorralor (id INTEGER PRIMARY KEY AUTOINCREMENT, SN TEXT, PayMoney TEXT, StrIsPaidMoney TEXT,
   IsShenHe YESNO NOT NULL DEFAULT 0, Contact1 TEXT, Contact2 TEXT, Contact3 TEXT, Contact4 TEXT, Contact5 TEXT, Contact6 TEXT, Contact7 TEXT, Contact8 TEXT, Contact9 TEXT, Contact10 TEXT, Contact11 TEXT, Contact12 TEXT, Contact13 TEXT, Contact14 TEXT, Contact15 TEXT, Contact16 TEXT, Contact17 TEXT, Contact18 TEXT, Contact19 TEXT, Contact20 TEXT, Contact21 TEXT, Contact22 TEXT, Contact23 TEXT, Contact24 TEXT, Contact25 TEXT, Contact26 TEXT, Contact27 TEXT, Contact28 TEXT, Contact29 TEXT, Contact30 TEXT);
 
 -- issue 8: administrator/UserInfoAdd.aspx, administrator/UserInfoAdd_None_.aspx
@@ -359,7 +359,7 @@ CREATE TABLE tblChannel (
   cRedirectUrl TEXT, corder LONG, ChannelType TEXT, OpenType TEXT, IsSystem YESNO DEFAULT 0
 );
 INSERT INTO tblChannel (cname, cconnect, modules, cRedirectUrl, corder, ChannelType, OpenType, IsSystem)
-  VALUES ('网站公告', '欢迎使用网上报名系统。', '', '', 0, '1', '_self', -1);
+  VALUES ('网站公告', '欢迎使用报名系统。', '', '', 0, '1', '_self', -1);
 CREATE TABLE tblNews (
   id INTEGER PRIMARY KEY AUTOINCREMENT, cSortID LONG, ctitle TEXT, cconnect TEXT, image_url TEXT, pltj LONG,
   csendtime DATETIME, corder LONG, viy LONG
