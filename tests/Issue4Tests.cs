@@ -24,6 +24,7 @@ namespace Tests
                 Assert.Contains("<frameset cols=\"180,*\">\r\n<frame name=\"menuFrame\"", b.Last.Html);
                 Assert.Contains("src=\"common/Left.aspx\"", b.Last.Html);
                 Assert.Contains("src=\"main.aspx\"", b.Last.Html);
+                Assert.Equal(System.Net.HttpStatusCode.OK, b.Get("/administrator/bottom.aspx").Status);
                 var top = b.Get("/administrator/top.aspx");
                 Assert.Contains("id=\"LbAdminName\">" + a[0] + "<", top.Html);
                 Assert.Contains("id=\"LbAdminRole\">" + a[2] + "<", top.Html);

@@ -158,6 +158,11 @@ namespace Tests
             Assert.Contains("通知5号", r);
             Assert.DoesNotContain("通知6号", r);
             Assert.Equal(5, Regex.Matches(r, "通知\\d+号").Count);
+            // the first visit lists the newest 20
+            r = Run("ChannelShow.aspx", "id=" + id, nameof(ShowChannel));
+            Assert.Contains("通知6号", r);
+            Assert.DoesNotContain("通知5号", r);
+            Assert.Equal(20, Regex.Matches(r, "通知\\d+号").Count);
         }
 
         // ---- 3, 4: articles -------------------------------------------------------------------------------

@@ -106,7 +106,7 @@ namespace dorralor
 				LbTitle.Text=dtSiteInfo.Rows[0]["cname"].ToString();
 				Response.Write("<script>document.title='"+JsString(dtSiteInfo.Rows[0]["corder"].ToString())+"';</script>");
 				
-				String sqlcmd="select * from tblNews where cSortID="+dtSiteInfo.Rows[0]["id"].ToString()+" order by corder desc";
+				String sqlcmd="select top 20 * from tblNews where cSortID="+dtSiteInfo.Rows[0]["id"].ToString()+" order by corder desc";
 				String sqlcmd2="select * from tblNews where cSortID="+dtSiteInfo.Rows[0]["id"].ToString()+" order by corder desc";
 				DAL dldNews=new DAL();
 				DAL dldNews2=new DAL();

@@ -1,0 +1,2 @@
+<%@ Page Language="C#" %>
+<html><head><title></title></head><body></body></html>
