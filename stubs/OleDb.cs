@@ -1,12 +1,10 @@
 // Stand-in for Microsoft Jet 4.0 (Access) behind System.Data.OleDb, which Mono cannot reach: the OleDb
 // classes with the members the pages call, over SQLite (Mono.Data.Sqlite). "Provider=Microsoft.Jet.Oledb.4.0;
 // Data Source=<file>" opens <file> as an SQLite database; the Access SQL is translated (Jet.Translate) and the
-// values come back typed as Jet gives them, from the declared column types (Jet.Kind, Jet.Value). With
-// "Extended Properties=Excel…" the Data Source is a workbook read through ExcelDataReader (select * from [Sheet$]).
+// values come back typed as Jet gives them, from the declared column types (Jet.Kind, Jet.Value).
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Globalization;
-using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
@@ -16,7 +14,6 @@ namespace System.Data.OleDb
     public class OleDbConnection : IDisposable
     {
         internal string DataSource;
-        internal bool Excel;
         internal SqliteConnection Db;
 
         public OleDbConnection(string connectionString)
@@ -25,14 +22,13 @@ namespace System.Data.OleDb
             cs.ConnectionString = connectionString;
             object v;
             if (cs.TryGetValue("data source", out v)) DataSource = (string)v;
-            Excel = cs.TryGetValue("extended properties", out v) && ((string)v).Trim().StartsWith("excel", StringComparison.OrdinalIgnoreCase);
         }
 
         public ConnectionState State { get { return Db == null ? ConnectionState.Closed : ConnectionState.Open; } }
 
         public void Open()
         {
-            if (Excel || Db != null) return;
+            if (Db != null) return;
             SqliteConnectionStringBuilder b = new SqliteConnectionStringBuilder();
             b.DataSource = DataSource;
             b.FailIfMissing = true;
@@ -91,13 +87,9 @@ namespace System.Data.OleDb
         {
             Jet.Result r;
             bool closed = conn.State == ConnectionState.Closed;
-            if (conn.Excel) r = Jet.Sheet(conn.DataSource, sql);
-            else
-            {
-                conn.Open();
-                try { r = Jet.Query(conn, sql); }
-                finally { if (closed) conn.Close(); }
-            }
+            conn.Open();
+            try { r = Jet.Query(conn, sql); }
+            finally { if (closed) conn.Close(); }
             DataTable t = dataSet.Tables[srcTable] ?? dataSet.Tables.Add(srcTable);
             int[] map = new int[r.Names.Length];
             for (int i = 0; i < map.Length; i++)
@@ -458,30 +450,6 @@ namespace System.Data.OleDb
             if (kind == 'd' && Regex.IsMatch(v, @"^(\d{4}[-/.]\d{1,2}[-/.]\d{1,2}|\d{1,2}/\d{1,2}/\d{4})((\s+|T)\d{1,2}:\d{1,2}(:\d{1,2}(\.\d+)?)?(\s*[AP]M)?)?$", RegexOptions.IgnoreCase)
                 && DateTime.TryParse(v, Inv, DateTimeStyles.None, out d)) return "'" + d.ToString("yyyy-MM-dd HH:mm:ss", Inv) + "'";
             return s;
-        }
-
-        // Extended Properties=Excel: "select * from [Sheet$]" reads that sheet; its first row names the columns (Jet's HDR=Yes)
-        internal static Result Sheet(string file, string sql)
-        {
-            string sheet = Regex.Match(sql, @"from\s*\[?([^\]$]*)\$", RegexOptions.IgnoreCase).Groups[1].Value;
-            using (FileStream fs = File.OpenRead(file))
-            using (ExcelDataReader.IExcelDataReader x = ExcelDataReader.ExcelReaderFactory.CreateReader(fs))
-                do
-                {
-                    if (!string.Equals(x.Name, sheet, StringComparison.OrdinalIgnoreCase)) continue;
-                    Result r = new Result(x.FieldCount);
-                    for (bool head = true; x.Read(); head = false)
-                    {
-                        object[] v = new object[x.FieldCount];
-                        for (int i = 0; i < v.Length; i++) v[i] = x.GetValue(i) ?? DBNull.Value;
-                        if (!head) r.Rows.Add(v);
-                        else for (int i = 0; i < v.Length; i++) r.Name(i, v[i] is DBNull ? "F" + (i + 1) : Convert.ToString(v[i], Inv));
-                    }
-                    for (int i = 0; i < r.Names.Length; i++) if (r.Names[i] == null) r.Name(i, "F" + (i + 1));
-                    r.Settle();
-                    return r;
-                } while (x.NextResult());
-            throw new InvalidOperationException("The Microsoft Jet database engine could not find the object '" + sheet + "$'.");
         }
     }
 }
