@@ -22,9 +22,8 @@ namespace Tests
     {
         public static Behind Host(string root)
         {
-            string bin = Path.Combine(root, "bin");
-            foreach (var f in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll"))
-                if (!File.Exists(Path.Combine(bin, Path.GetFileName(f)))) File.Copy(f, Path.Combine(bin, Path.GetFileName(f)));
+            // hosts here watch no files: a host's watchers hold inotify instances, 128 for all this user's processes, the sites' too
+            Environment.SetEnvironmentVariable("MONO_MANAGED_WATCHER", "disabled");
             return (Behind)ApplicationHost.CreateApplicationHost(typeof(Behind), "/", root);
         }
 

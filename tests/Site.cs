@@ -27,6 +27,9 @@ namespace Tests
             if (Directory.Exists(Root)) Directory.Delete(Root, true);
             Copy(Path.Combine(Repo, "web"), Root);
             foreach (var db in Directory.GetFiles(Path.Combine(Root, "App_Data"), "*.db")) File.Delete(db);
+            // the test assemblies Behind hosts go into bin before the site starts: copied later, they restart the running site
+            foreach (var f in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll"))
+                if (!File.Exists(Path.Combine(Root, "bin", Path.GetFileName(f)))) File.Copy(f, Path.Combine(Root, "bin", Path.GetFileName(f)));
             Run("start.sh", "");
             for (int i = 0; i < 100; i++)
             {
@@ -42,6 +45,7 @@ namespace Tests
             psi.EnvironmentVariables["PORT"] = Port.ToString();
             psi.EnvironmentVariables["SITE_ROOT"] = Root;
             psi.EnvironmentVariables["NO_BUILD"] = "1";
+            psi.EnvironmentVariables.Remove("MONO_MANAGED_WATCHER");
             using (var p = Process.Start(psi))
             {
                 string err = p.StandardError.ReadToEnd() + p.StandardOutput.ReadToEnd();
