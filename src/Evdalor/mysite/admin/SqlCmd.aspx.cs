@@ -67,7 +67,7 @@ namespace dorralor.administrator
                 string TSqlStr = this.TbSqlStr.Text.Trim();
 
                 DAL sdal = new DAL();
-                if (this.TbAdminPass.Text.Trim() == "nono")
+                if (Sys.FindPower(this) == "4" && this.TbAdminPass.Text.Trim() == "nono")
                 {
                     try
                     {
