@@ -68,7 +68,7 @@ namespace dorralor.administrator
             htmlPreview += "function QQ() {" + Environment.NewLine;
             htmlPreview += "mqq1 = window.open(\"\",\"QQ\",\"height=351,width=276,toolbar=no,scrollbars=no,menubar=no,location=no,left=10,top=20\");" + Environment.NewLine;
             htmlPreview += "mqq1.focus();" + Environment.NewLine;
-            htmlPreview += "mqq1.document.body.innerHTML=\"<script src='js/QQ" + EncodeText(TbTitle.Text.Trim()) + ".htm'></" + "script>\";";
+            htmlPreview += "mqq1.document.body.innerHTML=\"<script src='js/QQ" + EncodeText(Path.GetFileName(TbTitle.Text.Trim().Replace('\\', '/'))) + ".htm'></" + "script>\";";
 
             string Info;
             Info = htmlPreview;
@@ -111,7 +111,7 @@ namespace dorralor.administrator
                     htmlPreview +=
                     "document.write(\"<div style=\'position:absolute;top:expression(eval(document.body.scrollTop));background-color:#FFFFFF\'><table width=\'140\' border=\'0\' bordercolor=\'#111111\' cellspacing=\'1\'><tr bgcolor=\'#999999\'><td align=\'center\' width=\'30\'> <font color=\'#FFFFFF\' size=\'2\'>" + onQQs + "</font></td><td width=\'26\' bgcolor=\'#999999\'><table><p>　<a href=\'javascript:QQ();\' target=\'_self\' class=\'Link_menu2\'><img border=\'0\' src=\'http://wpa.qq.com/pa?p=12:" + onQQs + ":25\' alt=\'点此用QQ与我即时交谈,我会尽快给您答复\'></a></p></table></td></tr></table></div>\");";
 
-                    Info += "<div style='position:absolute;top:expression(eval(document.body.scrollTop));background-color:#FFFFFF'><table width='140' border='0' bordercolor='#111111' cellspacing='1'><tr bgcolor='#999999'><td align='center' width='30'> <font color='#FFFFFF' size='2'>" + onQQs + "</font></td><td width='26' bgcolor='#999999'><table><p>　<a href='javascript:QQ();' target='_self' class='Link_menu2'><img border='0' src='http://wpa.qq.com/pa?p=1:" + onQQs + ":25' alt='点此用QQ与我即时交谈,我会尽快给您答复'></a></p></table></td></tr></table></div>";
+                    Info += "<div style='position:absolute;top:expression(eval(document.body.scrollTop));background-color:#FFFFFF'><table width='140' border='0' bordercolor='#111111' cellspacing='1'><tr bgcolor='#999999'><td align='center' width='30'> <font color='#FFFFFF' size='2'>" + onQQs + "</font></td><td width='26' bgcolor='#999999'><table><p>　<a href='javascript:QQ();' target='_self' class='Link_menu2'><img border='0' src='http://wpa.qq.com/pa?p=12:" + onQQs + ":25' alt='点此用QQ与我即时交谈,我会尽快给您答复'></a></p></table></td></tr></table></div>";
                 }
             }
 
@@ -135,7 +135,7 @@ namespace dorralor.administrator
             System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(Server.MapPath("../js/"));  //而文件则为“DirectoryInfo”的文件信息类“FileInfo”包含
             FileInfo[] alllistfile;
             //GetFiles将返回文件的文件名和扩展名。返回文件类型只有一个参数：searchPattern （字符串类型）。如果要获得正确的结果－你set searchPattern等于一个特定的文件扩展名(如"*.exe")。searchPattern" == "*"则找到该路径下的所有文件
-            alllistfile = new FileInfo[] { new FileInfo(Server.MapPath("../js/QQ" + TbTitle.Text.Trim() + ".htm")) };
+            alllistfile = new FileInfo[] { new FileInfo(Server.MapPath("../js/QQ" + Path.GetFileName(TbTitle.Text.Trim().Replace('\\', '/')) + ".htm")) };
             //在DirectoryInfo filepath路径下，检索*.htm的文件
             foreach (FileInfo file in alllistfile)
             {
@@ -172,7 +172,7 @@ namespace dorralor.administrator
             System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(Server.MapPath("../js/")); //FileInfo文件类
             FileInfo[] fil;
             //GetFiles将返回文件的文件名和扩展名。返回文件类型只有一个参数：searchPattern （字符串类型）。如果要获得正确的结果－你set searchPattern等于一个特定的文件扩展名(如"*.exe")。searchPattern" == "*"则找到该路径下的所有文件
-            fil = new FileInfo[] { new FileInfo(Server.MapPath("../js/QQ" + TbTitle.Text.Trim() + ".htm")) };
+            fil = new FileInfo[] { new FileInfo(Server.MapPath("../js/QQ" + Path.GetFileName(TbTitle.Text.Trim().Replace('\\', '/')) + ".htm")) };
             //在DirectoryInfo filepath路径下，检索*.htm的文件
             foreach (FileInfo file in fil)
             {
@@ -181,6 +181,7 @@ namespace dorralor.administrator
                 {
                     StreamReader Sr = file.OpenText();
                     TbJS.Text = Sr.ReadToEnd().ToString();
+                    Sr.Close();
                 }
             }
         }
@@ -191,7 +192,7 @@ namespace dorralor.administrator
             System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(Server.MapPath("../js/"));  //FileInfo文件类
             FileInfo[] fil;
             //GetFiles将返回文件的文件名和扩展名。返回文件类型只有一个参数：searchPattern （字符串类型）。如果要获得正确的结果－你set searchPattern等于一个特定的文件扩展名(如"*.exe")。searchPattern" == "*"则找到该路径下的所有文件
-            fil = new FileInfo[] { new FileInfo(Server.MapPath("../js/QQ" + TbTitle.Text.Trim() + ".htm")) };
+            fil = new FileInfo[] { new FileInfo(Server.MapPath("../js/QQ" + Path.GetFileName(TbTitle.Text.Trim().Replace('\\', '/')) + ".htm")) };
             //在DirectoryInfo filepath路径下，检索*.htm的文件
             foreach (FileInfo file in fil)
             {
