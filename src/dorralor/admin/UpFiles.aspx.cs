@@ -27,6 +27,10 @@ namespace dorralor.administrator
         {
             MethodDefine1.Null();
             long profileToken = Profile.OnEntry(0x129);
+            if (Sys.GetSysConfigCookie(this, "IsReadOnly").IndexOf("no") != -1)
+            {
+                return;
+            }
             try
             {
                 foreach (DataGridItem item in this.DataGrid1.Items)
@@ -58,6 +62,10 @@ namespace dorralor.administrator
         {
             MethodDefine1.Null();
             long profileToken = Profile.OnEntry(0x121);
+            if (Sys.GetSysConfigCookie(this, "IsReadOnly").IndexOf("no") != -1)
+            {
+                return;
+            }
             if (new Sys().GetInfo("IsHaveDownForm").IndexOf("no") != -1)
             {
                 new Msg(this).Show("本系统已经确定，不允许再添加或删除！");
@@ -66,7 +74,13 @@ namespace dorralor.administrator
             else
             {
                 UploadFile file = new UploadFile("FileFrom");
-                string str = file.ClientFullPathName.Remove(0, file.ClientFullPathName.LastIndexOf(@"\") + 1);
+                string str = Path.GetFileName(file.ClientFullPathName.Remove(0, file.ClientFullPathName.LastIndexOf(@"\") + 1));
+                if (Array.IndexOf(new string[] { ".aspx", ".ashx", ".asmx", ".axd", ".asax", ".ascx", ".master", ".config" }, Path.GetExtension(str.TrimEnd('.', ' ')).ToLower()) != -1)
+                {
+                    new Msg(this).Show("不允许上传此类型的文件！");
+                    Profile.OnExit(profileToken);
+                    return;
+                }
                 file.SaveAs(this.SavePath() + str);
                 new Msg(this).Show("上传成功");
                 this.dgBind();
@@ -161,6 +175,10 @@ namespace dorralor.administrator
         {
             MethodDefine1.Null();
             long profileToken = Profile.OnEntry(0x127);
+            if (Sys.GetSysConfigCookie(this, "IsReadOnly").IndexOf("no") != -1)
+            {
+                return;
+            }
             DirectoryInfo info = new DirectoryInfo(base.Server.MapPath("./data/UpDir/" + this.DdlPath.SelectedValue + "/"));
             FileInfo[] infoArray = info.GetFiles(e.Item.Cells[1].Text);
             new FileInfo(base.Server.MapPath("data/" + this.DdlPath.SelectedValue + ""));
@@ -265,6 +283,7 @@ namespace dorralor.administrator
                 this.BtnUpLoad.Enabled = false;
                 this.BtnDels.Enabled = false;
                 this.Button1.Enabled = false;
+                this.DataGrid1.Visible = false;
                 base.Response.Write("<span style='font-size:9pt;'>系统已经锁定，不允许访问此页面！</span>");
                 Profile.OnExit(profileToken);
             }
