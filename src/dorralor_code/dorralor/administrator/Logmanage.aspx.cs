@@ -73,7 +73,7 @@ namespace dorralor.administrator
 		{
 			string tm1=SqlDateText(TbStartTime.Text);
 			string tm2=SqlDateText(TbEndTime.Text);
-			string sql="select LogType,LogUser,LogCmd,LogTarget,LogSuccess,LogTime,LogType as userrole from B_Baokao_Log where LogTime> #"+tm1+"# and LogTime<#"+tm2+"#";
+			string sql="select LogType,LogUser,LogCmd,LogTarget,LogSuccess,LogTime,LogType as userrole from B_Baokao_Log where 1=1"+(tm1.Length>0?" and LogTime> #"+tm1+"#":"")+(tm2.Length>0?" and LogTime<#"+tm2+"#":"");
 			string order=" order by LogTime desc"; 
 			string sort=DdlSort.SelectedValue;
 			sql=sql+order;
@@ -97,9 +97,10 @@ namespace dorralor.administrator
 		private static string SqlDateText(string text)
 		{
 			string s=(text==null)?"":text.Trim();
-			if(s.Length==0)
+			DateTime d;
+			if(!DateTime.TryParse(s,out d))
 				return "";
-			return DateTime.Parse(s).ToString("yyyy-MM-dd HH:mm:ss",System.Globalization.CultureInfo.InvariantCulture);
+			return d.ToString("yyyy-MM-dd HH:mm:ss",System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		private void DataGrid1_ItemDataBound(object sender, DataGridItemEventArgs e)
@@ -182,8 +183,8 @@ namespace dorralor.administrator
 		{
 			string sql="delete from B_Baokao_Log where LogTime=#" + SqlDateText(e.Item.Cells[1].Text)+"#";
 
-			Sys.WriteLog("删除管理日志",UserName(),"Sys","删除日志记录ID为：" + e.Item.Cells[1].Text,true,DateTime.Now);
 			new DAL().ExecuteCmd(sql);
+			Sys.WriteLog("删除管理日志",UserName(),"Sys","删除日志记录ID为：" + e.Item.Cells[1].Text,true,DateTime.Now);
 			new Msg(this).Show("数据删除成功。");
 			Msg();
 		}
