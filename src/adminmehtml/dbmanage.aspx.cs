@@ -73,9 +73,9 @@ namespace dorralor.admin
             if (e.Item.ItemType == ListItemType.Item || e.Item.ItemType == ListItemType.AlternatingItem)
             {
                 LinkButton delbtn = (LinkButton)e.Item.Cells[2].Controls[0];
-                delbtn.Attributes.Add("Onclick", "return confirm('确定删除本备份文件 " + e.Item.Cells[0].Text + " ？')");//对删除事件进行事先确认  
+                delbtn.Attributes.Add("Onclick", "return confirm('确定删除本备份文件 " + HttpUtility.JavaScriptStringEncode(e.Item.Cells[0].Text) + " ？')");//对删除事件进行事先确认  
                 LinkButton reBackbtn = (LinkButton)e.Item.Cells[3].Controls[0];
-                reBackbtn.Attributes.Add("Onclick", "return confirm('确定恢复本数据备份文件 " + e.Item.Cells[0].Text + " ？')");//对恢复事件进行事先确认 
+                reBackbtn.Attributes.Add("Onclick", "return confirm('确定恢复本数据备份文件 " + HttpUtility.JavaScriptStringEncode(e.Item.Cells[0].Text) + " ？')");//对恢复事件进行事先确认 
             }
         }
         #endregion
