@@ -7,7 +7,7 @@ using System.Web.UI.WebControls;
 namespace dorralor
 {
 	/// <summary>
-	/// Force 考生登录：核对 IDocUser 表的身份证号和密码，写入考生 cookie（Uid），供 usergroup/UserInfoEdit 读取。
+	/// Force 考生登录：核对 IDocUser 表的身份证号和密码，写入考生 cookie（Uid，经 Msg.Sign 签名加密），供 usergroup/UserInfoEdit 读取。
 	/// </summary>
 	public class Force : System.Web.UI.Page
 	{
@@ -42,7 +42,7 @@ namespace dorralor
 			}
 			HttpCookie cookie = new HttpCookie(FormsAuthentication.FormsCookieName + "DefaultCookieName");
 			cookie["Uid"] = dal.dt.Rows[0]["UserId"].ToString();
-			Response.Cookies.Add(cookie);
+			Response.Cookies.Add(Msg.Sign(cookie));
 			Response.Redirect("usergroup/UserInfoEdit.aspx");
 		}
 	}

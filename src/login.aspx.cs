@@ -7,7 +7,7 @@ using System.Web.UI.WebControls;
 namespace dorralor
 {
 	/// <summary>
-	/// login 考生登录：核对 [user] 表的用户名和密码，写入考生 cookie（username、SqlSN、UserID），供 UserQ、PrintStuCard 读取。
+	/// login 考生登录：核对 [user] 表的用户名和密码，写入考生 cookie（username、SqlSN、UserID，经 Msg.Sign 签名加密），供 UserQ、PrintStuCard 读取。
 	/// </summary>
 	public class login : System.Web.UI.Page
 	{
@@ -44,7 +44,7 @@ namespace dorralor
 			cookie["username"] = TbName.Text.Trim();
 			cookie["SqlSN"] = dal.dt.Rows[0]["SN"].ToString();
 			cookie["UserID"] = dal.dt.Rows[0]["ID"].ToString();
-			Response.Cookies.Add(cookie);
+			Response.Cookies.Add(Msg.Sign(cookie));
 			Response.Redirect("UserQ.aspx");
 		}
 	}

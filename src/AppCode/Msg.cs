@@ -56,17 +56,36 @@ namespace dorralor
             }
             string cookieNamevvv = System.Web.Security.FormsAuthentication.FormsCookieName + vvv + "admin";
 
-            HttpCookie authCookievvv = page.Request.Cookies[cookieNamevvv];
+            HttpCookie authCookievvv = Signed(page.Request.Cookies[cookieNamevvv]);
             if (null == authCookievvv)
             {
                 return false;
             }
 
-            CookieUserName = authCookievvv["userNameCookie"].ToString();
+            CookieUserName = authCookievvv["userNameCookie"] ?? "";
 
             return true;        
 
 
+        }
+
+        /// <summary>
+        /// 登录 cookie 交给浏览器前签名加密：各项放进 machineKey 加密的身份票（FormsAuthentication.Encrypt），浏览器改不了也造不出
+        /// </summary>
+        public static HttpCookie Sign(HttpCookie cookie)
+        {
+            cookie.Value = FormsAuthentication.Encrypt(new FormsAuthenticationTicket(1, cookie.Name, DateTime.Now, DateTime.Now.AddMinutes(60), false, cookie.Value));
+            return cookie;
+        }
+
+        /// <summary>
+        /// 读回 Sign 过的登录 cookie 的各项；没有 cookie 或不是本站为这个名字签发的（解不开），返回 null，即未登录
+        /// </summary>
+        public static HttpCookie Signed(HttpCookie cookie)
+        {
+            FormsAuthenticationTicket ticket = null;
+            try { ticket = cookie == null ? null : FormsAuthentication.Decrypt(cookie.Value); } catch (Exception) { }
+            return ticket == null || ticket.Name != cookie.Name ? null : new HttpCookie(cookie.Name, ticket.UserData);
         }
 	}
 }

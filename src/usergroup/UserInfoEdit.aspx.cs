@@ -321,7 +321,7 @@ namespace dorralor
 			{
 
 				string strAuthCookie= FormsAuthentication.FormsCookieName +"DefaultCookieName"; //验证的cookie名字
-				HttpCookie authCookie=Request.Cookies[strAuthCookie];
+				HttpCookie authCookie=Msg.Signed(Request.Cookies[strAuthCookie]);
 				if(null == authCookie ) 
 				{
 					Response.Redirect("../Force.aspx");
@@ -865,7 +865,7 @@ namespace dorralor
 
 			//session检验
 			string strAuthCookie= FormsAuthentication.FormsCookieName +"DefaultCookieName"; //验证的cookie名字
-			HttpCookie authCookie=Request.Cookies[strAuthCookie];
+			HttpCookie authCookie=Msg.Signed(Request.Cookies[strAuthCookie]);
 			if(null == authCookie ) 
 			{
 				Response.Redirect("../Force.aspx");
@@ -898,7 +898,7 @@ namespace dorralor
 
 			//session检验
 			string strAuthCookie= FormsAuthentication.FormsCookieName +"DefaultCookieName"; //验证的cookie名字
-			HttpCookie authCookie=Request.Cookies[strAuthCookie];
+			HttpCookie authCookie=Msg.Signed(Request.Cookies[strAuthCookie]);
 			if(null == authCookie ) 
 			{
 				Response.Redirect("../Force.aspx");

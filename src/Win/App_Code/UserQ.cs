@@ -270,7 +270,7 @@ namespace dorralor
             {
 
                 string c = FormsAuthentication.FormsCookieName + "Admin";
-                HttpCookie cookie = Request.Cookies[c];
+                HttpCookie cookie = Msg.Signed(Request.Cookies[c]);
                 if (cookie == null)
                 {
                     Response.Redirect("login.aspx");

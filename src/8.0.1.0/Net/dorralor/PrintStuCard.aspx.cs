@@ -32,7 +32,7 @@ namespace dorralor
      {
        //判断用户是否登陆
        String authcookname = FormsAuthentication.FormsCookieName + "admin";
-       HttpCookie authcook = Request.Cookies[authcookname];
+       HttpCookie authcook = Msg.Signed(Request.Cookies[authcookname]);
        if (authcook == null)
        {
          //登录过期
