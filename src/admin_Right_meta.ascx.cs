@@ -15,17 +15,17 @@ namespace dorralor
             string SqlUserName = Sys.GetSysConfigCookie(this.Page, "SqlUserName");
             System.Text.StringBuilder builder = new System.Text.StringBuilder();
             builder.Append(System.Environment.NewLine);
-            builder.Append("服务器:" + SqlServerName + "C#登陆认证中,COOIEs加密，MD5-解密中=Web.config中的密钥");
+            builder.Append("服务器:" + Server.HtmlEncode(SqlServerName) + "C#登陆认证中,COOIEs加密，MD5-解密中=Web.config中的密钥");
             builder.Append(System.Environment.NewLine);
             builder.Append("停止服务30秒重启<br>debug启动=True.强开VB.NET异常断点<br>-------------------------<br>");
             builder.Append(System.Environment.NewLine);
             builder.Append("调试服务器=真  加密<br>Web.config-------<br>");
             builder.Append(System.Environment.NewLine);
-            builder.Append("企业版C#调用时区 服务器地址:" + sql + "===<br />");
+            builder.Append("企业版C#调用时区 服务器地址:" + Server.HtmlEncode(sql) + "===<br />");
             builder.Append(System.Environment.NewLine);
-            builder.Append("数据库用户:" + SqlUserName + "<br />");
+            builder.Append("数据库用户:" + Server.HtmlEncode(SqlUserName) + "<br />");
             builder.Append(System.Environment.NewLine);
-            this.Literal1.Text = base.Server.HtmlDecode(builder.ToString());
+            this.Literal1.Text = builder.ToString();
 
             System.Web.UI.Page page = (System.Web.UI.Page)System.Web.HttpContext.Current.Handler;
             if (((System.Web.UI.Control)page).FindControl("CopyRight") != null)

@@ -47,14 +47,14 @@ namespace dorralor
 	if (Request.QueryString["Err"] != null)
 	{
 		string Err=Request.QueryString["Err"];
-		ErrInfo.Text=Server.UrlDecode(Err);
+		ErrInfo.Text=Server.HtmlEncode(Server.UrlDecode(Err));
 	}
 	//显示用户信息
 	    DAL MyDb=new DAL();
         string SchoolName= Sys.GetSysConfigCookie(this,"xxmc" ); 
         string UserName=Sys. GetSysConfigCookie(this,"UserName");
         string UserID= Sys.GetSysConfigCookie(this,"UserID");
-	LbAdminInfo.Text="你好"+ UserName+ " 正在操作“"+UserID+"财务网络管理系统”"+"您的身份是招生老师 "+SchoolName;
+	LbAdminInfo.Text=Server.HtmlEncode("你好"+ UserName+ " 正在操作“"+UserID+"财务网络管理系统”"+"您的身份是招生老师 "+SchoolName);
 	}
 
 	}

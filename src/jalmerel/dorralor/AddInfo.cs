@@ -390,14 +390,14 @@ namespace dorralor
 				LabelTitleThisA.Text = DAL.dt.Rows[0]["inexamname"].ToString();
 				
 				// 班级展示
-				String classInfo = "<p class='classpic'><p class='classtext'><b>班级名称：</b>" + DAL.dt.Rows[0]["uexamclass"].ToString() + "</p><p class='classtext'><b>考生姓名：</b>" + DAL.dt.Rows[0]["uexamname"].ToString() + "</p>";
+				String classInfo = "<p class='classpic'><p class='classtext'><b>班级名称：</b>" + Server.HtmlEncode(DAL.dt.Rows[0]["uexamclass"].ToString()) + "</p><p class='classtext'><b>考生姓名：</b>" + Server.HtmlEncode(DAL.dt.Rows[0]["uexamname"].ToString()) + "</p>";
 				
 				if (DAL.dt.Rows[0]["cexamname"].ToString() != "默认班级")
 				{
-					classInfo = classInfo + " 属于考试：" + DAL.dt.Rows[0]["cexamname"].ToString() + "";
+					classInfo = classInfo + " 属于考试：" + Server.HtmlEncode(DAL.dt.Rows[0]["cexamname"].ToString()) + "";
 				}
 				
-				classInfo = classInfo + "<p class='classtext'><b>报名校区：</b>" + DAL.dt.Rows[0]["uexamwebid"].ToString();
+				classInfo = classInfo + "<p class='classtext'><b>报名校区：</b>" + Server.HtmlEncode(DAL.dt.Rows[0]["uexamwebid"].ToString());
 				LbClassInfo.Text = classInfo;
 			}
 			else
