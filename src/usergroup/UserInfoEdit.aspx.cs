@@ -840,8 +840,8 @@ namespace dorralor
 			{
 				if(fileLoad.FileSize <= maxW*1024 )
 				{
-					fileLoad.SaveAs( Server.MapPath("~/") + "upload/" + FormNameA.Text + PicName + FileName + StrFileExt);
-					PicStu.Src = "~/upload/" + FormNameA.Text + PicName + FileName + StrFileExt;
+					fileLoad.SaveAs( Server.MapPath("~/") + "upload/" + System.IO.Path.GetFileName(FormNameA.Text + PicName + FileName + StrFileExt));
+					PicStu.Src = "~/upload/" + System.IO.Path.GetFileName(FormNameA.Text + PicName + FileName + StrFileExt);
 
 					new Msg(this).Show("图片上传成功。");
 				}

@@ -681,8 +681,8 @@ namespace dorralor
 				if (upfile.FileSize <= (maxSize * 1024))
 				{
 					
-					upfile.SaveAs(Server.MapPath("expert/data") + "/" + FormNameA.Text + timeStamp + fileName + extension);
-					PicStu.Src = @"expert/data/" + FormNameA.Text + timeStamp + fileName + extension;
+					upfile.SaveAs(Server.MapPath("expert/data") + "/" + Path.GetFileName(FormNameA.Text + timeStamp + fileName + extension));
+					PicStu.Src = @"expert/data/" + Path.GetFileName(FormNameA.Text + timeStamp + fileName + extension);
 					
 					Msg Ms = new Msg(this);
 					Ms.Show("OS504:考生相片上传成功!");
