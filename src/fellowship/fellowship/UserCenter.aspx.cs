@@ -151,7 +151,7 @@ namespace dorralor
                     MyCookie["name"] = MySecurity.EncryptSys(MyDB.Reader["name"].ToString());
                     Response.Cookies.Add(MyCookie);
 
-                    if (Request["returl"] == null)
+                    if (Request["returl"] == null || !System.Text.RegularExpressions.Regex.IsMatch(Request["returl"], @"^(/(?!/)|[^/:?#\\\x00-\x20]+([/?#]|$))[^\\\x00-\x20]*$")) //returl 只接受本站地址
                     {
                         new Msg(this).Show("欢迎您，" + MyDB.Reader["name"].ToString(), "UserCenter.aspx");
 
