@@ -405,7 +405,7 @@ namespace dorralor
                                 Form1C.Items.Add(s[j].ToString());
                             }
 
-                            if (ss[4] != "" && ss[6].ToString().IndexOf(ss[4]) != -1)
+                            if (ss[4] != "" && Form1C.Items.FindByValue(ss[4]) != null)
                                 Form1C.SelectedValue = ss[4].ToString();
                         }
 
