@@ -321,7 +321,7 @@ namespace dorralor
 			{
 
 				string strAuthCookie= FormsAuthentication.FormsCookieName +"DefaultCookieName"; //验证的cookie名字
-				HttpCookie authCookie=Request.Cookies[strAuthCookie];
+				HttpCookie authCookie=Msg.Signed(Request.Cookies[strAuthCookie]);
 				if(null == authCookie ) 
 				{
 					Response.Redirect("../Force.aspx");
@@ -840,8 +840,8 @@ namespace dorralor
 			{
 				if(fileLoad.FileSize <= maxW*1024 )
 				{
-					fileLoad.SaveAs( Server.MapPath("~/") + "upload/" + FormNameA.Text + PicName + FileName + StrFileExt);
-					PicStu.Src = "~/upload/" + FormNameA.Text + PicName + FileName + StrFileExt;
+					fileLoad.SaveAs( Server.MapPath("~/") + "upload/" + System.IO.Path.GetFileName(FormNameA.Text + PicName + FileName + StrFileExt));
+					PicStu.Src = "~/upload/" + System.IO.Path.GetFileName(FormNameA.Text + PicName + FileName + StrFileExt);
 
 					new Msg(this).Show("图片上传成功。");
 				}
@@ -865,7 +865,7 @@ namespace dorralor
 
 			//session检验
 			string strAuthCookie= FormsAuthentication.FormsCookieName +"DefaultCookieName"; //验证的cookie名字
-			HttpCookie authCookie=Request.Cookies[strAuthCookie];
+			HttpCookie authCookie=Msg.Signed(Request.Cookies[strAuthCookie]);
 			if(null == authCookie ) 
 			{
 				Response.Redirect("../Force.aspx");
@@ -898,7 +898,7 @@ namespace dorralor
 
 			//session检验
 			string strAuthCookie= FormsAuthentication.FormsCookieName +"DefaultCookieName"; //验证的cookie名字
-			HttpCookie authCookie=Request.Cookies[strAuthCookie];
+			HttpCookie authCookie=Msg.Signed(Request.Cookies[strAuthCookie]);
 			if(null == authCookie ) 
 			{
 				Response.Redirect("../Force.aspx");

@@ -270,7 +270,7 @@ namespace dorralor
             {
 
                 string c = FormsAuthentication.FormsCookieName + "Admin";
-                HttpCookie cookie = Request.Cookies[c];
+                HttpCookie cookie = Msg.Signed(Request.Cookies[c]);
                 if (cookie == null)
                 {
                     Response.Redirect("login.aspx");
@@ -405,7 +405,7 @@ namespace dorralor
                                 Form1C.Items.Add(s[j].ToString());
                             }
 
-                            if (ss[4] != "" && ss[6].ToString().IndexOf(ss[4]) != -1)
+                            if (ss[4] != "" && Form1C.Items.FindByValue(ss[4]) != null)
                                 Form1C.SelectedValue = ss[4].ToString();
                         }
 
