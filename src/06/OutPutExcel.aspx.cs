@@ -171,6 +171,9 @@ namespace dorralor.administrator {
             string sqlStr;
             DAL dal;
             sqlStr = "select " + Request.QueryString["lst"];
+            if (!System.Text.RegularExpressions.Regex.IsMatch(sqlStr, @"^select (\*|\w+(\s*,\s*\w+)*) from dorralor_list where beian=\d+$")) {
+                sqlStr = "select * from dorralor_list where beian=" + Convert.ToInt32(Request.QueryString["beian"]);
+            }
             if (Request["xqsel"].ToString() == "1") {
                 sqlStr = sqlStr.Replace(" from ", " ,col1 as [区号] from ");
             }
@@ -288,6 +291,9 @@ namespace dorralor.administrator {
             sqlstr = "select col8,col2,col10,col3,col4,col5,col6,col7,col11,col12,col13,col14,col15,col16,col17,col18,col19,col20,col21,col22,col23,col24,col25,col26,col27,col28,col29,col30,col31,col32,col33,col34,col35,col36,col37,col38,col39,col40 from dorralor_form where id=" + Convert.ToInt32(Request.QueryString["beian"]) + "";
             dal = new DAL();
             dal.FillDataTable(sqlstr, "list");
+            if (dal.dt.Rows.Count == 0) {
+                return;
+            }
             Col1 = dal.dt.Rows[0]["col8"].ToString();
             Col2 = dal.dt.Rows[0]["col2"].ToString();
             Col3 = dal.dt.Rows[0]["col10"].ToString();
