@@ -319,30 +319,30 @@ namespace dorralor.administrator
                 {
                     e.Item.Cells[e.Item.Cells.Count - 6].Text = "";
                     e.Item.BackColor = System.Drawing.Color.MistyRose;
-                    e.Item.Cells[e.Item.Cells.Count - 4].Attributes.Add("ondblclick", "location.href='UserDetails.aspx?id=" + e.Item.Cells[2].Text + "&Class=class&Type=1&no=" + e.Item.Cells[1].Text + "'");
-                    e.Item.Cells[e.Item.Cells.Count - 7].Attributes.Add("ondblclick", "location.href='UserDetails.aspx?id=" + e.Item.Cells[2].Text + "&Class=class&Type=2'");
+                    e.Item.Cells[e.Item.Cells.Count - 4].Attributes.Add("ondblclick", "location.href='UserDetails.aspx?id=" + HttpUtility.JavaScriptStringEncode(e.Item.Cells[2].Text) + "&Class=class&Type=1&no=" + e.Item.Cells[1].Text + "'");
+                    e.Item.Cells[e.Item.Cells.Count - 7].Attributes.Add("ondblclick", "location.href='UserDetails.aspx?id=" + HttpUtility.JavaScriptStringEncode(e.Item.Cells[2].Text) + "&Class=class&Type=2'");
                 }
                 if (Sys.FindPower(this) == "预报名管理员" && e.Item.Cells[e.Item.Cells.Count - 1].Text.ToLower() == "false")
                 {
                     e.Item.Cells[e.Item.Cells.Count - 7].Text = "";
-                    e.Item.Cells[e.Item.Cells.Count - 6].Attributes.Add("ondblclick", "location.href='UserDetails.aspx?id=" + e.Item.Cells[2].Text + "&Class=class&Type=2'");
+                    e.Item.Cells[e.Item.Cells.Count - 6].Attributes.Add("ondblclick", "location.href='UserDetails.aspx?id=" + HttpUtility.JavaScriptStringEncode(e.Item.Cells[2].Text) + "&Class=class&Type=2'");
                     e.Item.BackColor = System.Drawing.Color.Azure;
-                    e.Item.Cells[e.Item.Cells.Count - 4].Attributes.Add("ondblclick", "location.href='UserDetails.aspx?id=" + e.Item.Cells[2].Text + "&Class=class&Type=1&no=" + e.Item.Cells[1].Text + "'");
+                    e.Item.Cells[e.Item.Cells.Count - 4].Attributes.Add("ondblclick", "location.href='UserDetails.aspx?id=" + HttpUtility.JavaScriptStringEncode(e.Item.Cells[2].Text) + "&Class=class&Type=1&no=" + e.Item.Cells[1].Text + "'");
                 }
                 if (Sys.FindPower(this) == "学校管理员" && e.Item.Cells[e.Item.Cells.Count - 1].Text.ToLower() == "false")
                 {
                     e.Item.Cells[e.Item.Cells.Count - 7].Text = "";
-                    e.Item.Cells[e.Item.Cells.Count - 6].Attributes.Add("ondblclick", "location.href='UserDetails.aspx?id=" + e.Item.Cells[2].Text + "&Class=class&Type=2'");
+                    e.Item.Cells[e.Item.Cells.Count - 6].Attributes.Add("ondblclick", "location.href='UserDetails.aspx?id=" + HttpUtility.JavaScriptStringEncode(e.Item.Cells[2].Text) + "&Class=class&Type=2'");
                     e.Item.BackColor = System.Drawing.Color.Azure;
-                    e.Item.Cells[e.Item.Cells.Count - 4].Attributes.Add("ondblclick", "location.href='UserDetails.aspx?id=" + e.Item.Cells[2].Text + "&Class=class&Type=1&no=" + e.Item.Cells[1].Text + "'");
+                    e.Item.Cells[e.Item.Cells.Count - 4].Attributes.Add("ondblclick", "location.href='UserDetails.aspx?id=" + HttpUtility.JavaScriptStringEncode(e.Item.Cells[2].Text) + "&Class=class&Type=1&no=" + e.Item.Cells[1].Text + "'");
                 }
                 if (Sys.FindPower(this) == "学校教师" && e.Item.Cells[e.Item.Cells.Count - 1].Text.ToLower() == "false")
                 {
                     e.Item.Cells[e.Item.Cells.Count - 6].Text = "";
 
                     e.Item.BackColor = System.Drawing.Color.MistyRose;
-                    e.Item.Cells[e.Item.Cells.Count - 7].Attributes.Add("ondblclick", "location.href='UserDetails.aspx?id=" + e.Item.Cells[2].Text + "&Class=class&Type=2'");
-                    e.Item.Cells[e.Item.Cells.Count - 4].Attributes.Add("ondblclick", "location.href='UserDetails.aspx?id=" + e.Item.Cells[2].Text + "&Class=class&Type=1&no=" + e.Item.Cells[1].Text + "'");
+                    e.Item.Cells[e.Item.Cells.Count - 7].Attributes.Add("ondblclick", "location.href='UserDetails.aspx?id=" + HttpUtility.JavaScriptStringEncode(e.Item.Cells[2].Text) + "&Class=class&Type=2'");
+                    e.Item.Cells[e.Item.Cells.Count - 4].Attributes.Add("ondblclick", "location.href='UserDetails.aspx?id=" + HttpUtility.JavaScriptStringEncode(e.Item.Cells[2].Text) + "&Class=class&Type=1&no=" + e.Item.Cells[1].Text + "'");
 
 
                 }
@@ -397,6 +397,7 @@ namespace dorralor.administrator
         //查询
         private void BtnFind_Click(object sender, System.EventArgs e)
         {
+            if (DdlClass.SelectedValue == "palse") return;
             if (tbFindInfo.Text != "")
             {
                 string strsql = "select * from [student] where " + DdlFinfInfo.SelectedValue + " like '%" + SqlText(tbFindInfo.Text.Trim()) + "%' and classid=" + DdlClass.SelectedValue + "";
