@@ -63,7 +63,9 @@ namespace dorralor.admin {
                 DAL dal = new DAL();
                 dal.FillDataTable(str4, "str4");
                 if (dal.dt.Rows.Count > 0) {
-                    str = str + " and clsid=" + dal.dt.Rows[0][0].ToString();
+                    str = str + " and clsid in (" + str4 + ")";
+                } else {
+                    str = str + " and 1=0";
                 }
             }
             DAL dal2 = new DAL();
@@ -253,6 +255,7 @@ namespace dorralor.admin {
                         }
                     }
                 }
+                if (str == "") throw new ApplicationException("未设置邮件配置");
             } catch (ApplicationException exception) {
                 Msg msg = new Msg(this);
                 msg.Show("发送失败啦！</br>错误明细：" + str + exception.Message, base.Request.UrlReferrer.AbsolutePath);
