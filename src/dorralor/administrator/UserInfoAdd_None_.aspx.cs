@@ -430,6 +430,7 @@ namespace dorralor.administrator
 			DAL jz = new DAL();
 			jz.ReadData(varSql);
 			bool intValue = jz.Reader.Read();
+			jz.Reader.Close();
 			if ( !intValue && Sys.FindPower(this) == "管理员" )
 			{
 				BtnAdd.Enabled = false;
@@ -950,14 +951,14 @@ namespace dorralor.administrator
 			}
 			catch
 			{
-				string varAccountLx = "SELECT [a126],[a100] FROM [T30用户档案] WHERE [id] =  " + dal.dt.Rows[0]["A009"].ToString();
+				string varAccountLx = "SELECT [a126],[a100] FROM [T30用户档案] WHERE [id] =  " + dal.dt.Rows[0]["A009_id"].ToString();
 					
 				DAL	dalAccountLx = new DAL();
 				dalAccountLx.FillDataTable(varAccountLx,"table1");
 				if(dalAccountLx.dt.Rows.Count>0) 
 				{
-					FormAdminC.Items.Add(new ListItem(dalAccountLx.dt.Rows[0][0].ToString(),dal.dt.Rows[0]["A009"].ToString()));
-					FormAdminC.SelectedValue = dal.dt.Rows[0]["A009"].ToString();
+					FormAdminC.Items.Add(new ListItem(dalAccountLx.dt.Rows[0][0].ToString(),dal.dt.Rows[0]["A009_id"].ToString()));
+					FormAdminC.SelectedValue = dal.dt.Rows[0]["A009_id"].ToString();
 					new Msg(this).Show("抱歉！您的帐户\""+dalAccountLx.dt.Rows[0][0].ToString()+"\"被激活对此次申请进行初审或者终审!");
 				}
 				else
@@ -1111,14 +1112,14 @@ namespace dorralor.administrator
 			}
 			catch
 			{
-				string varAccountLx = "SELECT [a126],[a100] FROM [T30用户档案] WHERE [id] =  " + dal.dt.Rows[0]["A009"].ToString();
+				string varAccountLx = "SELECT [a126],[a100] FROM [T30用户档案] WHERE [id] =  " + dal.dt.Rows[0]["A009_id"].ToString();
 					
 				DAL	dalAccountLx = new DAL();
 				dalAccountLx.FillDataTable(varAccountLx,"table1");
 				if(dalAccountLx.dt.Rows.Count>0) 
 				{
-					FormAdminC.Items.Add(new ListItem(dalAccountLx.dt.Rows[0][0].ToString(),dal.dt.Rows[0]["A009"].ToString()));
-					FormAdminC.SelectedValue = dal.dt.Rows[0]["a100"].ToString();
+					FormAdminC.Items.Add(new ListItem(dalAccountLx.dt.Rows[0][0].ToString(),dal.dt.Rows[0]["A009_id"].ToString()));
+					FormAdminC.SelectedValue = dal.dt.Rows[0]["A009_id"].ToString();
 					new Msg(this).Show("抱歉！您的帐户\""+dalAccountLx.dt.Rows[0][0].ToString()+"\"被激活!\rＱＱ：10001000");
 				}
 				else
@@ -1263,14 +1264,14 @@ namespace dorralor.administrator
 			}
 			catch
 			{
-				string varAccountLx = "SELECT [a126],[a100] FROM [T30用户档案] WHERE [id] =  " + dal.dt.Rows[0]["A009"].ToString();
+				string varAccountLx = "SELECT [a126],[a100] FROM [T30用户档案] WHERE [id] =  " + dal.dt.Rows[0]["A009_id"].ToString();
 					
 				DAL	dalAccountLx = new DAL();
 				dalAccountLx.FillDataTable(varAccountLx,"table1");
 				if(dalAccountLx.dt.Rows.Count>0) 
 				{
-					FormAdminC.Items.Add(new ListItem(dalAccountLx.dt.Rows[0][0].ToString(),dal.dt.Rows[0]["A009"].ToString()));
-					FormAdminC.SelectedValue = dal.dt.Rows[0]["a100"].ToString();
+					FormAdminC.Items.Add(new ListItem(dalAccountLx.dt.Rows[0][0].ToString(),dal.dt.Rows[0]["A009_id"].ToString()));
+					FormAdminC.SelectedValue = dal.dt.Rows[0]["A009_id"].ToString();
 					new Msg(this).Show("抱歉！您的帐户\""+dalAccountLx.dt.Rows[0][0].ToString()+"\"被激活!\rＱＱ：10001000");
 				}
 				else
@@ -1471,7 +1472,7 @@ namespace dorralor.administrator
 			// 获取文件体积,单位:KB
 			int iFileSize = System.Convert.ToInt32(LbZjzSize.Text);
 			string fileRootStr2 = file.ClientFullPathName;
-			string varImgName = file.ClientFullPathName.Substring(file.ClientFullPathName.LastIndexOf("\\")+1 ,file.ClientFullPathName.LastIndexOf(".")-file.ClientFullPathName.LastIndexOf("\\") -1 );
+			string varImgName = System.IO.Path.GetFileNameWithoutExtension(file.ClientFullPathName.Substring(file.ClientFullPathName.LastIndexOf("\\")+1));
 
 			string type = fileRootStr2.Substring(fileRootStr2.LastIndexOf(".")+1).ToLower();
 
@@ -1480,9 +1481,9 @@ namespace dorralor.administrator
 			{
 				if ( file.FileSize <= iFileSize*1024 )
 				{
-					file.SaveAs( Server.MapPath("../UploadPicture").Replace("\\administrator","")+"/"+FormNameA.Text+fileName+varImgName+"."+type);
-					FormPicA.Text = FormNameA.Text+fileName+varImgName+"."+type;
-					PicStu.Src = "../UploadPicture/"+FormNameA.Text+fileName+varImgName+"."+type;
+					file.SaveAs( Server.MapPath("../UploadPicture").Replace("\\administrator","")+"/"+System.IO.Path.GetFileName(FormNameA.Text)+fileName+varImgName+"."+type);
+					FormPicA.Text = System.IO.Path.GetFileName(FormNameA.Text)+fileName+varImgName+"."+type;
+					PicStu.Src = "../UploadPicture/"+System.IO.Path.GetFileName(FormNameA.Text)+fileName+varImgName+"."+type;
 				}
 				else
 				{	

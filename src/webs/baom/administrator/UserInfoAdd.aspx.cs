@@ -852,15 +852,15 @@ namespace dorralor.administrator
 			int iUpSize =Convert.ToInt32(UpSize);
 
 			String ClientFile=MyUpfile.ClientFullPathName;
-			String FileName=MyUpfile.ClientFullPathName.Substring(MyUpfile.ClientFullPathName.LastIndexOf("\\")+1,MyUpfile.ClientFullPathName.LastIndexOf(".")-MyUpfile.ClientFullPathName.LastIndexOf("\\"));
+			String FileName=System.IO.Path.GetFileNameWithoutExtension(MyUpfile.ClientFullPathName.Substring(MyUpfile.ClientFullPathName.LastIndexOf("\\")+1))+".";
 			String Exc=ClientFile.Substring(ClientFile.LastIndexOf(".")+1).ToLower();
 			if(Exc=="jpg"||Exc=="gif"||Exc=="bmp")
 			{
 				if(MyUpfile.FileSize<=iUpSize*1024)
 				{
-					MyUpfile.SaveAs(Server.MapPath(".").Replace("administrator","")+"Stu/"+FormNameA.Text+fileName+FileName+Exc); 
-					FormPicA.Text="/Stu/"+FormNameA.Text+fileName+FileName+Exc;
-					PicStu.Src="/Stu/"+FormNameA.Text+fileName+FileName+Exc;
+					MyUpfile.SaveAs(Server.MapPath(".").Replace("administrator","")+"Stu/"+System.IO.Path.GetFileName(FormNameA.Text)+fileName+FileName+Exc); 
+					FormPicA.Text="/Stu/"+System.IO.Path.GetFileName(FormNameA.Text)+fileName+FileName+Exc;
+					PicStu.Src="/Stu/"+System.IO.Path.GetFileName(FormNameA.Text)+fileName+FileName+Exc;
 				}
 				else
 				{
