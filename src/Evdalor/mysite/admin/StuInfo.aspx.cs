@@ -182,7 +182,7 @@ namespace dorralor.administrator
 
             sdal2.FillDataTable(sqlstr2, "StuzzInfoDa");
 
-            if (sdal.dt.Rows.Count > 0)
+            if (sdal.dt.Rows.Count > 0 && sdal2.dt.Rows.Count > 0)
             {
                 sdal.dt.Rows[0]["FieldName"].ToString();
                 string FieldName2 = sdal.dt.Rows[0]["FieldName1"].ToString();
@@ -237,7 +237,7 @@ namespace dorralor.administrator
                          Label lb1 = (Label)(this.FindControl("Label" + i));
                          lb1.Text = ddd[0].ToString();
                          Literal per1 = (Literal)(this.FindControl("Literal" + i));
-                         per1.Text = sdal2.dt.Rows[0][i + 2].ToString();
+                         per1.Text = HttpUtility.HtmlEncode(sdal2.dt.Rows[0][i + 2].ToString());
                      }
                     
                 }
@@ -250,7 +250,7 @@ namespace dorralor.administrator
                 else
                 {
                     LabelIDport.Text = FieldName2;
-                    LiteralIDport.Text = sdal2.dt.Rows[0]["IDport"].ToString();
+                    LiteralIDport.Text = HttpUtility.HtmlEncode(sdal2.dt.Rows[0]["IDport"].ToString());
                 }
                 //照片
                 if (FieldName3 == "")
@@ -261,13 +261,13 @@ namespace dorralor.administrator
                 else 
                 {
                     LabelPic.Text = FieldName3;
-                    LiteralPic.Text = "<a href=showpic.aspx?PicName=../../" + sdal2.dt.Rows[0]["Pic"].ToString() + " target=_blank><img src=../../" + sdal2.dt.Rows[0]["Pic"].ToString() + " width=80 height=93 border=1></a>";
+                    LiteralPic.Text = "<a href=showpic.aspx?PicName=../../" + HttpUtility.HtmlAttributeEncode(HttpUtility.UrlPathEncode(sdal2.dt.Rows[0]["Pic"].ToString())) + " target=_blank><img src=../../" + HttpUtility.HtmlAttributeEncode(HttpUtility.UrlPathEncode(sdal2.dt.Rows[0]["Pic"].ToString())) + " width=80 height=93 border=1></a>";
 
                 }
                 //姓名
                 LabelName.Text = "姓名";
 
-                LiteralName.Text = sdal2.dt.Rows[0]["StuName"].ToString();
+                LiteralName.Text = HttpUtility.HtmlEncode(sdal2.dt.Rows[0]["StuName"].ToString());
 
 
             }
