@@ -179,14 +179,14 @@ namespace dorralor.administrator
                 }
 
                 //地市邮编打印
-                if (html.IndexOf("[地市邮编]") != -1)
+                if (html.IndexOf("[地市邮编]") != -1 && html.IndexOf("[/地市邮编]") != -1)
                 {
                     string s1 = html.Substring(html.IndexOf("[地市邮编]"), html.Length - html.IndexOf("[地市邮编]"));
-                    string s2 = s1.Substring(0, s1.IndexOf("[/地市邮编]") + 1);
+                    string s2 = s1.Substring(0, s1.IndexOf("[/地市邮编]") + "[/地市邮编]".Length);
                     string[] expvalues = s2.Split('|');
                     if (dr["expname"].ToString().Length > 4)
                     {
-                        html = h.ReplaceStr(html, s2, "<span class='Add6' style='display:block;overflow:hidden'>" + dr["expvalues"].ToString() + "&nbsp;<br>联系电话："+ expvalues[1] + "&nbsp;" + expvalues[2].Replace("[", "") + "</span>");
+                        html = h.ReplaceStr(html, s2, "<span class='Add6' style='display:block;overflow:hidden'>" + dr["expvalues"].ToString() + "&nbsp;<br>联系电话："+ expvalues[1] + "&nbsp;" + expvalues[2].Replace("[/地市邮编]", "") + "</span>");
                     }
                     else
                     {
@@ -324,14 +324,14 @@ namespace dorralor.administrator
                 }
 
                 //地市邮编打印
-                if (html.IndexOf("[地市邮编]") != -1)
+                if (html.IndexOf("[地市邮编]") != -1 && html.IndexOf("[/地市邮编]") != -1)
                 {
                     string s1 = html.Substring(html.IndexOf("[地市邮编]"), html.Length - html.IndexOf("[地市邮编]"));
-                    string s2 = s1.Substring(0, s1.IndexOf("[/地市邮编]") + 1);
+                    string s2 = s1.Substring(0, s1.IndexOf("[/地市邮编]") + "[/地市邮编]".Length);
                     string[] expvalues = s2.Split('|');
                     if (dr["expname"].ToString().Length > 4)
                     {
-                        html = h.ReplaceStr(html, s2, "<span class='Add6' style='display:block;overflow:hidden'>" + dr["expvalues"].ToString() + "&nbsp;<br>联系电话：" + expvalues[1] + "&nbsp;" + expvalues[2].Replace("[", "") + "</span>");
+                        html = h.ReplaceStr(html, s2, "<span class='Add6' style='display:block;overflow:hidden'>" + dr["expvalues"].ToString() + "&nbsp;<br>联系电话：" + expvalues[1] + "&nbsp;" + expvalues[2].Replace("[/地市邮编]", "") + "</span>");
                     }
                     else
                     {
