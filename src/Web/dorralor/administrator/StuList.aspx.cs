@@ -179,6 +179,12 @@ namespace dorralor.administrator
 		{
 			this.DataGrid1.CurrentPageIndex=e.NewPageIndex;
 			int Xkbh=GetXkbhFormRequest();
+			if(Xkbh==-1 || Xkbh==-2)
+			{
+				if(Xkbh!=-2)
+					lblError.Text="权限不够!";
+				return;
+			}
 			string strSql="select strSqlStuTable from xueke where Xkbh="+Xkbh;
 			DataTable dt=GetStuList.getDataTalbe(strSql,"tbxk");
 			string strConSql=dt.Rows[0][0].ToString();
@@ -257,6 +263,12 @@ namespace dorralor.administrator
 	{//搜索函数的功能
 		int Xkbh;
 		Xkbh=GetXkbhFormRequest();
+		if(Xkbh==-1 || Xkbh==-2)
+		{
+			if(Xkbh!=-2)
+				lblError.Text="权限不够!";
+			return;
+		}
 
 		string strConSql="select XkName from xueke where Xkbh="+Xkbh;
 		DataTable dtConstr=GetStuList.getDataTalbe(strConSql,"tbxkConstr");
@@ -283,6 +295,11 @@ namespace dorralor.administrator
 				System.Web.UI.WebControls.CheckBox ck = (CheckBox)i.FindControl("CheckBox1");
 				if(ck.Checked)
 				{
+					if(i.Cells[6].Text=="True" && !User.IsInRole(webGlobal.Guanliyuan))
+					{
+						msg.Show("该学生已经被您确认，我们为您生成了打印网申表格，请直接打印。您已经不可以对该生信息进行修改");
+						continue;
+					}
 					HyperLink linkName=(HyperLink)i.Cells[3].Controls[0];
 					strTitle+=linkName.Text+"---"+i.Cells[2].Text+";";
 					int ID=int.Parse(i.Cells[2].Text);
