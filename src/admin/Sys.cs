@@ -157,7 +157,7 @@ namespace dorralor
         public bool CheckDate(String str)
         {
             bool ret_val = false;
-            string strRegex = @"((19|20)[0-9]{2})[\/-](([1-9])|(0[1-9])|(1[0-2]))[\/-](([0-9])|(0[1-9])|([1-2][0-9])|(3[0-1]))";
+            string strRegex = @"\A((19|20)[0-9]{2})[\/-](([1-9])|(0[1-9])|(1[0-2]))[\/-](([1-9])|(0[1-9])|([1-2][0-9])|(3[0-1]))\z";
 
             RegexOptions options = RegexOptions.IgnorePatternWhitespace | RegexOptions.Multiline | RegexOptions.IgnoreCase;
 
@@ -216,11 +216,15 @@ namespace dorralor
                                 ,"%20or"
                       };
 
-            foreach (string a in f)
+            for (string last = null; last != tmpStr; )
             {
-                if (tmpStr.IndexOf(a) != -1)
+                last = tmpStr;
+                foreach (string a in f)
                 {
-                    tmpStr = tmpStr.Replace(a, "");
+                    if (tmpStr.IndexOf(a, StringComparison.OrdinalIgnoreCase) != -1)
+                    {
+                        tmpStr = Regex.Replace(tmpStr, Regex.Escape(a), "", RegexOptions.IgnoreCase);
+                    }
                 }
             }
             return tmpStr;
@@ -228,8 +232,6 @@ namespace dorralor
         //处理数据库操作语句中的非法字符
         public static string TrueSql(string tmpStr)
         {
-            tmpStr = tmpStr.ToLower();
-
             string[] f = new string[]{
                                          "﹥"
                                 ,"﹤"
@@ -295,9 +297,9 @@ namespace dorralor
 
             for (int i = 0; i < f.Length; i++)
             {
-                if (tmpStr.IndexOf(f[i]) != -1)
+                if (tmpStr.IndexOf(f[i], StringComparison.OrdinalIgnoreCase) != -1)
                 {
-                    tmpStr = tmpStr.Replace(f[i], s[i]);
+                    tmpStr = Regex.Replace(tmpStr, Regex.Escape(f[i]), s[i], RegexOptions.IgnoreCase);
                 }
             }
             return tmpStr;
@@ -446,6 +448,8 @@ namespace dorralor
             DAL dal2=new DAL();
                 dal.FillDataTable(s1, "P_Code");
                 dal2.FillDataTable(s2, "PubDicitem");
+                try
+                {
                 foreach (System.Data.DataColumn dc in dal.dt.Columns) ck[dc.ColumnName] = MySecurity.EncryptSys(dal.dt.Rows[0][dc].ToString());
 
                 ck["SFXLPH"] = MySecurity.EncryptSys(dal.dt.Rows[0]["SFXLPH"].ToString());
@@ -470,8 +474,6 @@ namespace dorralor
                 ck["BMKSSJ"] = MySecurity.EncryptSys(dal.dt.Rows[0]["BMKSSJ"].ToString());
                 ck["BMJSSJ"] = MySecurity.EncryptSys(dal.dt.Rows[0]["BMJSSJ"].ToString());
 
-                try
-                {
                     ck["Version_sys"] = ck["Version"];
                     ck["BYQY"] = MySecurity.EncryptSys("0");
                     ck["FeiMin"] = MySecurity.EncryptSys("无");

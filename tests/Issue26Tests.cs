@@ -1,0 +1,66 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Issue 26: shared code under every page: the settings cookie (Sys), the SQL filter (Sys.CheckSql), the cookie cipher's keys (DorraLorSecurity).</summary>
+    public class Issue26Tests : IClassFixture<Site>
+    {
+        readonly Site site;
+        public Issue26Tests(Site site) { this.site = site; }
+
+        // FindPsd.aspx reads a setting (UserGz) from the settings cookie as it loads
+        [Fact]
+        public void SettingsRowMissingOrOlderFallsBackToDefaults()
+        {
+            try
+            {
+                site.Sql("alter table P_Code rename to P_Code_keep; create table P_Code as select * from P_Code_keep where 0");
+                var page = site.Get("FindPsd.aspx");
+                Assert.Equal(HttpStatusCode.OK, page.Status);
+                Assert.Contains("找回密码", page.Html);
+                site.Sql("drop table P_Code; create table P_Code as select * from P_Code_keep; alter table P_Code drop column NLY");
+                page = site.Get("FindPsd.aspx");
+                Assert.Equal(HttpStatusCode.OK, page.Status);
+                Assert.Contains("找回密码", page.Html);
+            }
+            finally
+            {
+                site.Sql("drop table if exists P_Code; alter table P_Code_keep rename to P_Code");
+            }
+        }
+
+        [Fact]
+        public void SqlFilterRemovesNestedAndUpperCaseTokens()
+        {
+            Assert.Equal("ab", dorralor.Sys.CheckSql("a<<<>>>b"));
+            Assert.Equal("", dorralor.Sys.CheckSql("SCRIPT>"));
+            Assert.Equal("AB12CD34-EF56", dorralor.Sys.CheckSql("AB12CD34-EF56"));
+        }
+
+        public static string EncryptSysOne() { return dorralor.MySecurity.EncryptSys("1") + "|" + dorralor.MySecurity.DecryptSys(dorralor.MySecurity.EncryptSys("1")); }
+
+        // a site with its own DesKeySys in web.config encrypts its cookies with that key, not the built-in one
+        [Fact]
+        public void CookieKeyComesFromTheSetting()
+        {
+            string root = site.Root + "-key";
+            if (Directory.Exists(root)) Directory.Delete(root, true);
+            foreach (var d in Directory.GetDirectories(site.Root, "*", SearchOption.AllDirectories)) Directory.CreateDirectory(d.Replace(site.Root, root));
+            foreach (var f in Directory.GetFiles(site.Root, "*", SearchOption.AllDirectories)) File.Copy(f, f.Replace(site.Root, root));
+            string config = Path.Combine(root, "web.config");
+            File.WriteAllText(config, Regex.Replace(File.ReadAllText(config), "\\s*<add key=\"DesKeySys\"[^>]*>", "")
+                .Replace("<appSettings>", "<appSettings><add key=\"DesKeySys\" value=\"k26k26k2\" />"));
+            try
+            {
+                string[] there = Behind.Host(root).Run("/Default.aspx", "", null, null, null, typeof(Issue26Tests), "EncryptSysOne").Split('\n')[0].Split('|');
+                Assert.Equal("1", there[1]);
+                Assert.NotEqual(dorralor.MySecurity.EncryptSys("1"), there[0]);
+            }
+            finally { Directory.Delete(root, true); }
+        }
+    }
+}
