@@ -17,7 +17,7 @@ namespace dorralor
 			string config = ConfigurationSettings.AppSettings[ConfigurationSettings.AppSettings["SendMethod"]];
 			foreach (string item in config.Split(';'))
 			{
-				string[] kv = item.Split('=');
+				string[] kv = item.Split(new char[] { '=' }, 2);
 				if (kv.Length < 2) continue;
 				switch (kv[0].Trim())
 				{

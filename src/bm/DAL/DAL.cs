@@ -73,8 +73,14 @@ namespace dorralor
 			{
 				OleDbCon.Open();
 			}
-			TheRowsNum=OleCmd.ExecuteNonQuery();
-			OleDbCon.Close();
+			try
+			{
+				TheRowsNum=OleCmd.ExecuteNonQuery();
+			}
+			finally
+			{
+				OleDbCon.Close();
+			}
 			return TheRowsNum;
 		}		
 		
