@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
@@ -7,13 +8,13 @@ namespace Security
 {
 	/// <summary>
 	/// DorraLorSecurity 可逆加密（DES，Base64 文本），MySecurity 转调此类。
-	/// 每对 加密/解密 各用一把密钥。
+	/// 每对 加密/解密 各用一把密钥；Key、KeySys 取 web.config 的 DesKey、DesKeySys（8 个字符），未设时用下面的值。
 	/// </summary>
 	public class DorraLorSecurity
 	{
-		private const string Key = "dorralor";
+		private static readonly string Key = ConfigurationSettings.AppSettings["DesKey"] ?? "dorralor";
 		private const string Key2 = "drl2key2";
-		private const string KeySys = "drlsysck";
+		private static readonly string KeySys = ConfigurationSettings.AppSettings["DesKeySys"] ?? "drlsysck";
 
 		public static string Encrypt(string pToEncrypt) { return EncryptWith(pToEncrypt, Key); }
 		public static string Decrypt(string pToDecrypt) { return DecryptWith(pToDecrypt, Key); }
