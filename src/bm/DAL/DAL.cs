@@ -91,7 +91,15 @@ namespace dorralor
 			{
 				OleDbCon.Open();
 			}
-			Reader=OleCmd.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
+			try
+			{
+				Reader=OleCmd.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
+			}
+			catch
+			{
+				OleDbCon.Close();
+				throw;
+			}
 		}
 
 
