@@ -334,7 +334,7 @@ namespace Tests
             b.Get("/administrator/DbEdit.aspx");
             b.Post("BtnCmdSql", Browser.Fields("TbSqlStr", "INSERT INTO xuexiao DEFAULT VALUES"));
             Assert.Equal(before + 1, Count("SELECT count(*) FROM xuexiao"));
-            Assert.Equal(1L, Count("SELECT count(*) FROM B_Baokao_Log WHERE LogType='NO' AND LogUser='i11db' AND LogCmd='127.0.0.1' AND LogTarget='insert into xuexiao default values'"));
+            Assert.Equal(1L, Count("SELECT count(*) FROM B_Baokao_Log WHERE LogType='NO' AND LogUser='i11db' AND LogCmd='127.0.0.1' AND LogTarget='INSERT INTO xuexiao DEFAULT VALUES'"));
 
             var other = site.Account("i11admin", "系统管理员").Get("/administrator/DbEdit.aspx").Html;
             Assert.Contains("请联系管理员以获得更多信息!", other);
