@@ -73,8 +73,14 @@ namespace dorralor
 			{
 				OleDbCon.Open();
 			}
-			TheRowsNum=OleCmd.ExecuteNonQuery();
-			OleDbCon.Close();
+			try
+			{
+				TheRowsNum=OleCmd.ExecuteNonQuery();
+			}
+			finally
+			{
+				OleDbCon.Close();
+			}
 			return TheRowsNum;
 		}		
 		
@@ -85,7 +91,15 @@ namespace dorralor
 			{
 				OleDbCon.Open();
 			}
-			Reader=OleCmd.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
+			try
+			{
+				Reader=OleCmd.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
+			}
+			catch
+			{
+				OleDbCon.Close();
+				throw;
+			}
 		}
 
 
