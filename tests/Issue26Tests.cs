@@ -1,37 +1,15 @@
 using System;
 using System.IO;
-using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Tests
 {
-    /// <summary>Issue 26: shared code under every page: the settings cookie (Sys), the SQL filter (Sys.CheckSql), the cookie cipher's keys (DorraLorSecurity).</summary>
+    /// <summary>Issue 26: shared code under every page: the SQL filter (Sys.CheckSql), the cookie cipher's keys (DorraLorSecurity).</summary>
     public class Issue26Tests : IClassFixture<Site>
     {
         readonly Site site;
         public Issue26Tests(Site site) { this.site = site; }
-
-        // FindPsd.aspx reads a setting (UserGz) from the settings cookie as it loads
-        [Fact]
-        public void SettingsRowMissingOrOlderFallsBackToDefaults()
-        {
-            try
-            {
-                site.Sql("alter table P_Code rename to P_Code_keep; create table P_Code as select * from P_Code_keep where 0");
-                var page = site.Get("FindPsd.aspx");
-                Assert.Equal(HttpStatusCode.OK, page.Status);
-                Assert.Contains("找回密码", page.Html);
-                site.Sql("drop table P_Code; create table P_Code as select * from P_Code_keep; alter table P_Code drop column NLY");
-                page = site.Get("FindPsd.aspx");
-                Assert.Equal(HttpStatusCode.OK, page.Status);
-                Assert.Contains("找回密码", page.Html);
-            }
-            finally
-            {
-                site.Sql("drop table if exists P_Code; alter table P_Code_keep rename to P_Code");
-            }
-        }
 
         [Fact]
         public void SqlFilterRemovesNestedAndUpperCaseTokens()

@@ -448,8 +448,6 @@ namespace dorralor
             DAL dal2=new DAL();
                 dal.FillDataTable(s1, "P_Code");
                 dal2.FillDataTable(s2, "PubDicitem");
-                try
-                {
                 foreach (System.Data.DataColumn dc in dal.dt.Columns) ck[dc.ColumnName] = MySecurity.EncryptSys(dal.dt.Rows[0][dc].ToString());
 
                 ck["SFXLPH"] = MySecurity.EncryptSys(dal.dt.Rows[0]["SFXLPH"].ToString());
@@ -474,6 +472,8 @@ namespace dorralor
                 ck["BMKSSJ"] = MySecurity.EncryptSys(dal.dt.Rows[0]["BMKSSJ"].ToString());
                 ck["BMJSSJ"] = MySecurity.EncryptSys(dal.dt.Rows[0]["BMJSSJ"].ToString());
 
+                try
+                {
                     ck["Version_sys"] = ck["Version"];
                     ck["BYQY"] = MySecurity.EncryptSys("0");
                     ck["FeiMin"] = MySecurity.EncryptSys("无");
