@@ -71,6 +71,8 @@ namespace dorralor.administrator
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
 			int id=int.Parse(Request["id"]);
+			if (!btnOK.Enabled || (Sys.FindPower(this)!="系统管理员" && new DAL().getDataTalbe("select * from admin where id="+id+" and UserName='"+SqlText(Sys.getAdminName(this))+"'","apake").Rows.Count==0))
+				return;
 			string _name=tbName.Text.Trim();
 			string _type=tbType.SelectedValue;
 			string _email=tbEmail.Text.Trim();
@@ -130,7 +132,7 @@ namespace dorralor.administrator
 					Response.Redirect("../admin/admin.aspx");
 				}
 			}
-			if (Sys.GetSysConfigCookie(this,"SysConfig").IndexOf("管理员编辑否")!=-1)
+			if (new Sys().GetSysSetupInfo("P_Code","SysConfig").IndexOf("管理员编辑否")!=-1)
 			{
 				this.btnOK.Enabled=false;
 				LbTs.Text="该功能被禁用！请联系管理员！";
@@ -141,6 +143,8 @@ namespace dorralor.administrator
 		{
 			string sql="select * from admin where id="+id;
 			DataTable dt=new DAL().getDataTalbe(sql,"apake");
+			if (dt.Rows.Count==0)
+				Response.Redirect("../admin/admin.aspx");
 			tbName.Text=dt.Rows[0]["UserName"].ToString();
 			tbPass.Text="";
 			TbRealName.Text=dt.Rows[0]["realname"].ToString();
