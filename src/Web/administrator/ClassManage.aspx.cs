@@ -242,7 +242,7 @@ namespace dorralor.administrator
 		}
 		private void ClassList()
 		{
-			string strCmd = "SELECT * FROM dt_DorralorClass WHERE BktID="+Sys.GetSysConfigCookie(this,"CurBktid")+" ORDER BY Sort";
+			string strCmd = "SELECT * FROM dt_DorralorClass WHERE BktID="+SqlNumber(Sys.GetSysConfigCookie(this,"CurBktid"))+" ORDER BY Sort";
 
 			DAL dal = new DAL();
 			dal.FillDataTable(strCmd,"dt_DorralorClass");
@@ -424,7 +424,7 @@ namespace dorralor.administrator
 				SqlText(Cardtemp1) +"'," +
 				sort + ",'" +
 				SqlText(AdminUsers) +"'," +
-				" "+InputTempid +","+Sys.GetSysConfigCookie(this,"CurBktid")+")" ;
+				" "+InputTempid +","+SqlNumber(Sys.GetSysConfigCookie(this,"CurBktid"))+")" ;
 
 			new DAL().ExecuteCmd(cmdstr);
 
