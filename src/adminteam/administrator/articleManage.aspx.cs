@@ -53,6 +53,7 @@ namespace dorralor.administrator
 					BtnAdd.Enabled= false;
 					
 					Response.Write("<script>alert('你没有权限使用 文章管理栏目,请联系超级管理员添加您栏目管理权限!');window.location.href='index.aspx';</script>");
+					Response.End();
 					
 				}
 
@@ -292,7 +293,7 @@ namespace dorralor.administrator
 			try
 			{
 				string mCmd = "select Article_ID,Article_Title,Article_slt,Article_Author,Article_link,Article_Time"+
-					",left(Article_Content,50) as ArticleShort,Article_IsLock from dimac_Article where Article_slt like '"+SqlText(sID)+"%' order by Article_IsLock";
+					",left(Article_Content,50) as ArticleShort,Article_IsLock from dimac_Article where Article_slt="+int.Parse(sID)+" order by Article_IsLock";
 				DAL dal = new DAL();
 				dal.FillDataTable(mCmd,"dimac_VoteTitle");
 
@@ -365,7 +366,7 @@ namespace dorralor.administrator
 				}
 				if (falg == false) 
 				{
-					DdlAlst.Items.Add(new ListItem("未知栏目",""));
+					DdlAlst.Items.Add(new ListItem("未知栏目",mydal.dt.Rows[0]["Article_slt"].ToString()));
 				}
 
 				DdlAlst.SelectedValue = mydal.dt.Rows[0]["Article_slt"].ToString();
@@ -491,8 +492,8 @@ namespace dorralor.administrator
 				string filetmer= DateTime.Now.Year.ToString()+DateTime.Now.Month.ToString()+DateTime.Now.Day.ToString()+DateTime.Now.Hour.ToString()+DateTime.Now.Minute.ToString()+DateTime.Now.Second.ToString() ;
 
 				int intMaxFileSize=Convert.ToInt32(LbZjzSize.Text);
-				string UpLoadTrueFileName = upfile.ClientFullPathName;
-				string upfilename = upfile.ClientFullPathName.Substring(upfile.ClientFullPathName.LastIndexOf("\\")+1,upfile.ClientFullPathName.LastIndexOf(".")-upfile.ClientFullPathName.LastIndexOf("\\")); 
+				string UpLoadTrueFileName = System.IO.Path.GetFileName(upfile.ClientFullPathName.Replace("\\","/"));
+				string upfilename = UpLoadTrueFileName.Substring(0,UpLoadTrueFileName.LastIndexOf(".")+1); 
 
 				string   fileExtension   =   UpLoadTrueFileName.Substring(   UpLoadTrueFileName.LastIndexOf(".")+1   ).ToLower();
 				if(   fileExtension==   "jpg"||   fileExtension==   "bmp"   ||  fileExtension   ==   "gif"    	 
@@ -504,11 +505,11 @@ namespace dorralor.administrator
 						upfile.SaveAs( Server.MapPath(".").Replace("administrator","")+@"images/articlePIC/"+filetmer+upfilename+fileExtension);
 						if (fileExtension== "gif" ||  fileExtension   ==   "png"	||fileExtension   ==   "swf")
 						{
-							TbArticle_Content.Text = "<img src='"+Request.Url.AbsoluteUri.ToString().ToLower().Replace("administrator/articlemanage.aspx","")+@"images/articlePIC/"+filetmer+upfilename+fileExtension+"' />"+TbArticle_Content.Text;
+							TbArticle_Content.Text = "<img src='"+Request.Url.AbsoluteUri.ToString().ToLower().Replace("administrator/articlemanage.aspx","")+@"images/articlePIC/"+filetmer+HttpUtility.HtmlAttributeEncode(upfilename)+fileExtension+"' />"+TbArticle_Content.Text;
 						}
 						else
 						{
-							TbArticle_Content.Text = "<img src='"+"../images/articlePIC/"+filetmer+upfilename+fileExtension+"' width='400' border=0 alt='"+upfilename+"' />"+TbArticle_Content.Text;
+							TbArticle_Content.Text = "<img src='"+"../images/articlePIC/"+filetmer+HttpUtility.HtmlAttributeEncode(upfilename)+fileExtension+"' width='400' border=0 alt='"+HttpUtility.HtmlAttributeEncode(upfilename)+"' />"+TbArticle_Content.Text;
 						}
 						Sys.delDirtoryFiles(this,"FilesTmp");//删除临时目录下的文件	
 					}
