@@ -63,6 +63,8 @@ namespace dorralor.admin
         #region Methods
         private void btnSubmit_Click(object sender, EventArgs e)
         {
+            if (!Page.IsValid)
+                return;
             FormsIdentity id;
             string vUserName, pass, sql;
             DataTable dt;
