@@ -44,7 +44,7 @@ namespace dorralor.admin
 			FormsAuthenticationTicket ticket = new FormsAuthenticationTicket(1, tbName.Text.Trim(), DateTime.Now, DateTime.Now.AddMinutes(60), false, role);
 			Response.Cookies.Add(new HttpCookie(FormsAuthentication.FormsCookieName, FormsAuthentication.Encrypt(ticket)));
 			string url = Request.QueryString["ReturnUrl"];
-			Response.Redirect(url != null && url.StartsWith("/") ? url : "../administrator/Default.aspx");
+			Response.Redirect(url != null && url.StartsWith("/") && !url.StartsWith("//") && !url.StartsWith("/\\") ? url : "../administrator/Default.aspx");
 		}
 	}
 }
