@@ -94,6 +94,8 @@ namespace  dorralor.administrator {
 
 		//添加操作
 		private void BtnInsert_Click(object sender, System.EventArgs e) {
+			if (Sys.GetSysConfigCookie(this, "UserConfig") .IndexOf("a5")!=-1)
+				return;
 			//获取表单变量
 			string ChannelName=TbChannelName.Text.Trim();
 			string ChannelType=DdlChannelType.SelectedValue;
@@ -157,6 +159,8 @@ namespace  dorralor.administrator {
 
 		//修改操作
 		private void BtnUpdate_Click(object sender, System.EventArgs e) {
+			if (Sys.GetSysConfigCookie(this, "UserConfig") .IndexOf("a5")!=-1)
+				return;
 			int IdUpdate=int.Parse(Request.QueryString["Id"].ToString());
 			//获取表单变量
 			string ChannelName=TbChannelName.Text.Trim();
@@ -193,6 +197,8 @@ namespace  dorralor.administrator {
 		}
 		//执行删除命令
 		private void DataGrid1_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e) {
+			if (Sys.GetSysConfigCookie(this, "UserConfig") .IndexOf("a5")!=-1)
+				return;
 			//存储过程
 			string  sql = "delete from tblChannel where id="+int.Parse(e.Item.Cells[0].Text);;
 			HyperLink HLTemp=(HyperLink)e.Item.Cells[1].Controls[0];
