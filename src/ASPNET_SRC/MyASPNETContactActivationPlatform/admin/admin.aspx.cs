@@ -268,7 +268,7 @@ namespace dorralor.admin
       string strCmd = "update admin set username='" + strUserNameSql + "',[Password]='" + strPassword + "',userType='" + strUserType.Replace("'", "''") + "',enableFlag='Y' where id=" + int.Parse(e.Item.Cells[0].Text);
       try
       {
-        string strCmdTest = "select userName from admin where UserName='" + strUserNameSql + "'";
+        string strCmdTest = "select userName from admin where UserName='" + strUserNameSql + "' and id<>" + int.Parse(e.Item.Cells[0].Text);
         DataTable dtTest = dal.getDataTalbe(strCmdTest, "admin");
 
         if (dtTest.Rows.Count != 0)
