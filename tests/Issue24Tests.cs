@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using System.Reflection;
 using System.Web;
 using System.Web.UI.WebControls;
 using Xunit;
@@ -18,11 +17,6 @@ namespace Tests
         static string Md5(string s) { return new dorralor.MySecurity().MD5(s); }
 
         static T C<T>(object p, string id) { return Behind.Control<T>(p, id); }
-
-        static void SetContext(System.Web.UI.Page p)
-        {
-            typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(p, new object[] { HttpContext.Current });
-        }
 
         string SeedCandidates()
         {
@@ -118,10 +112,9 @@ namespace Tests
         // finds 28, 39: an uploaded photo stays in its folder whatever the name holds
         public static string AddInfoUpload()
         {
+            Multipart.Use("/AddInfo.aspx", "GUID=g24", "upFilePic", "me.jpg", new byte[10]);
             var p = Behind.Markup<dorralor.AddInfo>("/AddInfo.aspx");
             C<TextBox>(p, "FormNameA").Text = "../王";
-            Multipart.Use("/AddInfo.aspx", "GUID=g24", "upFilePic", "me.jpg", new byte[10]);
-            SetContext(p);
             return Behind.Stops(p, "BtnUpPic_Click") + "|" + C<System.Web.UI.HtmlControls.HtmlImage>(p, "PicStu").Src;
         }
 
