@@ -10,8 +10,6 @@ namespace dorralor.administrator
     using System.Web.UI.HtmlControls;
     using System.Web.UI.WebControls;
     using dorralor.Upload;
-    using XenoCode.Profiling;
-    using XenoCode.User.Profile;
 
     public class UpFiles : Page
     {
@@ -25,8 +23,6 @@ namespace dorralor.administrator
 
         private void BtnDels_Click(object sender, EventArgs e)
         {
-            MethodDefine1.Null();
-            long profileToken = Profile.OnEntry(0x129);
             if (Sys.GetSysConfigCookie(this, "IsReadOnly").IndexOf("no") != -1)
             {
                 return;
@@ -60,8 +56,6 @@ namespace dorralor.administrator
 
         private void BtnUpLoad_Click(object sender, EventArgs e)
         {
-            MethodDefine1.Null();
-            long profileToken = Profile.OnEntry(0x121);
             if (Sys.GetSysConfigCookie(this, "IsReadOnly").IndexOf("no") != -1)
             {
                 return;
@@ -69,7 +63,6 @@ namespace dorralor.administrator
             if (new Sys().GetInfo("IsHaveDownForm").IndexOf("no") != -1)
             {
                 new Msg(this).Show("本系统已经确定，不允许再添加或删除！");
-                Profile.OnExit(profileToken);
             }
             else
             {
@@ -78,20 +71,16 @@ namespace dorralor.administrator
                 if (Array.IndexOf(new string[] { ".aspx", ".ashx", ".asmx", ".axd", ".asax", ".ascx", ".master", ".config" }, Path.GetExtension(str.TrimEnd('.', ' ')).ToLower()) != -1)
                 {
                     new Msg(this).Show("不允许上传此类型的文件！");
-                    Profile.OnExit(profileToken);
                     return;
                 }
                 file.SaveAs(this.SavePath() + str);
                 new Msg(this).Show("上传成功");
                 this.dgBind();
-                Profile.OnExit(profileToken);
             }
         }
 
         private DataTable createFileList()
         {
-            MethodDefine1.Null();
-            long profileToken = Profile.OnEntry(0x123);
             DataTable table = new DataTable();
             DataColumn column = new DataColumn();
             column.ColumnName = "Name";
@@ -132,14 +121,11 @@ namespace dorralor.administrator
                 }
             }
             DataTable table2 = table;
-            Profile.OnExit(profileToken);
             return table2;
         }
 
         private void DelFiles(string dirPath)
         {
-            MethodDefine1.Null();
-            long profileToken = Profile.OnEntry(0x125);
             DirectoryInfo info = new DirectoryInfo(base.Server.MapPath(dirPath));
             FileInfo[] infoArray = info.GetFiles("");
             foreach (FileInfo info2 in infoArray)
@@ -156,25 +142,19 @@ namespace dorralor.administrator
                     }
                 }
             }
-            Profile.OnExit(profileToken);
         }
 
         private void dgBind()
         {
-            MethodDefine1.Null();
-            long profileToken = Profile.OnEntry(0x126);
             DataTable table = this.createFileList();
             DataView defaultView = table.DefaultView;
             defaultView.Sort = "creationTime DESC";
             this.DataGrid1.DataSource = defaultView;
             this.DataGrid1.DataBind();
-            Profile.OnExit(profileToken);
         }
 
         private void DataGrid1_DeleteCommand(object source, DataGridCommandEventArgs e)
         {
-            MethodDefine1.Null();
-            long profileToken = Profile.OnEntry(0x127);
             if (Sys.GetSysConfigCookie(this, "IsReadOnly").IndexOf("no") != -1)
             {
                 return;
@@ -198,13 +178,10 @@ namespace dorralor.administrator
                     }
                 }
             }
-            Profile.OnExit(profileToken);
         }
 
         private void DataGrid1_ItemDataBound(object sender, DataGridItemEventArgs e)
         {
-            MethodDefine1.Null();
-            long profileToken = Profile.OnEntry(0x128);
             if ((e.Item.ItemType == ListItemType.Item) || (e.Item.ItemType == ListItemType.AlternatingItem))
             {
                 e.Item.Attributes.Add("onMouseOver", "this.className='MouseOver';");
@@ -222,55 +199,40 @@ namespace dorralor.administrator
             {
                 e.Item.Cells[e.Item.Cells.Count - 1].Text = "";
                 e.Item.Cells[e.Item.Cells.Count - 1].Text = "禁止";
-                Profile.OnExit(profileToken);
             }
         }
 
         private void DdlPath_SelectedIndexChanged(object sender, EventArgs e)
         {
-            MethodDefine1.Null();
-            long profileToken = Profile.OnEntry(0x12a);
             this.dgBind();
-            Profile.OnExit(profileToken);
         }
 
         private string GetCurUser()
         {
-            MethodDefine1.Null();
-            long profileToken = Profile.OnEntry(0x124);
             System.Web.Security.FormsIdentity identity = (System.Web.Security.FormsIdentity) base.User.Identity;
             System.Web.Security.FormsAuthenticationTicket ticket = identity.Ticket;
             string text2 = identity.Name;
-            Profile.OnExit(profileToken);
             return text2;
         }
 
         protected override void OnInit(EventArgs e)
         {
-            MethodDefine1.Null();
-            long profileToken = Profile.OnEntry(0x11f);
             this.InitializeComponent();
             base.OnInit(e);
-            Profile.OnExit(profileToken);
         }
 
         private void InitializeComponent()
         {
-            MethodDefine1.Null();
-            long profileToken = Profile.OnEntry(0x120);
             this.BtnUpLoad.Click += new EventHandler(this.BtnUpLoad_Click);
             this.DdlPath.SelectedIndexChanged += new EventHandler(this.DdlPath_SelectedIndexChanged);
             this.BtnDels.Click += new EventHandler(this.BtnDels_Click);
             this.DataGrid1.DeleteCommand += new DataGridCommandEventHandler(this.DataGrid1_DeleteCommand);
             this.DataGrid1.ItemDataBound += new DataGridItemEventHandler(this.DataGrid1_ItemDataBound);
             base.Load += new EventHandler(this.Page_Load);
-            Profile.OnExit(profileToken);
         }
 
         private void Page_Load(object sender, EventArgs e)
         {
-            MethodDefine1.Null();
-            long profileToken = Profile.OnEntry(0x11e);
             WebbUpload upload = new WebbUpload();
             upload.RegisterProgressBar(this.BtnUpLoad);
             upload.SetTempPath(base.Server.MapPath("data/UpDir/") + "/watchUpLoadList/");
@@ -285,24 +247,13 @@ namespace dorralor.administrator
                 this.Button1.Enabled = false;
                 this.DataGrid1.Visible = false;
                 base.Response.Write("<span style='font-size:9pt;'>系统已经锁定，不允许访问此页面！</span>");
-                Profile.OnExit(profileToken);
             }
         }
 
         private string SavePath()
         {
-            MethodDefine1.Null();
-            long profileToken = Profile.OnEntry(0x122);
             string text1 = base.Server.MapPath("./data/UpDir/") + "/" + this.DdlPath.SelectedValue.ToString() + "/";
-            Profile.OnExit(profileToken);
             return text1;
-        }
-
-        public UpFiles()
-        {
-            MethodDefine1.Null();
-            long profileToken = Profile.OnEntry(0x12b);
-            Profile.OnExit(profileToken);
         }
     }
 }

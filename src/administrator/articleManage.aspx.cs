@@ -6,7 +6,6 @@ namespace dorralor.administrator
 	using System.Web.UI.HtmlControls;
 	using System.Web.Security;
 	using FreeTextBoxControls;
-	using XenoCode.Profiling;
 
 	public class ArticleManage : System.Web.UI.Page
 	{
@@ -32,17 +31,8 @@ namespace dorralor.administrator
 		protected System.Web.UI.WebControls.Button BtnDelCmd;
 		protected System.Web.UI.HtmlControls.HtmlGenericControl NewListDiv;
 
-		public ArticleManage()
-		{
-			XenoCode.Profiling.MethodDefine1.Null();
-			long __methodToken = XenoCode.User.Profile.Profile.OnEntry(52);
-			XenoCode.User.Profile.Profile.OnExit(__methodToken);
-		}
-
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			XenoCode.Profiling.MethodDefine1.Null();
-			long __methodToken = XenoCode.User.Profile.Profile.OnEntry(34);
 			try
 			{
 				if (Sys.GetSysConfigCookie(this,"userPermissionlst").IndexOf("10")!= -1)
@@ -69,14 +59,11 @@ namespace dorralor.administrator
 			}
 			finally
 			{
-				XenoCode.User.Profile.Profile.OnExit(__methodToken);
 			}
 		}
 		#region Web 窗体设计器生成的代码
 		protected override void OnInit(EventArgs e)
 		{
-			XenoCode.Profiling.MethodDefine1.Null();
-			long __methodToken = XenoCode.User.Profile.Profile.OnEntry(35);
 			try
 			{
 				InitializeComponent();
@@ -84,14 +71,11 @@ namespace dorralor.administrator
 			}
 			finally
 			{
-				XenoCode.User.Profile.Profile.OnExit(__methodToken);
 			}
 		}
 
 		private void InitializeComponent()
 		{
-			XenoCode.Profiling.MethodDefine1.Null();
-			long __methodToken = XenoCode.User.Profile.Profile.OnEntry(36);
 			try
 			{
 				this.DdlArticleSort.SelectedIndexChanged += new System.EventHandler(this.DdlArticleSort_SelectedIndexChanged);
@@ -108,7 +92,6 @@ namespace dorralor.administrator
 			}
 			finally
 			{
-				XenoCode.User.Profile.Profile.OnExit(__methodToken);
 			}
 		}
 		#endregion
@@ -120,8 +103,6 @@ namespace dorralor.administrator
 
 		private void LbtnAddNews_Click(object sender, System.EventArgs e)
 		{
-			XenoCode.Profiling.MethodDefine1.Null();
-			long __methodToken = XenoCode.User.Profile.Profile.OnEntry(37);
 			try
 			{
 				SeeGbook.Visible =true;
@@ -136,14 +117,11 @@ namespace dorralor.administrator
 			}
 			finally
 			{
-				XenoCode.User.Profile.Profile.OnExit(__methodToken);
 			}
 		}
 
 		private void BtnAdd_Click(object sender, System.EventArgs e)
 		{
-			XenoCode.Profiling.MethodDefine1.Null();
-			long __methodToken = XenoCode.User.Profile.Profile.OnEntry(38);
 			try
 			{
 				int sid=int.Parse(DdlAlst.SelectedValue);
@@ -167,7 +145,6 @@ namespace dorralor.administrator
 			}
 			finally
 			{
-				XenoCode.User.Profile.Profile.OnExit(__methodToken);
 			}
 		}
 
@@ -175,9 +152,7 @@ namespace dorralor.administrator
 		//获得cookie的名称
 		private string GetMyName()
 		{
-			XenoCode.Profiling.MethodDefine1.Null();
 			System.Web.Security.FormsIdentity ff;
-			long __methodToken = XenoCode.User.Profile.Profile.OnEntry(39);
 			try
 			{
 				//检索当前用户的身份验证类型
@@ -188,14 +163,11 @@ namespace dorralor.administrator
 			}
 			finally
 			{
-				XenoCode.User.Profile.Profile.OnExit(__methodToken);
 			}
 		}
 
 		private void BtnEdit_Click(object sender, System.EventArgs e)
 		{
-			XenoCode.Profiling.MethodDefine1.Null();
-			long __methodToken = XenoCode.User.Profile.Profile.OnEntry(40);
 			try
 			{
 				int sid=int.Parse(DdlAlst.SelectedValue);
@@ -220,14 +192,11 @@ namespace dorralor.administrator
 			}
 			finally
 			{
-				XenoCode.User.Profile.Profile.OnExit(__methodToken);
 			}
 		}
 
 		private void BtnBack_Click(object sender, System.EventArgs e)
 		{
-			XenoCode.Profiling.MethodDefine1.Null();
-			long __methodToken = XenoCode.User.Profile.Profile.OnEntry(41);
 			try
 			{
 				SeeGbook.Visible =false;
@@ -235,13 +204,10 @@ namespace dorralor.administrator
 			}
 			finally
 			{
-				XenoCode.User.Profile.Profile.OnExit(__methodToken);
 			}
 		}
 		private void DelComment(string sID)
 		{
-			XenoCode.Profiling.MethodDefine1.Null();
-			long __methodToken = XenoCode.User.Profile.Profile.OnEntry(42);
 			try
 			{
 				DAL mydal = new DAL();
@@ -250,14 +216,11 @@ namespace dorralor.administrator
 			}
 			finally
 			{
-				XenoCode.User.Profile.Profile.OnExit(__methodToken);
 			}
 		}
 
 		private void FillALstDropList()
 		{
-			XenoCode.Profiling.MethodDefine1.Null();
-			long __methodToken = XenoCode.User.Profile.Profile.OnEntry(43);
 			try
 			{
 				string mycmd="select * from dimac_ArticleSort";
@@ -280,7 +243,6 @@ namespace dorralor.administrator
 			}
 			finally
 			{
-				XenoCode.User.Profile.Profile.OnExit(__methodToken);
 			}
 		}
 
@@ -288,8 +250,6 @@ namespace dorralor.administrator
 
 		private void FillDataGrid(string sID)
 		{
-			XenoCode.Profiling.MethodDefine1.Null();
-			long __methodToken = XenoCode.User.Profile.Profile.OnEntry(44);
 			try
 			{
 				string mCmd = "select Article_ID,Article_Title,Article_slt,Article_Author,Article_link,Article_Time"+
@@ -303,15 +263,12 @@ namespace dorralor.administrator
 			}
 			finally
 			{
-				XenoCode.User.Profile.Profile.OnExit(__methodToken);
 			}
 
 		}
 
 		private void DataGrid1_ItemDataBound(object sender, System.Web.UI.WebControls.DataGridItemEventArgs e)
 		{
-			XenoCode.Profiling.MethodDefine1.Null();
-			long __methodToken = XenoCode.User.Profile.Profile.OnEntry(45);
 			try
 			{
 				if (Sys.GetSysConfigCookie(this,"userPermissionlst").IndexOf("10")!= -1)
@@ -328,15 +285,12 @@ namespace dorralor.administrator
 			}
 			finally
 			{
-				XenoCode.User.Profile.Profile.OnExit(__methodToken);
 			}
 
 		}
 
 		private void fillData(string sid)
 		{
-			XenoCode.Profiling.MethodDefine1.Null();
-			long __methodToken = XenoCode.User.Profile.Profile.OnEntry(46);
 			try
 			{
 				string mCmd="select * from dimac_Article where Article_ID="+sid;
@@ -373,15 +327,12 @@ namespace dorralor.administrator
 			}
 			finally
 			{
-				XenoCode.User.Profile.Profile.OnExit(__methodToken);
 			}
 
 		}
 
 		private void DataGrid1_ItemCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
-			XenoCode.Profiling.MethodDefine1.Null();
-			long __methodToken = XenoCode.User.Profile.Profile.OnEntry(47);
 			try
 			{
 				if (e.CommandName=="edit")
@@ -410,15 +361,12 @@ namespace dorralor.administrator
 			}
 			finally
 			{
-				XenoCode.User.Profile.Profile.OnExit(__methodToken);
 			}
 
 		}
 		
 		private void DataGrid1_PageIndexChanged(object source, System.Web.UI.WebControls.DataGridPageChangedEventArgs e)
 		{
-			XenoCode.Profiling.MethodDefine1.Null();
-			long __methodToken = XenoCode.User.Profile.Profile.OnEntry(48);
 			try
 			{
 				DataGrid1.SelectedIndex=-1;
@@ -427,15 +375,12 @@ namespace dorralor.administrator
 			}
 			finally
 			{
-				XenoCode.User.Profile.Profile.OnExit(__methodToken);
 			}
 
 		}
 
 		private void BtnDelCmd_Click(object sender, System.EventArgs e)
 		{
-			XenoCode.Profiling.MethodDefine1.Null();
-			long __methodToken = XenoCode.User.Profile.Profile.OnEntry(49);
 			try
 			{
 				try{
@@ -462,29 +407,23 @@ namespace dorralor.administrator
 			}
 			finally
 			{
-				XenoCode.User.Profile.Profile.OnExit(__methodToken);
 			}
 
 		}
 
 		private void DdlArticleSort_SelectedIndexChanged(object sender, System.EventArgs e)
 		{	
-			XenoCode.Profiling.MethodDefine1.Null();
-			long __methodToken = XenoCode.User.Profile.Profile.OnEntry(50);
 			try
 			{
 				FillDataGrid(DdlArticleSort.SelectedValue.ToString());
 			}
 			finally
 			{
-				XenoCode.User.Profile.Profile.OnExit(__methodToken);
 			}
 		}
 
 		private void UploadFiles(object sender, EventArgs e)
 		{
-			XenoCode.Profiling.MethodDefine1.Null();
-			long __methodToken = XenoCode.User.Profile.Profile.OnEntry(51);
 			try
 			{
 				Upload.UploadFile upfile = new Upload.UploadFile("upFilePic");
@@ -529,7 +468,6 @@ namespace dorralor.administrator
 			}
 			finally
 			{
-				XenoCode.User.Profile.Profile.OnExit(__methodToken);
 			}
 		}
 
