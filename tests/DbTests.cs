@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Issue 3: the Jet stand-in, the settings cookie, error.aspx and SignSuccess.aspx.</summary>
+    /// <summary>The Jet stand-in, the settings cookie, error.aspx and SignSuccess.aspx.</summary>
     public class DbTests : IClassFixture<Site>
     {
         readonly Site site;

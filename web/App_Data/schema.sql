@@ -44,7 +44,7 @@ CREATE TABLE B_Baokao_Log (
   LogType TEXT, LogUser TEXT, LogCmd TEXT, LogTarget TEXT, LogSuccess YESNO, LogTime DATETIME
 );
 
--- issue 7: administrator/ClassManage.aspx, administrator/TempManage2.aspx
+-- administrator/ClassManage.aspx, administrator/TempManage2.aspx
 -- Registration classes (ClassManage): a class belongs to the batch BktID (setting CurBktid); StartTime/EndTime are
 -- text (the list writes its status into them); AdminUsers holds dt_admin ids "1|2|" or "admin".
 CREATE TABLE dt_DorralorClass (
@@ -112,7 +112,7 @@ INSERT INTO ds_template VALUES ('标准登记表', 1, '照片', '密码', '标�
 -- Registrations by template (a template is not deleted while it has some).
 CREATE TABLE ds_dorralor (id INTEGER PRIMARY KEY AUTOINCREMENT, ds_sheng LONG);
 
--- issue 4: admin/adminlogin.aspx, admin/admin.aspx, administrator/admin_info_edit.aspx, admin/changepassword.aspx,
+-- admin/adminlogin.aspx, admin/admin.aspx, administrator/admin_info_edit.aspx, admin/changepassword.aspx,
 -- administrator/main.aspx. Table admin (Access ignores case: the Admin of log_sys_btn, UserInfoAdd and UserQ is
 -- the same table): the accounts (UserName, [Password] = MySecurity.MD5, UserType = the role word the ticket carries),
 -- the contact row of DeName='admin' (Tel, Email, Address, SN), powertype/Name/Admin and Contacts1..30.
@@ -190,7 +190,7 @@ INSERT INTO admin (UserName, [Password], UserType, RealName, enableFlag, DeName,
 -- main.aspx counts the classes and students (MailtoStudent reads the same tables)
 CREATE TABLE IF NOT EXISTS zt_Class (clsid INTEGER PRIMARY KEY AUTOINCREMENT, clsname TEXT, schoolnum INTEGER, admin_id INTEGER, isDelete INTEGER, finish INTEGER, clstype INTEGER);
 CREATE TABLE IF NOT EXISTS zt_Student (id INTEGER PRIMARY KEY AUTOINCREMENT, clsID INTEGER, Email TEXT, type INTEGER);
--- issue 11: admin/MailtoStudent.aspx, admin/dbmanage.aspx, administrator/delDb.aspx, DbEdit.aspx, SqlCmd.aspx,
+-- admin/MailtoStudent.aspx, admin/dbmanage.aspx, administrator/delDb.aspx, DbEdit.aspx, SqlCmd.aspx,
 -- Logmanage.aspx (B_Baokao_Log above), UpFiles.aspx, CleartempFiles.aspx, QQ.aspx (files only).
 -- MailtoStudent: classes (schoolnum = the settings' schoolnum), their students (type = DdlUserType's numbers,
 -- 1 = all), the administrators' addresses, and the class admins Sys.CheckIsClassAdmin looks up.
@@ -203,9 +203,9 @@ CREATE TABLE IF NOT EXISTS dorralordb (id INTEGER PRIMARY KEY AUTOINCREMENT);
 CREATE TABLE IF NOT EXISTS title (id INTEGER PRIMARY KEY AUTOINCREMENT);
 CREATE TABLE IF NOT EXISTS xuexiao_class (id INTEGER PRIMARY KEY AUTOINCREMENT);
 CREATE TABLE IF NOT EXISTS xuexiao (id INTEGER PRIMARY KEY AUTOINCREMENT);
--- issue 10: administrator/UserManage.aspx, StuList.aspx, StuInfo.aspx, AdminPrintStuCard.aspx, AdminPrintStuCard2.aspx,
+-- administrator/UserManage.aspx, StuList.aspx, StuInfo.aspx, AdminPrintStuCard.aspx, AdminPrintStuCard2.aspx,
 -- OutPutExcel.aspx, InPutExcel.aspx (no table: it reads a workbook), link/laaff.aspx.
--- UserManage: the classes (manager = the settings UserName; AdminUsers = the Baokao_Admin (issue 11) ids, '1|2', that
+-- UserManage: the classes (manager = the settings UserName; AdminUsers = the Baokao_Admin ids, '1|2', that
 -- Sys.CheckIsClassAdmin checks), each class's column template (colum.headmaster = class.headmastername; labelnameN
 -- 'caption|alias|…|列表显示'), the fee items. student is shared with StuList (Sbh, XkName, StuIsConfirmed, AddTime).
 CREATE TABLE class (id INTEGER PRIMARY KEY AUTOINCREMENT, name TEXT, manager TEXT, headmastername LONG, AdminUsers TEXT);
@@ -256,7 +256,7 @@ CREATE TABLE dorralor_Access (id INTEGER PRIMARY KEY AUTOINCREMENT, AccessUser T
 CREATE TABLE IF NOT EXISTS Dorralor (id INTEGER PRIMARY KEY AUTOINCREMENT, SN TEXT, PayMoney TEXT, StrIsPaidMoney TEXT,
   IsShenHe YESNO NOT NULL DEFAULT 0, Contact1 TEXT, Contact2 TEXT, Contact3 TEXT, Contact4 TEXT, Contact5 TEXT, Contact6 TEXT, Contact7 TEXT, Contact8 TEXT, Contact9 TEXT, Contact10 TEXT, Contact11 TEXT, Contact12 TEXT, Contact13 TEXT, Contact14 TEXT, Contact15 TEXT, Contact16 TEXT, Contact17 TEXT, Contact18 TEXT, Contact19 TEXT, Contact20 TEXT, Contact21 TEXT, Contact22 TEXT, Contact23 TEXT, Contact24 TEXT, Contact25 TEXT, Contact26 TEXT, Contact27 TEXT, Contact28 TEXT, Contact29 TEXT, Contact30 TEXT);
 
--- issue 8: administrator/UserInfoAdd.aspx, administrator/UserInfoAdd_None_.aspx
+-- administrator/UserInfoAdd.aspx, administrator/UserInfoAdd_None_.aspx
 -- T09基本信息 holds the sign-up categories and the sign-up records (Sys.SysTableList(10), the table the trial check
 -- counts: never more than 10 rows here). A category row: a001 name, A131 school year (setting SchoolYear), A080_id Null,
 -- A142 its T33 access classes; the labels of the fixed fields in the columns their values take in a record (A003 ID
@@ -309,7 +309,7 @@ VALUES ('dly', '1', CAST(X'E0AF8EE197BDE9AC85ED99A8E8A1B6E4B688E3B5BAE8B0BE' AS 
 -- who is contact (联系人) of which access class
 CREATE TABLE [T33用户权限] (id INTEGER PRIMARY KEY AUTOINCREMENT, AccessUser LONG, AccessCy TEXT, AccessClass LONG);
 INSERT INTO [T33用户权限] (AccessUser, AccessCy, AccessClass) VALUES (1, '联系人', 1);
--- Sys.CheckIsClassAdmin (Baokao_Admin, issue 11): dly is the admin the category's ClassName '|1|' names
+-- Sys.CheckIsClassAdmin (Baokao_Admin, above): dly is the admin the category's ClassName '|1|' names
 INSERT INTO Baokao_Admin (Admin_id, Admin_Name) VALUES (1, 'dly');
 -- UserInfoAdd's form of a category (setting ZhouQiTable): labels of the fixed fields (empty = hidden) and Zd1..Zd30
 -- "title|type|level|?|default|hint|opt1&opt2" (单选/复选/录入/文本域/浏览器; 无 = hidden or none)
@@ -338,8 +338,8 @@ INSERT INTO WebCity_8AE53DC3 VALUES ('其他', '其他');
 CREATE TABLE EditPower (Edit YESNO, KaiShiYongHuShenHe YESNO);
 INSERT INTO EditPower VALUES (-1, -1);
 
--- issue 5: admin/site_info.aspx, admin/log_sys_btn.aspx, Setup.aspx, DorraLor.aspx
--- (Admin of log_sys_btn is issue 4's admin; SYSCONFIG of Setup is issue 10's sysconfig: Access names ignore case.)
+-- admin/site_info.aspx, admin/log_sys_btn.aspx, Setup.aspx, DorraLor.aspx
+-- (Admin of log_sys_btn is the admin table above; SYSCONFIG of Setup is the sysconfig table above: Access names ignore case.)
 CREATE TABLE X_SingleSheet (ID INTEGER PRIMARY KEY AUTOINCREMENT, SingleName TEXT, sitename TEXT, siteban TEXT, sitemail TEXT, copyright TEXT, keywords TEXT, siteurl TEXT, qq TEXT, tel TEXT, address TEXT);
 INSERT INTO X_SingleSheet (SingleName, sitename, siteban, sitemail, copyright, keywords, siteurl, qq, tel, address) VALUES ('Setup', '', '', '', '', '', '', '', '', '');
 CREATE TABLE X_City (ID INTEGER PRIMARY KEY AUTOINCREMENT, ParentID INTEGER, CityName TEXT);
@@ -349,7 +349,7 @@ INSERT INTO X_SysConfig (ID, IsUnlockSign, CloseInfo, IndexUrl, Notice, IsUseEma
 ALTER TABLE sysconfig ADD COLUMN SerialNumber TEXT;
 INSERT INTO sysconfig (id, param3, SerialNumber) VALUES (1, '', '');
 
--- issue 6: administrator/ChannelManage.aspx, ChannelShow.aspx, administrator/articleManage.aspx, ArticleShow.aspx,
+-- administrator/ChannelManage.aspx, ChannelShow.aspx, administrator/articleManage.aspx, ArticleShow.aspx,
 -- soft_help/HelpCenter.aspx, Gbook.aspx, administrator/GbookAdmin.aspx
 -- Channels: ChannelShow's columns; ChannelManage writes cname/cconnect/cRedirectUrl/corder and modules ('stop' = not
 -- in use) and keeps its own ChannelType (1 internal, 2 external link), OpenType and IsSystem. showtype: labelXy shows
@@ -382,7 +382,7 @@ CREATE TABLE Gbook (
 );
 CREATE VIEW 留言 AS SELECT GbookID AS ID, GbookName AS 姓名, GbookTitle AS 问, GbookBack AS 答, GbookContent AS 留言,
   GbookCheck AS 显示本条留言, GBookQQH AS 隐藏留言, GbookTime AS 时间, GbookHead AS 头像 FROM Gbook;
--- issue 9: AddInfo.aspx, UserCenter.aspx, FindPsd.aspx, usergroup/UserInfoEdit.aspx, UserQ.aspx, PrintStuCard.aspx,
+-- AddInfo.aspx, UserCenter.aspx, FindPsd.aspx, usergroup/UserInfoEdit.aspx, UserQ.aspx, PrintStuCard.aspx,
 -- login.aspx, Force.aspx (the candidate side).
 -- AddInfo.aspx?GUID=: uexam is one candidate's class card (uexamguid, its site uexambelong = webset.websetguid);
 -- Button1 saves the entered fields into the same row (uexamidport .. uexaminfo30, password as MySecurity.MD5).
@@ -429,7 +429,7 @@ CREATE TABLE IDocUser (
 -- UserQ.aspx and PrintStuCard.aspx (login login.aspx): [user] holds the candidate accounts (password MySecurity.MD5;
 -- name = the admin whose Contacts1..30 define the fields; SN = the Dorralor record; ID = lkt.extid).
 CREATE TABLE [user] (ID INTEGER PRIMARY KEY AUTOINCREMENT, username TEXT, [password] TEXT, name TEXT, SN TEXT);
--- Dorralor (the sign-up records UserQ shows: SN, PayMoney, StrIsPaidMoney, IsShenHe, Contact1..30) is in issue 10's section.
+-- Dorralor (the sign-up records UserQ shows: SN, PayMoney, StrIsPaidMoney, IsShenHe, Contact1..30) is above ("The sign-up records UserQ shows").
 -- lkt: a candidate's (extid) admission cards: ekname 'Button4_Click()' = printed, with template PrintInfo.id eketname
 -- and fee text PrintInfo.id PrintFee ("head|middle|foot"); serialx1..30 fill @dbvalue1@..@dbvalue30@.
 CREATE TABLE lkt (

@@ -7,15 +7,15 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Issue 5: site settings (site_info, log_sys_btn, Setup) and the public entry pages (Default, menu, DorraLor, top/bottom, list-xueke).</summary>
-    public class Issue5Tests : IClassFixture<Site>
+    /// <summary>Site settings (site_info, log_sys_btn, Setup) and the public entry pages (Default, menu, DorraLor, top/bottom, list-xueke).</summary>
+    public class SiteSettingsTests : IClassFixture<Site>
     {
         readonly Site site;
-        public Issue5Tests(Site site) { this.site = site; }
+        public SiteSettingsTests(Site site) { this.site = site; }
 
         string Run(string path, string query, string method)
         {
-            return Behind.Host(site.Root).Run(path, query, null, "admin", "系统管理员", typeof(Issue5Tests), method);
+            return Behind.Host(site.Root).Run(path, query, null, "admin", "系统管理员", typeof(SiteSettingsTests), method);
         }
 
         /// <summary>In a Run method: the page built from its markup (its controls, static list items and user controls).</summary>

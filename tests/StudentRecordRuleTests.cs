@@ -12,11 +12,11 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Issue 22: sign-up records, students, cards, Excel export and mail to students.</summary>
-    public class Issue22Tests : IClassFixture<Site>
+    /// <summary>Sign-up records, students, cards, Excel export and mail to students.</summary>
+    public class StudentRecordRuleTests : IClassFixture<Site>
     {
         readonly Site site;
-        public Issue22Tests(Site site) { this.site = site; }
+        public StudentRecordRuleTests(Site site) { this.site = site; }
 
         static string Repeat(string value, int n) { return string.Join(",", Enumerable.Repeat(value, n)); }
         static string Cols(string prefix, int from, int to) { return string.Join(",", Enumerable.Range(from, to - from + 1).Select(i => prefix + i)); }
@@ -87,7 +87,7 @@ namespace Tests
         public void MailtoStudentReportsAMailNotSent()
         {
             var host = Behind.Host(site.Root);
-            Assert.StartsWith("stopped at Msg", host.Run("admin/MailtoStudent.aspx", "", null, "admin", "系统管理员", typeof(Issue22Tests), nameof(SendWithAnotherMethod)));
+            Assert.StartsWith("stopped at Msg", host.Run("admin/MailtoStudent.aspx", "", null, "admin", "系统管理员", typeof(StudentRecordRuleTests), nameof(SendWithAnotherMethod)));
         }
 
         // the edit page's photo upload with no file, or a file without extension
@@ -107,7 +107,7 @@ namespace Tests
         public void EditPagePhotoStaysInItsFolderAndAMissingFileIsRefused()
         {
             var host = Behind.Host(site.Root);
-            Assert.StartsWith("stopped at Msg|stopped at Msg\n", host.Run("administrator/UserInfoAdd_None_.aspx", "ID=1", "", "dly", "登陆员", typeof(Issue22Tests), nameof(EditPageUploads)));
+            Assert.StartsWith("stopped at Msg|stopped at Msg\n", host.Run("administrator/UserInfoAdd_None_.aspx", "ID=1", "", "dly", "登陆员", typeof(StudentRecordRuleTests), nameof(EditPageUploads)));
 
             long id = (long)site.Sql("INSERT INTO [T09基本信息] (a001, A002, A009, A009_id, a011, A080, A140_id, A142) VALUES ('钱二', 1, 'gly', 1, 0, '广东广州', 1, '|1|'); SELECT last_insert_rowid()");
             var b = site.Login("gly", "123456");
@@ -159,7 +159,7 @@ namespace Tests
             var host = Behind.Host(site.Root);
             foreach (var query in new[] { "dadorralor=u41", "sname=4026" })
             {
-                var html = host.Run("administrator/AdminPrintStuCard.aspx", query, null, "admin", "系统管理员", typeof(Issue22Tests), nameof(PrintCards));
+                var html = host.Run("administrator/AdminPrintStuCard.aspx", query, null, "admin", "系统管理员", typeof(StudentRecordRuleTests), nameof(PrintCards));
                 Assert.Contains("姓名孙一 <span class='Add6' style='display:block;overflow:hidden'>100000&nbsp;<br>联系电话：010-5550&nbsp;北京</span> 完", html);
             }
         }
@@ -189,9 +189,9 @@ namespace Tests
                 + "INSERT INTO student (Sbh, Name, XkName, StuIsConfirmed) VALUES (2201, '周一', '语文', -1), (2202, '周二', '语文', 0)");
             for (int i = 3; i <= 21; i++) site.Sql("INSERT INTO student (Sbh, Name, XkName, StuIsConfirmed) VALUES (" + (2200 + i) + ", '周', '语文', 0)");
             var host = Behind.Host(site.Root);
-            Assert.StartsWith("bound:20\n", host.Run("administrator/StuList.aspx", "Xkbh=42", null, "t22xk", "招生管理员", typeof(Issue22Tests), nameof(StuListJobs)));
+            Assert.StartsWith("bound:20\n", host.Run("administrator/StuList.aspx", "Xkbh=42", null, "t22xk", "招生管理员", typeof(StudentRecordRuleTests), nameof(StuListJobs)));
             Assert.Equal("2201", Convert.ToString(site.Sql("SELECT group_concat(Sbh) FROM student WHERE Sbh IN (2201, 2202)")));
-            Assert.StartsWith("ran through:权限不够!|ran through:权限不够!\n", host.Run("administrator/StuList.aspx", "Xkbh=42", null, "t22none", "招生管理员", typeof(Issue22Tests), nameof(StuListJobs)));
+            Assert.StartsWith("ran through:权限不够!|ran through:权限不够!\n", host.Run("administrator/StuList.aspx", "Xkbh=42", null, "t22none", "招生管理员", typeof(StudentRecordRuleTests), nameof(StuListJobs)));
         }
     }
 }

@@ -6,13 +6,13 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Issue 4: admin login and logout, the admin frames, admin accounts.</summary>
-    public class Issue4Tests : IClassFixture<Site>
+    /// <summary>Admin login and logout, the admin frames, admin accounts.</summary>
+    public class AdminLoginTests : IClassFixture<Site>
     {
         readonly Site site;
-        public Issue4Tests(Site site) { this.site = site; }
+        public AdminLoginTests(Site site) { this.site = site; }
 
-        // ---- job 1 + 3: login as several roles, the frames show who is logged in; the menu follows the role
+        // ---- login as several roles, the frames show who is logged in; the menu follows the role
 
         [Fact]
         public void LoginAsSeveralRoles_OpensTheFramesWithNameAndRole()
@@ -61,7 +61,7 @@ namespace Tests
             Assert.Contains("个班级", b.Last.Html);
         }
 
-        // ---- job 2: logout
+        // ---- logout
 
         [Fact]
         public void Logout_LogsAndSignsOut()
@@ -74,7 +74,7 @@ namespace Tests
             Assert.Equal("/admin/adminlogin.aspx", b.Get("/administrator/top.aspx").Url.AbsolutePath);
         }
 
-        // ---- job 4: admin/admin.aspx, behind the expiry check in its Page_Load
+        // ---- admin/admin.aspx, behind the expiry check in its Page_Load
 
         static string Rows(dorralor.admin.admin p)
         {
@@ -91,11 +91,11 @@ namespace Tests
         public void AccountList_ShowsEveryAccount_OthersMayNotDelete()
         {
             var host = Behind.Host(site.Root);
-            var all = host.Run("/admin/admin.aspx", "", null, "admin", "系统管理员", typeof(Issue4Tests), nameof(List));
+            var all = host.Run("/admin/admin.aspx", "", null, "admin", "系统管理员", typeof(AdminLoginTests), nameof(List));
             Assert.Contains("admin|系统管理员||;", all);
             Assert.Contains("setup0|<font color=#ff3300>设置管理员</font>||;", all);
             Assert.DoesNotContain("禁止", all);
-            var other = host.Run("/admin/admin.aspx", "", null, "jfzy", "缴费专员", typeof(Issue4Tests), nameof(List));
+            var other = host.Run("/admin/admin.aspx", "", null, "jfzy", "缴费专员", typeof(AdminLoginTests), nameof(List));
             Assert.Contains("jfzy|缴费专员||<font color='#ff3300'>禁止</font>;", other);
             Assert.Contains("gly|管理员|<font color='#ff3300' title='", other);
         }
@@ -127,13 +127,13 @@ namespace Tests
         public void AddAccount_ThenItLogsInWithItsRole_DuplicateRefused()
         {
             var host = Behind.Host(site.Root);
-            var r = host.Run("/admin/admin.aspx", "", null, "admin", "系统管理员", typeof(Issue4Tests), nameof(Add));
+            var r = host.Run("/admin/admin.aspx", "", null, "admin", "系统管理员", typeof(AdminLoginTests), nameof(Add));
             Assert.Contains("操作成功", r);
             Assert.Equal("新管理员|n@x.cn|1001|010-1", site.Sql("select RealName||'|'||email||'|'||QQ||'|'||Tel from admin where UserName='newadm'"));
             var b = site.Login("newadm", "pw1");
             Assert.Contains("id=\"LbAdminRole\">招生管理员<", b.Get("/administrator/top.aspx").Html);
 
-            r = host.Run("/admin/admin.aspx", "", null, "admin", "系统管理员", typeof(Issue4Tests), nameof(AddDuplicate));
+            r = host.Run("/admin/admin.aspx", "", null, "admin", "系统管理员", typeof(AdminLoginTests), nameof(AddDuplicate));
             Assert.Contains("用户重复", r);
             Assert.Equal(1L, site.Sql("select count(*) from admin where UserName='gly'"));
         }
@@ -158,20 +158,20 @@ namespace Tests
         public void DeleteAccount_AdminRefused_EditGoesToTheEditPage()
         {
             var host = Behind.Host(site.Root);
-            var r = host.Run("/admin/admin.aspx", "", null, "admin", "系统管理员", typeof(Issue4Tests), nameof(DeleteSupervise));
+            var r = host.Run("/admin/admin.aspx", "", null, "admin", "系统管理员", typeof(AdminLoginTests), nameof(DeleteSupervise));
             Assert.Contains("操作成功", r);
             Assert.Equal(0L, site.Sql("select count(*) from admin where UserName='supervise'"));
             Assert.Equal(1L, site.Sql("select count(*) from B_Baokao_Log where LogType='删除用户' and LogTarget='supervise'"));
 
-            r = host.Run("/admin/admin.aspx", "", null, "admin", "系统管理员", typeof(Issue4Tests), nameof(DeleteAdmin));
+            r = host.Run("/admin/admin.aspx", "", null, "admin", "系统管理员", typeof(AdminLoginTests), nameof(DeleteAdmin));
             Assert.Contains("对不起", r);
             Assert.Equal(1L, site.Sql("select count(*) from admin where UserName='admin'"));
 
-            r = host.Run("/admin/admin.aspx", "", null, "admin", "系统管理员", typeof(Issue4Tests), nameof(EditMan));
+            r = host.Run("/admin/admin.aspx", "", null, "admin", "系统管理员", typeof(AdminLoginTests), nameof(EditMan));
             Assert.EndsWith("\n/administrator/admin_info_edit.aspx?id=" + site.Sql("select id from admin where UserName='man'"), r);
         }
 
-        // ---- job 5: administrator/admin_info_edit.aspx through the site (its Msg comes after the save)
+        // ---- administrator/admin_info_edit.aspx through the site (its Msg comes after the save)
 
         [Fact]
         public void EditAccount_ChangesWhatTheLoginChecks_BackGoesToTheList()
@@ -204,7 +204,7 @@ namespace Tests
             Assert.Matches("name=\"btnOK\"[^>]*disabled", other);
         }
 
-        // ---- job 6: admin/changepassword.aspx through the site (its Msg comes after the update)
+        // ---- admin/changepassword.aspx through the site (its Msg comes after the update)
 
         [Fact]
         public void ChangePassword_WrongOldRefused_ThenOnlyTheNewOneLogsIn()

@@ -8,13 +8,13 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Issue 8: admin entry (administrator/UserInfoAdd.aspx) and editing (administrator/UserInfoAdd_None_.aspx) of
+    /// Admin entry (administrator/UserInfoAdd.aspx) and editing (administrator/UserInfoAdd_None_.aspx) of
     /// sign-up records, as the seeded clerk dly (登陆员, password 123456), who is the category's admin and contact.
     /// </summary>
-    public class Issue8Tests : IClassFixture<Site>
+    public class SignUpRecordTests : IClassFixture<Site>
     {
         readonly Site site;
-        public Issue8Tests(Site site) { this.site = site; }
+        public SignUpRecordTests(Site site) { this.site = site; }
 
         const string Add = "/administrator/UserInfoAdd.aspx";
         const string Edit = "/administrator/UserInfoAdd_None_.aspx";
@@ -250,7 +250,7 @@ namespace Tests
             try
             {
                 var host = Behind.Host(site.Root);
-                Func<string, string> run = role => host.Run(Add.TrimStart('/'), "AddClass=1", null, "dly", role, typeof(Issue8Tests), nameof(FieldsForRole)).Split('\n')[0];
+                Func<string, string> run = role => host.Run(Add.TrimStart('/'), "AddClass=1", null, "dly", role, typeof(SignUpRecordTests), nameof(FieldsForRole)).Split('\n')[0];
                 Assert.Equal("True,False,False", run("luru"));
                 Assert.Equal("True,True,False", run("Supervise"));
                 Assert.Equal("True,True,True", run("0"));

@@ -7,11 +7,11 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Issue 23: admin tools: SQL page, QQ widget, file manager, logs.</summary>
-    public class Issue23Tests : IClassFixture<Site>
+    /// <summary>Admin tools: SQL page, QQ widget, file manager, logs.</summary>
+    public class AdminToolRuleTests : IClassFixture<Site>
     {
         readonly Site site;
-        public Issue23Tests(Site site) { this.site = site; }
+        public AdminToolRuleTests(Site site) { this.site = site; }
 
         string Root(string path) { return Path.Combine(site.Root, path); }
 

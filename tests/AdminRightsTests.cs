@@ -11,11 +11,11 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Issue 25: admin accounts and their rights, password change, classes, channels, articles.</summary>
-    public class Issue25Tests : IClassFixture<Site>
+    /// <summary>Admin accounts and their rights, password change, classes, channels, articles.</summary>
+    public class AdminRightsTests : IClassFixture<Site>
     {
         readonly Site site;
-        public Issue25Tests(Site site) { this.site = site; }
+        public AdminRightsTests(Site site) { this.site = site; }
 
         long Id(string name) { return (long)site.Sql("select id from admin where UserName=@p0", name); }
 
@@ -148,7 +148,7 @@ namespace Tests
         public void ArticleOfAGoneCategoryOpensForEditing()
         {
             long id = Article(99, "t25无类");
-            var r = Behind.Host(site.Root).Run("administrator/articleManage.aspx", "id=" + id, null, "t25art", "系统管理员", typeof(Issue25Tests), nameof(EditArticleOfGoneCategory));
+            var r = Behind.Host(site.Root).Run("administrator/articleManage.aspx", "id=" + id, null, "t25art", "系统管理员", typeof(AdminRightsTests), nameof(EditArticleOfGoneCategory));
             Assert.Equal("未知栏目|99", r.Split('\n')[0]);
         }
 
@@ -177,12 +177,12 @@ namespace Tests
             site.Sql("update P_Code set UserConfig='a5'");
             try
             {
-                host.Run("administrator/ChannelManage.aspx", "id=" + id, null, "t25ch", "系统管理员", typeof(Issue25Tests), nameof(ChannelJobs));
+                host.Run("administrator/ChannelManage.aspx", "id=" + id, null, "t25ch", "系统管理员", typeof(AdminRightsTests), nameof(ChannelJobs));
                 Assert.Equal(1L, count("t25栏目"));
                 Assert.Equal(0L, count("t25新栏目"));
             }
             finally { site.Sql("update P_Code set UserConfig=''"); }
-            host.Run("administrator/ChannelManage.aspx", "id=" + id, null, "t25ch", "系统管理员", typeof(Issue25Tests), nameof(ChannelJobs));
+            host.Run("administrator/ChannelManage.aspx", "id=" + id, null, "t25ch", "系统管理员", typeof(AdminRightsTests), nameof(ChannelJobs));
             Assert.Equal(0L, count("t25栏目"));
             Assert.Equal(1L, count("t25新栏目"));
         }
@@ -210,7 +210,7 @@ namespace Tests
         public void AccountUpdateKeepingItsNameIsNotADuplicate()
         {
             site.Account("t25u", "管理员");
-            Behind.Host(site.Root).Run("admin/admin.aspx", "id=" + Id("t25u"), null, "admin", "系统管理员", typeof(Issue25Tests), nameof(UpdateAccount));
+            Behind.Host(site.Root).Run("admin/admin.aspx", "id=" + Id("t25u"), null, "admin", "系统管理员", typeof(AdminRightsTests), nameof(UpdateAccount));
             Assert.Equal(new dorralor.MySecurity().MD5("t25new"), site.Sql("select [Password] from admin where UserName='t25u'"));
         }
     }

@@ -8,11 +8,11 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Issue 24 (and issue 26 find 20): candidate logins, own data, sign-up, error and header pages.</summary>
-    public class Issue24Tests : IClassFixture<Site>
+    /// <summary>Candidate logins, own data, sign-up, error and header pages.</summary>
+    public class CandidateRuleTests : IClassFixture<Site>
     {
         readonly Site site;
-        public Issue24Tests(Site site) { this.site = site; }
+        public CandidateRuleTests(Site site) { this.site = site; }
 
         static string Md5(string s) { return new dorralor.MySecurity().MD5(s); }
 
@@ -59,7 +59,7 @@ namespace Tests
             Assert.NotEqual("/login.aspx", b.Get("PrintStuCard.aspx").Url.AbsolutePath);
         }
 
-        // issue 26 find 20: Msg.CheckLogin reads the same cookie
+        // Msg.CheckLogin reads the same cookie
         public static string CheckLogin()
         {
             var p = Behind.Page<System.Web.UI.Page>();
@@ -80,7 +80,7 @@ namespace Tests
         {
             SeedCandidates();
             site.Sql("create table if not exists cs (csquerySetupReport TEXT)");
-            Assert.StartsWith("False|True|\n", Behind.Host(site.Root).Run("/Default.aspx", "", null, null, null, typeof(Issue24Tests), nameof(CheckLogin)));
+            Assert.StartsWith("False|True|\n", Behind.Host(site.Root).Run("/Default.aspx", "", null, null, null, typeof(CandidateRuleTests), nameof(CheckLogin)));
         }
 
         // finds 12, 16, 17: values from the settings cookie, the query string and a stored name are shown as text
@@ -104,7 +104,7 @@ namespace Tests
             site.Sql("update P_Code set Server='db<1>'");
             site.Sql("insert into webset (websetguid) values ('w24')");
             site.Sql("insert into uexam (uexamguid, uexambelong, inexamname, uexamclass, uexamname, cexamname, uexamwebid) values ('g24', 'w24', '考试', '一班', '王<五>', '默认班级', '主校区')");
-            string r = Behind.Host(site.Root).Run("/AddInfo.aspx", "GUID=g24", null, null, null, typeof(Issue24Tests), nameof(ShownAsText));
+            string r = Behind.Host(site.Root).Run("/AddInfo.aspx", "GUID=g24", null, null, null, typeof(CandidateRuleTests), nameof(ShownAsText));
             Assert.Contains("服务器地址:db&lt;1&gt;===", r);
             Assert.Contains("<b>考生姓名：</b>王&lt;五&gt;</p>", r);
         }
@@ -129,13 +129,13 @@ namespace Tests
             Assert.Single(Directory.GetFiles(Path.Combine(site.Root, "upload"), "t24甲*me.png"));
             Assert.Empty(Directory.GetFiles(site.Root, "t24甲*"));
 
-            var r = Behind.Host(site.Root).Run("/AddInfo.aspx", "GUID=g24", null, null, null, typeof(Issue24Tests), nameof(AddInfoUpload));
+            var r = Behind.Host(site.Root).Run("/AddInfo.aspx", "GUID=g24", null, null, null, typeof(CandidateRuleTests), nameof(AddInfoUpload));
             Assert.Contains("|expert/data/", r);
             Assert.Single(Directory.GetFiles(Path.Combine(site.Root, "expert", "data"), "*me.jpg"));
             Assert.Empty(Directory.GetFiles(Path.Combine(site.Root, "expert"), "*me.jpg"));
         }
 
-        // find 27: UserCenter's login goes back to returl only when it is an address on this site
+        // UserCenter's login goes back to returl only when it is an address on this site
         public static string CenterLogin()
         {
             var p = Behind.Markup<dorralor.UserCenter>("/UserCenter.aspx");
@@ -154,7 +154,7 @@ namespace Tests
             site.Sql("insert into c_class (classname, openstate, activity) values ('t24一班', 1, '1')");
             site.Sql("insert into c_apply values ('t24id27', @p0, (select classid from c_class where classname='t24一班'), 'h.gif', '周')", Md5("123456"));
             var host = Behind.Host(site.Root);
-            Func<string, string> login = returl => host.Run("/UserCenter.aspx", "returl=" + Uri.EscapeDataString(returl), null, null, null, typeof(Issue24Tests), nameof(CenterLogin));
+            Func<string, string> login = returl => host.Run("/UserCenter.aspx", "returl=" + Uri.EscapeDataString(returl), null, null, null, typeof(CandidateRuleTests), nameof(CenterLogin));
             Assert.EndsWith("\n/UserQ.aspx", login("/UserQ.aspx"));
             Assert.StartsWith("stopped at Msg\n", login("http://example.com/"));
             Assert.StartsWith("stopped at Msg\n", login("//example.com/"));

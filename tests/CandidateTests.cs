@@ -9,11 +9,11 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Issue 9: the candidate side (sign-up form, logins, find password, edit own data, view and print own record).</summary>
-    public class Issue9Tests : IClassFixture<Site>
+    /// <summary>The candidate side (sign-up form, logins, find password, edit own data, view and print own record).</summary>
+    public class CandidateTests : IClassFixture<Site>
     {
         readonly Site site;
-        public Issue9Tests(Site site) { this.site = site; }
+        public CandidateTests(Site site) { this.site = site; }
 
         static string Md5(string s) { return new dorralor.MySecurity().MD5(s); }
 
@@ -22,7 +22,7 @@ namespace Tests
         /// <summary>Calls an event handler of the page class (the built page is a subclass of it).</summary>
         static object On(object p, string handler) { return Behind.Call(p, handler, null, EventArgs.Empty); }
 
-        // ---- job 1: AddInfo.aspx?GUID= (PageBase: Render reaches new Msg, so the job is run behind it)
+        // ---- AddInfo.aspx?GUID= (PageBase: Render reaches new Msg, so the job is run behind it)
 
         void SeedSignUp(string guid)
         {
@@ -58,7 +58,7 @@ namespace Tests
         public void AddInfo_ShowsTheClassCardAndFields_Button1SavesTheSignUp()
         {
             SeedSignUp("g1");
-            var r = Behind.Host(site.Root).Run("/AddInfo.aspx", "GUID=g1", null, null, null, typeof(Issue9Tests), nameof(SignUp));
+            var r = Behind.Host(site.Root).Run("/AddInfo.aspx", "GUID=g1", null, null, null, typeof(CandidateTests), nameof(SignUp));
             Assert.StartsWith("<p class='classpic'><p class='classtext'><b>班级名称：</b>一班</p><p class='classtext'><b>考生姓名：</b>张三</p><p class='classtext'><b>报名校区：</b>主校区|专业:|请填写专业|女|手机：|False|False|4\n", r);
             Assert.EndsWith("\n/SignSuccess.aspx", r);
             Assert.Equal("110101199001011234|13800000000|广东深圳市|计算机|男|读书|体育||高中毕业|",
@@ -95,10 +95,10 @@ namespace Tests
         {
             SeedSignUp("g2");
             var host = Behind.Host(site.Root);
-            Assert.StartsWith("stopped at Msg\n", host.Run("/AddInfo.aspx", "GUID=g2", null, null, null, typeof(Issue9Tests), nameof(WrongCaptcha)));
+            Assert.StartsWith("stopped at Msg\n", host.Run("/AddInfo.aspx", "GUID=g2", null, null, null, typeof(CandidateTests), nameof(WrongCaptcha)));
             Assert.Equal("张三", site.Sql("select uexamname from uexam where uexamguid='g2'"));
 
-            var r = host.Run("/AddInfo.aspx", "GUID=g3", null, null, null, typeof(Issue9Tests), nameof(Upload));
+            var r = host.Run("/AddInfo.aspx", "GUID=g3", null, null, null, typeof(CandidateTests), nameof(Upload));
             Assert.Matches("^stopped at Msg,;stopped at Msg,;stopped at Msg,expert/data/王[0-9]+me\\.jpg;\n", r);
             string saved = r.Substring(r.IndexOf("expert/data/") + 12, r.IndexOf(";\n") - r.IndexOf("expert/data/") - 12);
             Assert.True(File.Exists(Path.Combine(site.Root, "expert", "data", saved)));
@@ -110,7 +110,7 @@ namespace Tests
             finally { site.Sql("update mainlock set cv=''"); }
         }
 
-        // ---- job 2: UserCenter.aspx (PageBase; its login ends in new Msg)
+        // ---- UserCenter.aspx (PageBase; its login ends in new Msg)
 
         public static string CenterLogin()
         {
@@ -147,15 +147,15 @@ namespace Tests
             site.Sql("insert into c_apply values ('110101199202021234', @p0, (select classid from c_class where classname='春季一班'), 'h1.gif', '李四')", Md5("123456"));
             var host = Behind.Host(site.Root);
             Assert.StartsWith("1:春季一班|报名|班级|True|stopped at Msg|110101199202021234|h1.gif|李四|True\n",
-                host.Run("/UserCenter.aspx", "pass=123456&yzm=ok", null, null, null, typeof(Issue9Tests), nameof(CenterLogin)));
-            Assert.Contains("|stopped at Msg|no cookie\n", host.Run("/UserCenter.aspx", "pass=654321&yzm=ok", null, null, null, typeof(Issue9Tests), nameof(CenterLogin)));
-            Assert.Contains("|stopped at Msg|no cookie\n", host.Run("/UserCenter.aspx", "pass=123456&yzm=no", null, null, null, typeof(Issue9Tests), nameof(CenterLogin)));
-            var o = host.Run("/UserCenter.aspx", "", null, null, null, typeof(Issue9Tests), nameof(CenterLogout));
+                host.Run("/UserCenter.aspx", "pass=123456&yzm=ok", null, null, null, typeof(CandidateTests), nameof(CenterLogin)));
+            Assert.Contains("|stopped at Msg|no cookie\n", host.Run("/UserCenter.aspx", "pass=654321&yzm=ok", null, null, null, typeof(CandidateTests), nameof(CenterLogin)));
+            Assert.Contains("|stopped at Msg|no cookie\n", host.Run("/UserCenter.aspx", "pass=123456&yzm=no", null, null, null, typeof(CandidateTests), nameof(CenterLogin)));
+            var o = host.Run("/UserCenter.aspx", "", null, null, null, typeof(CandidateTests), nameof(CenterLogout));
             Assert.StartsWith("True\n", o);
             Assert.EndsWith("\n/Default.aspx", o);
         }
 
-        // ---- job 3: FindPsd.aspx (the work is done before its closing new Msg)
+        // ---- FindPsd.aspx (the work is done before its closing new Msg)
 
         [Fact]
         public void FindPsd_SetsTheNewPasswordAndMailsIt_ForAMatchingIdentityOnly()
@@ -183,7 +183,7 @@ namespace Tests
             }
         }
 
-        // ---- job 4 + 7: Force.aspx, usergroup/UserInfoEdit.aspx
+        // ---- Force.aspx, usergroup/UserInfoEdit.aspx
 
         void SeedEditor(string idCard)
         {
@@ -245,7 +245,7 @@ namespace Tests
             Assert.Single(Directory.GetFiles(Path.Combine(site.Root, "upload"), "赵六*me.png"));
         }
 
-        // ---- job 5, 6, 7: login.aspx, UserQ.aspx, PrintStuCard.aspx
+        // ---- login.aspx, UserQ.aspx, PrintStuCard.aspx
 
         void SeedRecord()
         {

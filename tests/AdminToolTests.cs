@@ -14,11 +14,11 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Issue 11: admin tools: mail, files, temp folders, database backup and purge, SQL, QQ widget, logs.</summary>
-    public class Issue11Tests : IClassFixture<Site>
+    /// <summary>Admin tools: mail, files, temp folders, database backup and purge, SQL, QQ widget, logs.</summary>
+    public class AdminToolTests : IClassFixture<Site>
     {
         readonly Site site;
-        public Issue11Tests(Site site) { this.site = site; }
+        public AdminToolTests(Site site) { this.site = site; }
 
         long Count(string sql) { return Convert.ToInt64(site.Sql(sql)); }
 
@@ -47,7 +47,7 @@ namespace Tests
 
         string Run(string path, string query, Func<string> method)
         {
-            return Host().Run(path, query, null, "i11admin", "系统管理员", typeof(Issue11Tests), method.Method.Name);
+            return Host().Run(path, query, null, "i11admin", "系统管理员", typeof(AdminToolTests), method.Method.Name);
         }
 
         /// <summary>A minimal SMTP server on 127.0.0.1:2525 (web.config's mail server) keeping each mail's dialogue.</summary>

@@ -11,15 +11,15 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Issue 6: channels, articles, help and the guestbook, admin and public sides.</summary>
-    public class Issue6Tests : IClassFixture<Site>
+    /// <summary>Channels, articles, help and the guestbook, admin and public sides.</summary>
+    public class ChannelArticleGbookTests : IClassFixture<Site>
     {
         readonly Site site;
-        public Issue6Tests(Site site) { this.site = site; }
+        public ChannelArticleGbookTests(Site site) { this.site = site; }
 
         string Run(string path, string query, string method)
         {
-            return Behind.Host(site.Root).Run(path, query, null, "admin", "系统管理员", typeof(Issue6Tests), method);
+            return Behind.Host(site.Root).Run(path, query, null, "admin", "系统管理员", typeof(ChannelArticleGbookTests), method);
         }
 
         static Dictionary<string, string> Event(string target, params string[] more)

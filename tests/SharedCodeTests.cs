@@ -5,11 +5,11 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Issue 26: shared code under every page: the SQL filter (Sys.CheckSql), the cookie cipher's keys (DorraLorSecurity).</summary>
-    public class Issue26Tests : IClassFixture<Site>
+    /// <summary>Shared code under every page: the SQL filter (Sys.CheckSql), the cookie cipher's keys (DorraLorSecurity).</summary>
+    public class SharedCodeTests : IClassFixture<Site>
     {
         readonly Site site;
-        public Issue26Tests(Site site) { this.site = site; }
+        public SharedCodeTests(Site site) { this.site = site; }
 
         [Fact]
         public void SqlFilterRemovesNestedAndUpperCaseTokens()
@@ -34,7 +34,7 @@ namespace Tests
                 .Replace("<appSettings>", "<appSettings><add key=\"DesKeySys\" value=\"k26k26k2\" />"));
             try
             {
-                string[] there = Behind.Host(root).Run("/Default.aspx", "", null, null, null, typeof(Issue26Tests), "EncryptSysOne").Split('\n')[0].Split('|');
+                string[] there = Behind.Host(root).Run("/Default.aspx", "", null, null, null, typeof(SharedCodeTests), "EncryptSysOne").Split('\n')[0].Split('|');
                 Assert.Equal("1", there[1]);
                 Assert.NotEqual(dorralor.MySecurity.EncryptSys("1"), there[0]);
             }

@@ -11,11 +11,11 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Issue 10: students (UserManage, StuList, StuInfo), cards, Excel export.</summary>
-    public class Issue10Tests : IClassFixture<Site>
+    /// <summary>Students (UserManage, StuList, StuInfo), cards, Excel export.</summary>
+    public class StudentTests : IClassFixture<Site>
     {
         readonly Site site;
-        public Issue10Tests(Site site) { this.site = site; }
+        public StudentTests(Site site) { this.site = site; }
 
         static string Labels(params string[] first)
         {
@@ -231,13 +231,13 @@ namespace Tests
                 + "INSERT INTO student (Sbh, Name, XkName, StuIsConfirmed, AddTime) VALUES (901, '张一', '数学', -1, datetime('now', 'localtime', '-1 day')),"
                 + "(902, '张二', '数学', 0, datetime('now', 'localtime', '-10 days')), (903, '李三', '数学', 0, datetime('now', 'localtime')), (904, '张四', '物理', -1, datetime('now', 'localtime'))");
             var host = Behind.Host(site.Root);
-            var r = host.Run("administrator/StuList.aspx", "Xkbh=41", null, "t10xk", "招生管理员", typeof(Issue10Tests), nameof(StuListJobs));
+            var r = host.Run("administrator/StuList.aspx", "Xkbh=41", null, "t10xk", "招生管理员", typeof(StudentTests), nameof(StuListJobs));
             Assert.StartsWith("数学[901,902,903][901,902][901,904]stop\n", r);
             Assert.Contains("opener.document.getElementById('xk').innerHTML='数学'", r);
             Assert.Contains("alert('该学生已经被您确认", r);
             Assert.Equal("901:0|904:1", site.Sql("SELECT group_concat(Sbh || ':' || (StuIsConfirmed<>0), '|') FROM student WHERE Sbh>900"));
             Assert.Equal(2L, site.Sql("SELECT count(*) FROM B_Baokao_Log WHERE LogUser='t10xk' AND LogCmd='删除学生'"));
-            Assert.StartsWith("权限不够!", host.Run("administrator/StuList.aspx", "Xkbh=41", null, "t10none", "招生管理员", typeof(Issue10Tests), nameof(StuListJobs)));
+            Assert.StartsWith("权限不够!", host.Run("administrator/StuList.aspx", "Xkbh=41", null, "t10none", "招生管理员", typeof(StudentTests), nameof(StuListJobs)));
         }
 
         public static string PrintCards()
@@ -268,7 +268,7 @@ namespace Tests
                 + " (51, 8, -1, 3, '冯一', 1, 1, '2026-12-01 09:00:00', '2026-12-01 11:00:00', 1, '高级职称考试'), (52, 8, 0, 3, '冯二', 2, 1, '2026-12-01 09:00:00', '2026-12-01 11:00:00', NULL, ''),"
                 + " (53, 9, -1, 3, '冯三', 1, 1, '2026-12-01 09:00:00', '2026-12-01 11:00:00', NULL, '')");
             var host = Behind.Host(site.Root);
-            Func<string, string> run = query => host.Run("administrator/AdminPrintStuCard.aspx", query, null, "t10card", "系统管理员", typeof(Issue10Tests), nameof(PrintCards));
+            Func<string, string> run = query => host.Run("administrator/AdminPrintStuCard.aspx", query, null, "t10card", "系统管理员", typeof(StudentTests), nameof(PrintCards));
             var one = run("dadorralor=u31");
             Assert.Contains("页头</td>", one);
             Assert.Contains("姓名孙九 考点一号楼 号BK-XH 代理甲 初试", one);

@@ -8,16 +8,16 @@ using TempManage2 = dorralor.administrator.TempManage2;
 
 namespace Tests
 {
-    /// <summary>Issue 7: registration classes (administrator/ClassManage.aspx) and form templates (administrator/TempManage2.aspx).</summary>
-    public class Issue7Tests : IClassFixture<Site>
+    /// <summary>Registration classes (administrator/ClassManage.aspx) and form templates (administrator/TempManage2.aspx).</summary>
+    public class ClassTemplateTests : IClassFixture<Site>
     {
         readonly Site site;
-        public Issue7Tests(Site site) { this.site = site; }
+        public ClassTemplateTests(Site site) { this.site = site; }
 
         long Count(string sql) { return Convert.ToInt64(site.Sql("select count(*) from " + sql)); }
 
         // an admin account of this test's own (password admin888), then the login page issues the ticket
-        Browser Admin() { return site.Account("issue7", "系统管理员", "admin888"); }
+        Browser Admin() { return site.Account("t7admin", "系统管理员", "admin888"); }
 
         long NewClass(string name, string start, string end, string admins, int batch)
         {
@@ -88,7 +88,7 @@ namespace Tests
             b.Get("/administrator/ClassManage.aspx");
             b.Post(Button(b.Last, "<td>D删除</td>", "删除"));
             Assert.Equal(0L, Count("dt_DorralorClass where Classid=" + id));
-            Assert.Equal(1L, Count("B_Baokao_Log where LogUser='issue7' and LogCmd='删除报名类别' and LogTarget='" + id + "|类别名:D删除'"));
+            Assert.Equal(1L, Count("B_Baokao_Log where LogUser='t7admin' and LogCmd='删除报名类别' and LogTarget='" + id + "|类别名:D删除'"));
         }
 
         [Fact]
@@ -216,11 +216,11 @@ namespace Tests
         {
             NewTemplate(51, "T列表", "否");
             var host = Behind.Host(site.Root);
-            var list = host.Run("/administrator/TempManage2.aspx", "", null, "issue7", "系统管理员", typeof(Issue7Tests), nameof(List));
+            var list = host.Run("/administrator/TempManage2.aspx", "", null, "t7admin", "系统管理员", typeof(ClassTemplateTests), nameof(List));
             Assert.Contains("51|T列表|return confirm('确定删除[T列表]模板吗?')", list);
             Assert.DoesNotContain("标准登记表", list);   // ds_id 1 is built in (cs_edittemp 1)
 
-            var edit = host.Run("/administrator/TempManage2.aspx", "name=T列表&cmd=Edit", null, "issue7", "系统管理员", typeof(Issue7Tests), nameof(Command));
+            var edit = host.Run("/administrator/TempManage2.aspx", "name=T列表&cmd=Edit", null, "t7admin", "系统管理员", typeof(ClassTemplateTests), nameof(Command));
             Assert.Contains("TempManage2.aspx?option=EDIT&id=51", edit.Split('\n').Last());
         }
 
@@ -231,12 +231,12 @@ namespace Tests
             NewTemplate(53, "T在用", "否");
             site.Sql("INSERT INTO ds_dorralor (ds_sheng) VALUES (53)");
             var host = Behind.Host(site.Root);
-            var r = host.Run("/administrator/TempManage2.aspx", "name=T删除&cmd=Delete", null, "issue7", "系统管理员", typeof(Issue7Tests), nameof(Command));
+            var r = host.Run("/administrator/TempManage2.aspx", "name=T删除&cmd=Delete", null, "t7admin", "系统管理员", typeof(ClassTemplateTests), nameof(Command));
             Assert.Contains("alert('登记表模板删除成功！');window.location.href='javascript:history.back()';", r);
             Assert.Equal(0L, Count("ds_template where ds_id=52"));
-            Assert.Equal(1L, Count("B_Baokao_Log where LogUser='issue7' and LogCmd='删除登记表模板' and LogTarget='T删除[模板ID：52]！'"));
+            Assert.Equal(1L, Count("B_Baokao_Log where LogUser='t7admin' and LogCmd='删除登记表模板' and LogTarget='T删除[模板ID：52]！'"));
 
-            r = host.Run("/administrator/TempManage2.aspx", "name=T在用&cmd=Delete", null, "issue7", "系统管理员", typeof(Issue7Tests), nameof(Command));
+            r = host.Run("/administrator/TempManage2.aspx", "name=T在用&cmd=Delete", null, "t7admin", "系统管理员", typeof(ClassTemplateTests), nameof(Command));
             Assert.Contains("alert('该模板已有报名信息，不可删除！');window.location.href='javascript:history.back()';", r);
             Assert.Equal(1L, Count("ds_template where ds_id=53"));
         }
@@ -263,7 +263,7 @@ namespace Tests
         public void AddCopiesABuiltInTemplateAndSavesTheNewOne()
         {
             var host = Behind.Host(site.Root);
-            var r = host.Run("/administrator/TempManage2.aspx", "option=ADD&id=54&f3=爱好&g3=读书%23跑步", null, "issue7", "系统管理员", typeof(Issue7Tests), nameof(Add));
+            var r = host.Run("/administrator/TempManage2.aspx", "option=ADD&id=54&f3=爱好&g3=读书%23跑步", null, "t7admin", "系统管理员", typeof(ClassTemplateTests), nameof(Add));
             Assert.StartsWith("abcdefg=选择模板复制,1=标准登记表\n性别|下拉框|男#女|所在城市|ID=\nstopped by the expiry check", r);
             Assert.Equal("T新表|T新表显示|所在城市|姓名|文本框|必填|显示|无|请填写姓名|无|爱好|复选框|选填|隐藏|无|无|读书#跑步|否",
                 site.Sql("select ds_tmpname||'|'||ds_tmpname1||'|'||ds_city||'|'||Form1||'|'||Form3||'|'||ds_isfinal from ds_template where ds_id=54"));
@@ -290,13 +290,13 @@ namespace Tests
         {
             NewTemplate(55, "T修改", "是");
             var host = Behind.Host(site.Root);
-            var r = host.Run("/administrator/TempManage2.aspx", "option=EDIT&id=55", null, "issue7", "系统管理员", typeof(Issue7Tests), nameof(Edit));
+            var r = host.Run("/administrator/TempManage2.aspx", "option=EDIT&id=55", null, "t7admin", "系统管理员", typeof(ClassTemplateTests), nameof(Edit));
             Assert.StartsWith("T修改|T修改显示|55|是\nstopped by the expiry check", r);
             Assert.Equal("T修改|T修改显示|是|真实姓名|文本框|必填|显示|无|请填写姓名|无",
                 site.Sql("select ds_tmpname||'|'||ds_tmpname1||'|'||ds_isfinal||'|'||Form1 from ds_template where ds_id=55"));
             Assert.Equal(1L, Count("B_Baokao_Log where LogCmd='修改登记表模板' and LogTarget='T修改[模板ID：55]'"));
 
-            Assert.EndsWith("TempManage2.aspx", host.Run("/administrator/TempManage2.aspx", "option=EDIT&id=55", null, "issue7", "系统管理员", typeof(Issue7Tests), nameof(Cancel)));
+            Assert.EndsWith("TempManage2.aspx", host.Run("/administrator/TempManage2.aspx", "option=EDIT&id=55", null, "t7admin", "系统管理员", typeof(ClassTemplateTests), nameof(Cancel)));
         }
 
         [Fact]
@@ -305,7 +305,7 @@ namespace Tests
             var host = Behind.Host(site.Root);
             foreach (var q in new[] { "id=56&f3=&g3=a%23b", "id=56&f3=爱好&g3=读书", "id=五十六&f3=爱好&g3=a%23b" })
             {
-                var r = host.Run("/administrator/TempManage2.aspx", "option=ADD&" + q, null, "issue7", "系统管理员", typeof(Issue7Tests), nameof(Add));
+                var r = host.Run("/administrator/TempManage2.aspx", "option=ADD&" + q, null, "t7admin", "系统管理员", typeof(ClassTemplateTests), nameof(Add));
                 Assert.EndsWith("stopped by the expiry check", r.Split('\n')[2]);
             }
             Assert.Equal(0L, Count("ds_template where ds_tmpname='T新表' and ds_id<>54"));
