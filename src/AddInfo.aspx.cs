@@ -536,8 +536,8 @@ namespace dorralor
 				
 				for (int i = 1; i <= 30; i++)
 				{
-					string[] parts = infos[i - 1].ToString().Split('|');
-					if (parts[0].ToString() == "noaction" || parts[1].ToString() == "empty" || !(parts[2].ToString() == "enable"))
+					string[] parts = infos[i - 1].Split('|');
+					if (parts[0] == "noaction" || parts[1] == "empty" || !(parts[2] == "enable"))
 					{
 						// 不存在此条记录
 						HtmlGenericControl div = (HtmlGenericControl)(this.FindControl("Div" + i.ToString()));
@@ -547,11 +547,11 @@ namespace dorralor
 					{
 						// 存在此条记录
 						Label titleLabel = (Label)(this.FindControl("Label" + i.ToString() + "A"));
-						titleLabel.Text = parts[0].ToString() + ":";
+						titleLabel.Text = parts[0] + ":";
 						if (parts[5] != "empty")
 						{
 							Label noteLabel = (Label)(this.FindControl("Form" + i.ToString() + "E"));
-							noteLabel.Text = parts[5].ToString();
+							noteLabel.Text = parts[5];
 						}
 						// 下拉框
 						
@@ -559,14 +559,14 @@ namespace dorralor
 						{
 							DropDownList comboBox = (DropDownList)(this.FindControl("Form" + i.ToString() + "C"));
 							comboBox.Visible = true;
-							string[] options = parts[6].ToString().Split('&');
+							string[] options = parts[6].Split('&');
 							for (int j = 0; j < options.Length; j++)
 							{
-								comboBox.Items.Add(options[j].ToString());
+								comboBox.Items.Add(options[j]);
 							}
-							if (parts[4] != "undefined" && parts[6].ToString().IndexOf(parts[4]) != -1)
+							if (parts[4] != "undefined" && parts[6].IndexOf(parts[4]) != -1)
 							{
-								comboBox.SelectedValue = parts[4].ToString();
+								comboBox.SelectedValue = parts[4];
 							}
 						}
 						// 复选框
@@ -575,10 +575,10 @@ namespace dorralor
 						{
 							CheckBoxList checkBoxList = (CheckBoxList)(this.FindControl("Form" + i.ToString() + "D"));
 							checkBoxList.Visible = true;
-							string[] options = parts[6].ToString().Split('&');
+							string[] options = parts[6].Split('&');
 							for (int j = 0; j < options.Length; j++)
 							{
-								checkBoxList.Items.Add(options[j].ToString());
+								checkBoxList.Items.Add(options[j]);
 								if (parts[4] != "undefined" && options[j] == parts[4])
 								{
 									checkBoxList.Items[j].Selected = true;
@@ -594,7 +594,7 @@ namespace dorralor
 							textBox.Visible = true;
 							if (parts[4] != "undefined")
 							{
-								textBox.Text = parts[4].ToString();
+								textBox.Text = parts[4];
 							}
 						}
 						// 日期型
@@ -605,7 +605,7 @@ namespace dorralor
 							dateLabel.Visible = true;
 							if (parts[4] != "undefined")
 							{
-								dateLabel.Text = parts[4].ToString();
+								dateLabel.Text = parts[4];
 							}
 						}
 						if (parts[1] == "memo")
@@ -614,7 +614,7 @@ namespace dorralor
 							memoBox.Visible = true;
 							if (parts[4] != "undefined")
 							{
-								memoBox.Text = parts[4].ToString();
+								memoBox.Text = parts[4];
 							}
 						}
 					}
@@ -653,10 +653,10 @@ namespace dorralor
 					{
 						fi.Delete();
 					}
-					catch (Exception eX2)
+					catch (Exception ex)
 					{
 						Msg Ms = new Msg(this);
-						Ms.Show("删除文件出错：" + eX2.Message + "");
+						Ms.Show("删除文件出错：" + ex.Message);
 					}
 				}
 			}
@@ -710,8 +710,7 @@ namespace dorralor
 		private bool IsSystemLocked()
 		{
 			Sys Sy = new Sys();
-			string lockValue = null;
-			lockValue = Sy.GetSysSetupInfo("mainlock", "cv");
+			string lockValue = Sy.GetSysSetupInfo("mainlock", "cv");
 			if (lockValue == "A1094EBC160F32AC55")
 			{
 				this.Page.Visible = false;
@@ -850,16 +849,16 @@ namespace dorralor
 			string strSql = "select " + addr + " from " + addrType + "";
 			if (whereStr != "")
 			{
-				strSql = "" + whereStr + "";
+				strSql = whereStr;
 			}
 			
-			DataTable dataT = dataC.getDataTalbe(strSql, "" + addrType + "");
+			DataTable dataT = dataC.getDataTalbe(strSql, addrType);
 			
 			ddl.DataSource = dataT;
 			if (dataT.Rows.Count > 0)
 			{
-				ddl.DataTextField = "" + addr + "";
-				ddl.DataValueField = "" + addr + "";
+				ddl.DataTextField = addr;
+				ddl.DataValueField = addr;
 				ddl.DataBind();
 				ddl.SelectedIndex = 0;
 			}

@@ -15,19 +15,12 @@ namespace dorralor
         System.Web.UI.Page Mypage;
         System.Web.UI.WebControls.Label yzm;
         System.Web.UI.WebControls.TextBox sinput;
-        System.Web.UI.WebControls.Label Label1;
+        System.Web.UI.WebControls.Label answerLabel;
 
         char[] mychar = new char[8] { '+', '×', '－', '÷', '加', '乘', '减', '除' };
 		private string fu="";
 		public string Value="";
         #endregion
-		
-        #region 构造函数
-        public PanguYZM2()
-        {
-        }
-		#endregion 构造函数
-		
 		
         #region 开始工作
 
@@ -38,7 +31,7 @@ namespace dorralor
             yzm = Label1;
             this.sinput = TextBox1;
             fu = mychar[random.Next(8)].ToString();
-            this.Label1 = Label2;
+            this.answerLabel = Label2;
 
         }
 
@@ -49,7 +42,7 @@ namespace dorralor
 		
 		public void Creat()
         {			
-			if(this.Label1.Text=="")
+			if(this.answerLabel.Text=="")
 			{
 				Random random = new Random();
 				int firstint=random.Next (1,9);
@@ -64,7 +57,7 @@ namespace dorralor
 				if(fu=="加")
 				{
 					Value=System.Convert.ToString(firstint + secondint);
-					yzm.Text  = chinese[firstint].ToString() + "\u52a0" + chinese[secondint].ToString() + "=\u8bf7\u586b\u5199\u5728\u4e0b\u9762\u7684\u6846\u5185:";
+					yzm.Text  = chinese[firstint] + "\u52a0" + chinese[secondint] + "=\u8bf7\u586b\u5199\u5728\u4e0b\u9762\u7684\u6846\u5185:";
 				}
 				if(fu=="÷")
 				{
@@ -97,23 +90,23 @@ namespace dorralor
 				if(fu=="乘")
 				{
 					Value=System.Convert.ToString(firstint * secondint);
-					yzm.Text=chinese[firstint].ToString() + "\u4e58" + chinese[secondint].ToString()+"\u8bf7\u586b\u5199\u5728\u4e0b\u9762\u7684\u6846\u5185:";										
+					yzm.Text=chinese[firstint] + "\u4e58" + chinese[secondint]+"\u8bf7\u586b\u5199\u5728\u4e0b\u9762\u7684\u6846\u5185:";										
 				}
 				if(fu=="减")
 				{
 					if(firstint>=secondint)
 					{
 						Value=System.Convert.ToString(firstint - secondint);
-						yzm.Text=chinese[firstint].ToString() + "\u51cf" + chinese[secondint].ToString()+"\u8bf7\u586b\u5199\u5728\u4e0b\u9762\u7684\u6846\u5185:";
+						yzm.Text=chinese[firstint] + "\u51cf" + chinese[secondint]+"\u8bf7\u586b\u5199\u5728\u4e0b\u9762\u7684\u6846\u5185:";
 					}
 					else
 					{
 						Value = System.Convert.ToString(secondint - firstint);
-						yzm.Text  = chinese[secondint].ToString() + "\u51cf" + chinese[firstint].ToString() + "\u8bf7\u586b\u5199\u5728\u4e0b\u9762\u7684\u6846\u5185:";
+						yzm.Text  = chinese[secondint] + "\u51cf" + chinese[firstint] + "\u8bf7\u586b\u5199\u5728\u4e0b\u9762\u7684\u6846\u5185:";
 					}
 				}
-				Label1.Visible=false;
-				Label1.Text=MySecurity.EncryptSys(Value);			
+				answerLabel.Visible=false;
+				answerLabel.Text=MySecurity.EncryptSys(Value);			
 			}
         }
 		#endregion 
@@ -124,13 +117,13 @@ namespace dorralor
         /// <returns>true|false</returns>
         public bool Check()
         {
-            if(sinput.Text.Trim() == MySecurity.DecryptSys(Label1.Text))
+            if(sinput.Text.Trim() == MySecurity.DecryptSys(answerLabel.Text))
 			{
 				return true;
 			}
 			else
 			{				
-				Label1.Text="";
+				answerLabel.Text="";
 				Creat();//不相等重新生成验证码
 				return false;
 			}
@@ -138,7 +131,7 @@ namespace dorralor
 
         public string GetValue()
         {
-            return MySecurity.DecryptSys(Label1.Text);
+            return MySecurity.DecryptSys(answerLabel.Text);
         }
 		
 

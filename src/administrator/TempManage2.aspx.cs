@@ -271,7 +271,7 @@ namespace dorralor.administrator
                     DAL dal_fx = new DAL();
                     dal_fx.FillDataTable(sql, "ds_template");
 
-                    if (dal_fx.dt.Rows.Count >= Convert.ToInt32(j))
+                    if (dal_fx.dt.Rows.Count >= j)
                     {
                         new Msg(this).Show("最多支持" + j + "种登记表中，删除不需要的登记表类型再来添加", javascript.back);
                         return;
@@ -370,17 +370,17 @@ namespace dorralor.administrator
 
         #region 填充待修改的模板
 
-        private void FillTemp(string temp, string s)
+        private void FillTemp(string templateId, string mode)
         {
 
-            string sql = " select *  from ds_template where ds_id=" + int.Parse(temp) + "";
+            string sql = " select *  from ds_template where ds_id=" + int.Parse(templateId) + "";
 
             DAL dal = new DAL();
             dal.FillDataTable(sql, "ds_template");
 
 
 
-            if (s != "no")
+            if (mode != "no")
             {
                 TbTmpName.Text = dal.dt.Rows[0]["ds_tmpname"].ToString();
                 LbTmpName.Text = "修改登记表模板：" + dal.dt.Rows[0]["ds_tmpname1"].ToString();
@@ -402,22 +402,22 @@ namespace dorralor.administrator
             for (int i = 1; i <= 30; i++)
             {
                 TextBox TxT = (TextBox)this.FindControl("Form" + i + "A");
-                string[] temparry = (string[])(dal.dt.Rows[0]["Form" + i].ToString()).Split('|');
-                TxT.Text = temparry[0].ToString();
+                string[] temparry = dal.dt.Rows[0]["Form" + i].ToString().Split('|');
+                TxT.Text = temparry[0];
 
                 DropDownList DdlA = (DropDownList)this.FindControl("Form" + i + "B");
-                DdlA.SelectedValue = temparry[1].ToString();
+                DdlA.SelectedValue = temparry[1];
                 DropDownList DdlB = (DropDownList)this.FindControl("Form" + i + "C");
-                DdlB.SelectedValue = temparry[2].ToString();
+                DdlB.SelectedValue = temparry[2];
                 DropDownList DdlC = (DropDownList)this.FindControl("Form" + i + "D");
-                DdlC.SelectedValue = temparry[3].ToString();
+                DdlC.SelectedValue = temparry[3];
 
                 TextBox TxT2 = (TextBox)this.FindControl("Form" + i + "E");
-                TxT2.Text = temparry[4].ToString();
+                TxT2.Text = temparry[4];
                 TextBox TxT3 = (TextBox)this.FindControl("Form" + i + "F");
-                TxT3.Text = temparry[5].ToString();
+                TxT3.Text = temparry[5];
                 TextBox TxT4 = (TextBox)this.FindControl("Form" + i + "G");
-                TxT4.Text = temparry[6].ToString();
+                TxT4.Text = temparry[6];
 
 
             }
@@ -472,7 +472,7 @@ namespace dorralor.administrator
                         DAL cmd2 = new DAL();
                         cmd2.ExecuteCmd(dstr);
 
-                        Sys.WriteLog("登记表管理", Sys.getAdminName(this), "删除登记表模板", e.Item.Cells[1].Text + "[模板ID：" + e.Item.Cells[0].Text + "]" + "！".ToString(), true, DateTime.Now);
+                        Sys.WriteLog("登记表管理", Sys.getAdminName(this), "删除登记表模板", e.Item.Cells[1].Text + "[模板ID：" + e.Item.Cells[0].Text + "]" + "！", true, DateTime.Now);
 
                         MessageBox.Show("登记表模板删除成功！", javascript.back);
                     }
@@ -587,7 +587,7 @@ namespace dorralor.administrator
             cmd.ExecuteCmd(sql);
 
 
-            Sys.WriteLog("登记表管理", Sys.getAdminName(this), "修改登记表模板", tmpname + "[模板ID：" + strid + "]".ToString(), true, DateTime.Now);
+            Sys.WriteLog("登记表管理", Sys.getAdminName(this), "修改登记表模板", tmpname + "[模板ID：" + strid + "]", true, DateTime.Now);
             new Msg(this).Show("修改登记表模板成功", javascript.back);
 
         }
@@ -665,7 +665,7 @@ namespace dorralor.administrator
 
             DAL cmd = new DAL();
             cmd.ExecuteCmd(sql);
-            Sys.WriteLog("登记表管理", Sys.getAdminName(this), "添加登记表模板", tmpname.ToString(), true, DateTime.Now);
+            Sys.WriteLog("登记表管理", Sys.getAdminName(this), "添加登记表模板", tmpname, true, DateTime.Now);
             new Msg(this).Show("添加登记表模板成功", javascript.back);
 
         }
