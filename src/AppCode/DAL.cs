@@ -109,8 +109,7 @@ namespace dorralor
 			DataSet ds=new DataSet();
 			OleDbAdapter=new OleDbDataAdapter(strSql,OleDbCon);
 			OleDbAdapter.Fill(ds,TableName);
-			DataTable dt=ds.Tables[TableName];
-			return dt;
+			return ds.Tables[TableName];
 		}
 
 		public DataSet getDataSet(string strSql,string TableName)

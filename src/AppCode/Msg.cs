@@ -49,20 +49,15 @@ namespace dorralor
         {
 
             string ck = new Sys().GetSysSetupInfo("cs", "csquerySetupReport").Trim();
-            string vvv = "";
-            if (ck != "")
-            {
-                vvv = ck;
-            }
-            string cookieNamevvv = System.Web.Security.FormsAuthentication.FormsCookieName + vvv + "admin";
+            string cookieName = System.Web.Security.FormsAuthentication.FormsCookieName + ck + "admin";
 
-            HttpCookie authCookievvv = Signed(page.Request.Cookies[cookieNamevvv]);
-            if (null == authCookievvv)
+            HttpCookie authCookie = Signed(page.Request.Cookies[cookieName]);
+            if (null == authCookie)
             {
                 return false;
             }
 
-            CookieUserName = authCookievvv["userNameCookie"] ?? "";
+            CookieUserName = authCookie["userNameCookie"] ?? "";
 
             return true;        
 

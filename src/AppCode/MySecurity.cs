@@ -1,7 +1,6 @@
 using System.Text;
 using System.Security.Cryptography;
 using Security;
-using System.Text;
 
 namespace dorralor
 {
@@ -10,10 +9,6 @@ namespace dorralor
 	/// </summary>
 	public class MySecurity
 	{
-		public MySecurity()
-		{			
-		}
-
 		public string MD5(string str)
 		{
 			MD5 md5 = new MD5CryptoServiceProvider(); /*创建MD5对象*/

@@ -429,9 +429,9 @@ namespace dorralor.administrator
 			string varSql = "SELECT [id], [a001], [A080] FROM [T09基本信息] WHERE [A009] = '"+Sys.getAdminName(this)+"' AND [id] = "+Sys.CheckSql(Request["ID"].ToString())+" AND [A080] > '1'";
 			DAL jz = new DAL();
 			jz.ReadData(varSql);
-			bool intValue = jz.Reader.Read();
+			bool hasRecord = jz.Reader.Read();
 			jz.Reader.Close();
-			if ( !intValue && Sys.FindPower(this) == "管理员" )
+			if ( !hasRecord && Sys.FindPower(this) == "管理员" )
 			{
 				BtnAdd.Enabled = false;
 				BtnEdit.Enabled = false;
@@ -754,27 +754,27 @@ namespace dorralor.administrator
 
 				for ( int i = 1; i <= 30; i++ )
 				{
-					string[] fieldAttr = fieldInfo[i-1].ToString().Split('|');
+					string[] fieldAttr = fieldInfo[i-1].Split('|');
 					HtmlGenericControl divField = (HtmlGenericControl)FindControl("Div"+i.ToString());
 
-					if ( fieldAttr[0].ToString() == "" || fieldAttr[1].ToString() == "隐藏" )
+					if ( fieldAttr[0] == "" || fieldAttr[1] == "隐藏" )
 					{
 						divField.Visible = false;
 					}
 					else
 					{
-						if ( Sys.FindPower(this) == "登陆员" && System.Convert.ToInt32(fieldAttr[2].ToString()) > 1 )
+						if ( Sys.FindPower(this) == "登陆员" && System.Convert.ToInt32(fieldAttr[2]) > 1 )
 						{
 							divField.Visible = false;
 						}
 
-						if ( Sys.FindPower(this) == "缴费专员" && System.Convert.ToInt32(fieldAttr[2].ToString()) > 5 )
+						if ( Sys.FindPower(this) == "缴费专员" && System.Convert.ToInt32(fieldAttr[2]) > 5 )
 						{
 							divField.Visible = false;
 						}
 
 						Label lbTitle = (Label)FindControl("Label"+i.ToString()+"A");
-						lbTitle.Text = fieldAttr[0].ToString() + "：";
+						lbTitle.Text = fieldAttr[0] + "：";
 
 						DropDownList ddlField = (DropDownList)FindControl("Form"+i.ToString()+"C");
 						CheckBoxList chbField = (CheckBoxList)FindControl("Form"+i.ToString()+"D");
@@ -797,7 +797,7 @@ namespace dorralor.administrator
 						if ( fieldAttr[5] != "" )
 						{
 							Label lbRemark = (Label)FindControl("Label"+i.ToString()+"B");
-							lbRemark.Text = fieldAttr[5].ToString();
+							lbRemark.Text = fieldAttr[5];
 						}
 
 						//DropList
@@ -806,15 +806,15 @@ namespace dorralor.administrator
 							DropDownList ddlSelect = (DropDownList)FindControl("Form"+i.ToString()+"C");
 							ddlSelect.Items.Clear();
 							ddlSelect.Visible = true;
-							string[] selectItems = fieldAttr[6].ToString().Split('&');
+							string[] selectItems = fieldAttr[6].Split('&');
 							for ( int j = 0; j < selectItems.Length; j++ )
 							{
-								ddlSelect.Items.Add(selectItems[j].ToString());
+								ddlSelect.Items.Add(selectItems[j]);
 							}
 
-							if ( fieldAttr[4] != "" && fieldAttr[6].ToString().IndexOf(fieldAttr[4]) != -1 )
+							if ( fieldAttr[4] != "" && fieldAttr[6].IndexOf(fieldAttr[4]) != -1 )
 							{
-								ddlSelect.SelectedValue = fieldAttr[4].ToString();
+								ddlSelect.SelectedValue = fieldAttr[4];
 							}
 						}
 
@@ -824,10 +824,10 @@ namespace dorralor.administrator
 							CheckBoxList chbSelect = (CheckBoxList)FindControl("Form"+i.ToString()+"D");
 							chbSelect.Visible = true;
 							chbSelect.Items.Clear();
-							string[] checkItems = fieldAttr[6].ToString().Split('&');
+							string[] checkItems = fieldAttr[6].Split('&');
 							for ( int j = 0; j < checkItems.Length; j++ )
 							{
-								chbSelect.Items.Add(checkItems[j].ToString());
+								chbSelect.Items.Add(checkItems[j]);
 								if ( fieldAttr[4] != "" && checkItems[j] == fieldAttr[4] )
 								{
 									chbSelect.Items[j].Selected = true;
@@ -842,7 +842,7 @@ namespace dorralor.administrator
 							tbSingle.Visible = true;
 							if ( fieldAttr[4] != "" )
 							{
-								tbSingle.Text = fieldAttr[4].ToString();
+								tbSingle.Text = fieldAttr[4];
 							}
 						}
 
@@ -853,7 +853,7 @@ namespace dorralor.administrator
 							lbShow.Visible = true;
 							if ( fieldAttr[4] != "" )
 							{
-								lbShow.Text = fieldAttr[4].ToString();
+								lbShow.Text = fieldAttr[4];
 							}
 						}
 
@@ -864,7 +864,7 @@ namespace dorralor.administrator
 							tbMulti.Visible = true;
 							if ( fieldAttr[4] != "" )
 							{
-								tbMulti.Text = fieldAttr[4].ToString();
+								tbMulti.Text = fieldAttr[4];
 							}
 						}
 					}
@@ -935,9 +935,9 @@ namespace dorralor.administrator
 			TbRemark.Text = dal.dt.Rows[0]["A007"].ToString();
 
 
-			bool admin = System.Convert.ToBoolean( dal.dt.Rows[0]["a011"].ToString() );
-			CbIsShenHe.Checked = admin;
-			if ( admin && Sys.FindPower(this) == "缴费专员" )
+			bool isShenHe = System.Convert.ToBoolean( dal.dt.Rows[0]["a011"].ToString() );
+			CbIsShenHe.Checked = isShenHe;
+			if ( isShenHe && Sys.FindPower(this) == "缴费专员" )
 			{
 				BtnAdd.Enabled = false ;
 				BtnEdit.Enabled = false;
@@ -1040,7 +1040,7 @@ namespace dorralor.administrator
 						{
 							for ( int attrMy = 0 ;  attrMy <  (stuAttr.Length-1)  ; attrMy++  )
 							{
-								if ( ChbD1.Items[attr].Text == stuAttr[attrMy].ToString() )
+								if ( ChbD1.Items[attr].Text == stuAttr[attrMy] )
 								{
 
 									ChbD1.Items[attr].Selected = true;
@@ -1194,7 +1194,7 @@ namespace dorralor.administrator
 						{
 							for ( int attrMy = 0; attrMy <  (stuAttr.Length-1) ; attrMy++  )
 							{
-								if ( ChbD1.Items[attr].Text == stuAttr[attrMy].ToString() )
+								if ( ChbD1.Items[attr].Text == stuAttr[attrMy] )
 								{
 									ChbD1.Items[attr].Selected = true;
 									attrNum++;
@@ -1346,7 +1346,7 @@ namespace dorralor.administrator
 						{
 							for ( int attrMy = 0; attrMy <  (stuAttr.Length-1) ; attrMy++  )
 							{
-								if ( ChbD1.Items[attr].Text == stuAttr[attrMy].ToString() )
+								if ( ChbD1.Items[attr].Text == stuAttr[attrMy] )
 								{
 									ChbD1.Items[attr].Selected = true;
 									attrNum++;
@@ -1656,19 +1656,19 @@ namespace dorralor.administrator
 		//修改界面管理员密码
 		private void BtnChangePsd_Click(object sender, System.EventArgs e)
 		{
-			string varASPNET = Sys.CheckSql(FormAdminC.SelectedValue);
+			string varAccountID = Sys.CheckSql(FormAdminC.SelectedValue);
 			string varNewPassWord = FormPsdA.Text;
 			string varNewPassWordM = new MySecurity().MD5(FormPsdA.Text);
 		
 			//更改绑定密码
-			string varChangePassWord = "UPDATE [T30用户档案] SET [a132] = '" + varNewPassWordM + "' ,[a080] = 0 WHERE [id] = " + varASPNET;
+			string varChangePassWord = "UPDATE [T30用户档案] SET [a132] = '" + varNewPassWordM + "' ,[a080] = 0 WHERE [id] = " + varAccountID;
 
 			DAL dal = new DAL();
 			try
 			{
 				dal.ExecuteCmd(varChangePassWord);
 				
-				Sys.WriteLog("修改用户密码", Sys.getAdminName(this), "", "管理员修改"+varASPNET+"密码",true,DateTime.Now);
+				Sys.WriteLog("修改用户密码", Sys.getAdminName(this), "", "管理员修改"+varAccountID+"密码",true,DateTime.Now);
 
 				string subject = "示例考试 密码修改通知";
 				string body = "尊贵"+varNewPassWord+"用户您好！<username>"+FormNameA.Text.Substring(0,1)+"</username>\r\n\t\r\n\t请密切关注报名期限：\r\n\t\r\n";
