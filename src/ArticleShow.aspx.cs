@@ -51,9 +51,7 @@ namespace dorralor
             {
                 this.LtConnect.Text = articleDal.dt.Rows[0][d4485e5ae14ac128.cc381ffa3ede662f(string.Empty, 2014962925)].ToString();
                 this.LbAa.Text = articleDal.dt.Rows[0][d4485e5ae14ac128.cc381ffa3ede662f(string.Empty, 58188991)].ToString();
-                Label lbat = this.Lbat;
-                DateTime time = DateTime.Parse(articleDal.dt.Rows[0][d4485e5ae14ac128.cc381ffa3ede662f(string.Empty, 1957884531)].ToString());
-                lbat.Text = time.ToShortDateString();
+                this.Lbat.Text = DateTime.Parse(articleDal.dt.Rows[0][d4485e5ae14ac128.cc381ffa3ede662f(string.Empty, 1957884531)].ToString()).ToShortDateString();
                 this.LbATitle.Text = articleDal.dt.Rows[0][d4485e5ae14ac128.cc381ffa3ede662f(string.Empty, 1342094238)].ToString();
                 string typeSql = d4485e5ae14ac128.cc381ffa3ede662f(string.Empty, 24201155) + articleDal.dt.Rows[0][d4485e5ae14ac128.cc381ffa3ede662f(string.Empty, 803104790)].ToString();
                 DAL typeDal = new DAL();

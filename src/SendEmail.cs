@@ -8,9 +8,6 @@ namespace dorralor
 	/// </summary>
 	public class SendEmail
 	{
-		public SendEmail()
-		{
-		}
 		public static string SendMessage(Dimac.JMail.Message message, string smtpServer,string userId,string password,short port)
 		{
 			try
@@ -36,8 +33,7 @@ namespace dorralor
 		private static string GetDomainName(string account) 
 		{
 			int   index   =   account.IndexOf('@');   
-			string str = account.Substring(index+1); 
-			return   str ;
+			return account.Substring(index+1); 
 		}
 		/// <summary>
 		/// 使用 Microsoft 的 net framework 发送邮件

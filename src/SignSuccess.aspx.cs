@@ -15,7 +15,7 @@ namespace dorralor
 	{ 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			string Meg=Sys.GetSysConfigCookie(this,"SignSuccessMsg").Replace(Convert.ToString('\r'),"");
+			string Meg=Sys.GetSysConfigCookie(this,"SignSuccessMsg").Replace("\r","");
 			if (Meg.IndexOf("标题")!=-1 && Meg.IndexOf("内容")!=-1) //提示
 			{ 
 				string myTitle=Meg.Substring(Meg.IndexOf("标题：")+4,Meg.IndexOf("内容：")-Meg.IndexOf("标题：")-4);
@@ -24,8 +24,8 @@ namespace dorralor
 			}
 			if (Meg.IndexOf("提示勿删除:") != -1 && Meg.IndexOf("URL勿删除:") == -1)
 			{ 
-				string str = Meg.Replace("提示勿删除:","") ;
-				new Msg(this).Show(str); 
+				string tip = Meg.Replace("提示勿删除:","") ;
+				new Msg(this).Show(tip); 
 			}
 			if (Meg.IndexOf("提示勿删除:") == -1 && Meg.IndexOf("URL勿删除:") != -1) //跳转
 			{ 

@@ -9,9 +9,9 @@ namespace dorralor
 
         private void Page_Load(object sender, System.EventArgs e)
         {
-            string sql = Sys.GetSysConfigCookie(this.Page, "Server");
+            string serverAddress = Sys.GetSysConfigCookie(this.Page, "Server");
             string SqlDb = Sys.GetSysConfigCookie(this.Page, "Name");
-            string SqlServerName = sql + "\\" + SqlDb;
+            string SqlServerName = serverAddress + "\\" + SqlDb;
             string SqlUserName = Sys.GetSysConfigCookie(this.Page, "SqlUserName");
             System.Text.StringBuilder builder = new System.Text.StringBuilder();
             builder.Append(System.Environment.NewLine);
@@ -21,16 +21,16 @@ namespace dorralor
             builder.Append(System.Environment.NewLine);
             builder.Append("调试服务器=真  加密<br>Web.config-------<br>");
             builder.Append(System.Environment.NewLine);
-            builder.Append("企业版C#调用时区 服务器地址:" + Server.HtmlEncode(sql) + "===<br />");
+            builder.Append("企业版C#调用时区 服务器地址:" + Server.HtmlEncode(serverAddress) + "===<br />");
             builder.Append(System.Environment.NewLine);
             builder.Append("数据库用户:" + Server.HtmlEncode(SqlUserName) + "<br />");
             builder.Append(System.Environment.NewLine);
             this.Literal1.Text = builder.ToString();
 
             System.Web.UI.Page page = (System.Web.UI.Page)System.Web.HttpContext.Current.Handler;
-            if (((System.Web.UI.Control)page).FindControl("CopyRight") != null)
+            if (page.FindControl("CopyRight") != null)
             {
-                ((System.Web.UI.Control)page).FindControl("CopyRight").Visible = true;
+                page.FindControl("CopyRight").Visible = true;
             }
 
         }

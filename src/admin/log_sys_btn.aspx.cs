@@ -127,11 +127,6 @@ namespace dorralor.admin
             Response.Redirect("acc.aspx");
         }
         #region 所有有关查询的msg处理
-        private void lastquery_Click()
-		{
-            
-		}
-
         private void BtnBack_Click(object sender, System.EventArgs e)
         {
             //

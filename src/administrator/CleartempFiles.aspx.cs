@@ -17,8 +17,8 @@ namespace dorralor.administrator
 
         private void Page_Load(object sender, EventArgs e)
         {
-            this.Label1.Text = Convert.ToString((long) ((this.GetSize(base.Server.MapPath("Temp")) / ((long) 0x400L)))) + "Kb";
-            this.Label2.Text = Convert.ToString((long) ((this.GetSize(base.Server.MapPath("../sh/honor/Temp")) / ((long) 0x400L)))) + "Kb";
+            this.Label1.Text = Convert.ToString(this.GetSize(base.Server.MapPath("Temp")) / 1024L) + "Kb";
+            this.Label2.Text = Convert.ToString(this.GetSize(base.Server.MapPath("../sh/honor/Temp")) / 1024L) + "Kb";
         }
 
         private long GetSize(string path)

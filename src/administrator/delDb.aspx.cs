@@ -77,8 +77,7 @@ namespace dorralor.administrator
 		{
 			System.Web.Security.FormsIdentity id = (System.Web.Security.FormsIdentity)User.Identity;
 			System.Web.Security.FormsAuthenticationTicket ticket = id.Ticket;
-			string _u_name = id.Name;
-			return _u_name;
+			return id.Name;
 		}
     
 		private void Button1_Click(object sender, System.EventArgs e)

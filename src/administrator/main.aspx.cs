@@ -37,9 +37,9 @@ namespace dorralor.administrator {
             this.LbUrl.Text = Sys.GetSysConfigCookie(this, "LoginUrl");
             this.HyClassText.Text = Sys.GetSysConfigCookie(this, "schoolnum") + "届毕业生调查";
             string strSql = "select * from zt_Student";
-            string str2 = "select * from zt_Class";
+            string classSql = "select * from zt_Class";
             this.myDB2.FillDataTable(strSql, "Student");
-            this.myDB3.FillDataTable(str2, "Class");
+            this.myDB3.FillDataTable(classSql, "Class");
             this.LbInfo.Text = "";
             this.LbInfo.Text = this.LbInfo.Text + Sys.GetSysConfigCookie(this, "schoolnum") + "届" + this.myDB3.dt.Rows.Count.ToString() + "个班级" + this.myDB2.dt.Rows.Count.ToString() + "个学员";
         }
