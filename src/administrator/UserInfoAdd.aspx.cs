@@ -690,26 +690,26 @@ namespace dorralor.administrator
 
 				for(int i=1;i<=30;i++)
 				{
-					String ShowDivStr=LoadArray[i-1].ToString();
+					String ShowDivStr=LoadArray[i-1];
 					String[] LoadInfo=ShowDivStr.Split('|');
 					HtmlGenericControl DivInfo=(HtmlGenericControl)this.FindControl("Div"+i.ToString());
-					if(LoadInfo[0].ToString()=="无"||LoadInfo[1].ToString()=="无")
+					if(LoadInfo[0]=="无"||LoadInfo[1]=="无")
 					{
 						DivInfo.Visible=false;
 					}
 					else
 					{
-						if(Sys.FindPower(this)=="luru"&&Convert.ToInt32(LoadInfo[2].ToString())>1)
+						if(Sys.FindPower(this)=="luru"&&Convert.ToInt32(LoadInfo[2])>1)
 						{
 							DivInfo.Visible=false;
 						}
-						if(Sys.FindPower(this)=="Supervise"&&Convert.ToInt32(LoadInfo[2].ToString())>5)
+						if(Sys.FindPower(this)=="Supervise"&&Convert.ToInt32(LoadInfo[2])>5)
 						{
 							DivInfo.Visible=false;
 						}
 						
 						Label LbTitle=(Label)this.FindControl("Label"+i.ToString()+"A");
-						LbTitle.Text=LoadInfo[0].ToString()+"：";
+						LbTitle.Text=LoadInfo[0]+"：";
 
 						DropDownList Form=(DropDownList)this.FindControl("Form"+i.ToString()+"C");
 						CheckBoxList cblForm=(CheckBoxList)this.FindControl("Form"+i.ToString()+"D");
@@ -727,7 +727,7 @@ namespace dorralor.administrator
 						if(LoadInfo[5]!="无")
 						{
 							Label LbE=(Label)this.FindControl("Form"+i.ToString()+"E");
-							LbE.Text=LoadInfo[5].ToString();
+							LbE.Text=LoadInfo[5];
 						}
 
 						if(LoadInfo[1]=="单选")
@@ -736,15 +736,15 @@ namespace dorralor.administrator
 							ddForm.Items.Clear();
 							ddForm.Visible=true;
 						
-							String[] ArrValue=LoadInfo[6].ToString().Split('&');
+							String[] ArrValue=LoadInfo[6].Split('&');
 							for(int j=0;j<ArrValue.Length;j++)
 							{
-								ddForm.Items.Add(ArrValue[j].ToString());
+								ddForm.Items.Add(ArrValue[j]);
 							}
 
-							if(LoadInfo[4]!="无"&&LoadInfo[6].ToString().IndexOf(LoadInfo[4])!=-1)
+							if(LoadInfo[4]!="无"&&LoadInfo[6].IndexOf(LoadInfo[4])!=-1)
 							{
-								ddForm.SelectedValue=LoadInfo[4].ToString();
+								ddForm.SelectedValue=LoadInfo[4];
 							}
 						}
 
@@ -754,10 +754,10 @@ namespace dorralor.administrator
 							cbForm.Visible=true;
 							cbForm.Items.Clear();
 
-							String[] ArrValue=LoadInfo[6].ToString().Split('&');
+							String[] ArrValue=LoadInfo[6].Split('&');
 							for(int j=0;j<ArrValue.Length;j++)
 							{
-								cbForm.Items.Add(ArrValue[j].ToString());
+								cbForm.Items.Add(ArrValue[j]);
 								if(LoadInfo[4]!="无"&&ArrValue[j]==LoadInfo[4])
 								{
 									cbForm.Items[j].Selected=true;
@@ -772,7 +772,7 @@ namespace dorralor.administrator
 							TbInputFrom.Visible=true;
 							if(LoadInfo[4]!="无")
 							{
-								TbInputFrom.Text=LoadInfo[4].ToString();
+								TbInputFrom.Text=LoadInfo[4];
 							}
 						}
 
@@ -782,7 +782,7 @@ namespace dorralor.administrator
 							LbTf.Visible=true;
 							if(LoadInfo[4]!="无")
 							{
-								LbTf.Text=LoadInfo[4].ToString();
+								LbTf.Text=LoadInfo[4];
 							}
 						}
 					
@@ -793,7 +793,7 @@ namespace dorralor.administrator
 							TbInputFile.Visible=true;
 							if(LoadInfo[4]!="无")
 							{
-								TbInputFile.Text=LoadInfo[4].ToString();
+								TbInputFile.Text=LoadInfo[4];
 							}
 						}
 					}
@@ -829,12 +829,12 @@ namespace dorralor.administrator
 
 		private void BtnCacel_Click(object sender, System.EventArgs e)
 		{
-			Response.Redirect("NewContent.aspx?AddClass="+DdlClass.SelectedValue.ToString());
+			Response.Redirect("NewContent.aspx?AddClass="+DdlClass.SelectedValue);
 		}
 
 		private void DdlClass_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			Response.Redirect("UserInfoAdd.aspx?AddClass="+DdlClass.SelectedValue.ToString());
+			Response.Redirect("UserInfoAdd.aspx?AddClass="+DdlClass.SelectedValue);
 		}
 
 		private void BtnUpPic_Click(object sender, System.EventArgs e)
@@ -848,8 +848,7 @@ namespace dorralor.administrator
 								  DateTime.Now.Minute.ToString(),DateTime.Now.Second.ToString()};
 			fileName=string.Concat(strTime);
 
-			String  UpSize=Convert.ToString(LbZjzSize.Text);
-			int iUpSize =Convert.ToInt32(UpSize);
+			int iUpSize =Convert.ToInt32(LbZjzSize.Text);
 
 			String ClientFile=MyUpfile.ClientFullPathName;
 			String FileName=System.IO.Path.GetFileNameWithoutExtension(MyUpfile.ClientFullPathName.Substring(MyUpfile.ClientFullPathName.LastIndexOf("\\")+1))+".";

@@ -374,11 +374,11 @@ namespace dorralor
 			}
 		}
 
-		private void setUid(string ss)
+		private void setUid(string userId)
 		{
 			//绑定数据
 			DAL d=new DAL();
-			string sql="Select * from IDocUser where UserId="+SqlNumber(ss);
+			string sql="Select * from IDocUser where UserId="+SqlNumber(userId);
 			d.FillDataTable(sql,"MyTable");
 
 			if(d.dt.Rows.Count>0)
@@ -388,12 +388,12 @@ namespace dorralor
 			}
 		}
 
-		private void setClass(string ss)
+		private void setClass(string classXh)
 		{
 			DAL d=new DAL();
 			
 		
-			string sql="Select * from IDocClass where ClassXh="+ss;
+			string sql="Select * from IDocClass where ClassXh="+classXh;
 			d.FillDataTable(sql,"MyTable2");
 
 			if(d.dt.Rows.Count>0)
@@ -542,10 +542,10 @@ namespace dorralor
 				for (int i=1;i<=30;i++)
 				{
 					//得到一个值,判断是否是显示
-					string[] ad=zdb[i-1].ToString().Split(new char[]{'|'});
+					string[] ad=zdb[i-1].Split(new char[]{'|'});
 					//显示
 
-					if (ad[0].ToString()=="" || ad[1].ToString()=="" || ad[2] != "1" )
+					if (ad[0]=="" || ad[1]=="" || ad[2] != "1" )
 					{
 						HtmlGenericControl hs;
 						hs=(HtmlGenericControl)this.FindControl("Div"+i.ToString() );
@@ -558,7 +558,7 @@ namespace dorralor
 						CheckBoxList chk;
 						TextBox txt;
 						lb=(Label)this.FindControl("Label"+i.ToString()+"A");
-						lb.Text=ad[0].ToString()+"：";
+						lb.Text=ad[0]+"：";
 						
 						Dd=(DropDownList)this.FindControl("Form" + i.ToString()+"C");
 						chk=(CheckBoxList)this.FindControl("Form"+i.ToString()+"D");
@@ -573,10 +573,10 @@ namespace dorralor
 						chk.SelectedIndex=-1;
 						lyzm.Visible=false;lyzm.Text="";
 						
-						if(ad[5].ToString()!="N")
+						if(ad[5]!="N")
 						{
 							Label me=(Label)this.FindControl("Form"+ i.ToString()+"E");
-							me.Text=ad[5].ToString();
+							me.Text=ad[5];
 						}
 						
 						//显示类型
@@ -586,17 +586,17 @@ namespace dorralor
 							o.Items.Clear();
 							o.Visible=true;
 							//字符串至列表
-							string[] sk=ad[6].ToString().Split(new char[]{'&'});
+							string[] sk=ad[6].Split(new char[]{'&'});
 							for (int j=0;j<sk.Length;j++)
 							{
-								o.Items.Add(sk[j].ToString());
+								o.Items.Add(sk[j]);
 							}
 							//判断库里传过来值
-							if (ad[4].ToString()!="N")
+							if (ad[4]!="N")
 							{
-								if (ad[6].ToString().IndexOf(ad[4].ToString() ) != -1) //包含
+								if (ad[6].IndexOf(ad[4]) != -1) //包含
 								{
-									o.SelectedValue= ad[4].ToString()   ;
+									o.SelectedValue= ad[4];
 								}
                             
 							}
@@ -608,11 +608,11 @@ namespace dorralor
 							o.Visible=true;
 							o.Items.Clear();
 							//字符串至列表
-							string[] sk=ad[6].ToString().Split(new char[]{'&'});
+							string[] sk=ad[6].Split(new char[]{'&'});
 							for (int j=0;j<sk.Length;j++)
 							{
-								o.Items.Add(sk[j].ToString()   );
-								if(ad[4].ToString()!="N")
+								o.Items.Add(sk[j]);
+								if(ad[4]!="N")
 								{
 									if (sk[j] == ad[4])
 									{
@@ -629,18 +629,18 @@ namespace dorralor
 							TextBox o=(TextBox)this.FindControl("Form"+i.ToString()+"A");
 							o.Visible=true;
 
-							if(ad[4].ToString()!="N")
+							if(ad[4]!="N")
 							{
-								o.Text = ad[4].ToString();
+								o.Text = ad[4];
 							}
 						}
 						if (ad[1] =="Tc")
 						{
 							Label o=(Label)this.FindControl("Lb"+i.ToString()+"ewm");
 							o.Visible=true;
-							if(ad[4].ToString()!="N")
+							if(ad[4]!="N")
 							{
-								o.Text = ad[4].ToString();
+								o.Text = ad[4];
 							}
 						}
 						if (ad[1] =="Ta")
@@ -648,9 +648,9 @@ namespace dorralor
 							TextBox o=(TextBox)this.FindControl("Form"+i.ToString()+"t");
 							o.Visible=true;
 
-							if(ad[4].ToString()!="N")
+							if(ad[4]!="N")
 							{
-								o.Text = ad[4].ToString();
+								o.Text = ad[4];
 							}
 						}
 
@@ -666,10 +666,10 @@ namespace dorralor
 		///<summary>
 		/// 设置参数
 		///</summary>
-		private void SetWdb(string ss)
+		private void SetWdb(string userId)
 		{
-			bool bb = true;
-			string sql="Select * from IDocUser where UserId="+SqlNumber(ss);
+			bool infoFits = true;
+			string sql="Select * from IDocUser where UserId="+SqlNumber(userId);
 			DAL d=new DAL();
 			d.FillDataTable(sql,"Myuser");
 			if(d.dt.Rows.Count>0)
@@ -746,20 +746,19 @@ namespace dorralor
 							}
 							catch (Exception)
 							{
-								bb=false;
+								infoFits=false;
 							}
 						}
 						if(chk.Visible==true)
 						{
-							string tempG="";
-							tempG = d.dt.Rows[0]["Ext" + i]  .ToString().Replace("|请选择|,|","");  //获得 固化字段值
+							string tempG = d.dt.Rows[0]["Ext" + i]  .ToString().Replace("|请选择|,|","");  //获得 固化字段值
 							string [] Gys = tempG.Split(new char[] {'|'});
 							int LoopCompareCount= 0;
 							for (int y=0;y<chk.Items.Count;y++)
 							{
 								for(int j=0;j<Gys.Length-1;j++)
 								{
-									if (chk.Items[y].Text == Gys[j].ToString() )
+									if (chk.Items[y].Text == Gys[j] )
 									{
 										chk.Items[y].Selected = true;
 										LoopCompareCount = LoopCompareCount + 1;
@@ -768,7 +767,7 @@ namespace dorralor
 							}
 							if( LoopCompareCount != Gys.Length-1)//如果和预期的数值不同
 							{//有更改项目，完成列表,有几项目，列表全选
-								bb=false;
+								infoFits=false;
 							}
 						}
 
@@ -788,7 +787,7 @@ namespace dorralor
 			}
 
 			//异常提示
-			if(bb ==false)
+			if(infoFits ==false)
 			{
 				new Msg(this).Show("您的个性化信息已有变动，考虑到某些选项改变，可能会导致您的个性化信息丢失，请检查修改资料中（标*号的项目）并填写正确完整!"); 
 			}
@@ -825,7 +824,7 @@ namespace dorralor
 				+ DateTime.Now.Second.ToString();
 
 			//取得上传文件大小
-			int maxW=  Convert.ToInt32(this.LbZjzSize.Text);
+			int maxKb=  Convert.ToInt32(this.LbZjzSize.Text);
 
 			//取得客户端的完整文件名
 			string FileAllName=fileLoad.ClientFullPathName;
@@ -838,7 +837,7 @@ namespace dorralor
 
 			if( StrFileExt == "jpg" || StrFileExt == "gif" || StrFileExt == "png")
 			{
-				if(fileLoad.FileSize <= maxW*1024 )
+				if(fileLoad.FileSize <= maxKb*1024 )
 				{
 					fileLoad.SaveAs( Server.MapPath("~/") + "upload/" + System.IO.Path.GetFileName(FormNameA.Text + PicName + FileName + StrFileExt));
 					PicStu.Src = "~/upload/" + System.IO.Path.GetFileName(FormNameA.Text + PicName + FileName + StrFileExt);
@@ -859,9 +858,8 @@ namespace dorralor
 		private void btnChangePad_Click(object sender, System.EventArgs e)
 		{
 			string pad="";
-			int ss;
 			string sql;
-			string FidPad="";
+			string Uid="";
 
 			//session检验
 			string strAuthCookie= FormsAuthentication.FormsCookieName +"DefaultCookieName"; //验证的cookie名字
@@ -872,14 +870,14 @@ namespace dorralor
 			}
 			else 
 			{
-				FidPad=authCookie["Uid"];
+				Uid=authCookie["Uid"];
 			}
                         
 			if(FormPsdA.Text.Trim().Length>0)
 			{
 				pad=new MySecurity().MD5(FormPsdA.Text);
-				sql=("UPDATE IDocUser SET UserPsd='" + pad +"' WHERE UserId="+ SqlNumber(FidPad));
-				ss=new DAL().ExecuteCmd(sql);
+				sql=("UPDATE IDocUser SET UserPsd='" + pad +"' WHERE UserId="+ SqlNumber(Uid));
+				new DAL().ExecuteCmd(sql);
 				new Msg(this).Show("您的口令已经更改为:"+ FormPsdA.Text );
 			}
 			else
