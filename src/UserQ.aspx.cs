@@ -269,8 +269,8 @@ namespace dorralor
             if (!IsPostBack)
             {
 
-                string c = FormsAuthentication.FormsCookieName + "Admin";
-                HttpCookie cookie = Msg.Signed(Request.Cookies[c]);
+                string cookieName = FormsAuthentication.FormsCookieName + "Admin";
+                HttpCookie cookie = Msg.Signed(Request.Cookies[cookieName]);
                 if (cookie == null)
                 {
                     Response.Redirect("login.aspx");
@@ -389,7 +389,7 @@ namespace dorralor
                         if (ss[5] != "")
                         {
                             Label Label1B = (Label)FindControl("Label" + i + "B");  //信息B
-                            Label1B.Text = ss[5].ToString();
+                            Label1B.Text = ss[5];
                         }
 
                         //控制下拉菜单
@@ -402,11 +402,11 @@ namespace dorralor
                             string[] s = ss[6].Split('&');
                             for (int j = 0; j < s.Length; j++)
                             {
-                                Form1C.Items.Add(s[j].ToString());
+                                Form1C.Items.Add(s[j]);
                             }
 
                             if (ss[4] != "" && Form1C.Items.FindByValue(ss[4]) != null)
-                                Form1C.SelectedValue = ss[4].ToString();
+                                Form1C.SelectedValue = ss[4];
                         }
 
                         //控制复选框
@@ -419,7 +419,7 @@ namespace dorralor
                             string[] s = ss[6].Split('&');
                             for (int j = 0; j < s.Length; j++)
                             {
-                                Form1D.Items.Add(s[j].ToString());
+                                Form1D.Items.Add(s[j]);
                                 if (ss[4] != "")
                                 {
                                     if (s[j] == ss[4])
@@ -437,7 +437,7 @@ namespace dorralor
                             Form1B = (TextBox)FindControl("Form" + i + "A"); //信息B
                             Form1B.Visible = true;
                             if (ss[4] != "")
-                                Form1B.Text = ss[4].ToString();
+                                Form1B.Text = ss[4];
                         }
 
                         //控制多行文本
@@ -446,7 +446,7 @@ namespace dorralor
                             Form1E = (Label)FindControl("Form" + i + "E");//信息E
                             Form1E.Visible = true;
                             if (ss[4] != "")
-                                Form1E.Text = ss[4].ToString();
+                                Form1E.Text = ss[4];
                         }
                         //控制富文本
                         if (ss[1] == "富文本")
@@ -454,7 +454,7 @@ namespace dorralor
                             Form1F = (TextBox)FindControl("Form" + i + "B");//信息F
                             Form1F.Visible = true;
                             if (ss[4] != "")
-                                Form1F.Text = ss[4].ToString();
+                                Form1F.Text = ss[4];
                         }
 
 
@@ -482,8 +482,7 @@ namespace dorralor
             if (dal.dt.Rows[0]["PayMoney"].ToString() != "")
                 TbPayMoney.Text = dal.dt.Rows[0]["PayMoney"].ToString();
             Lbjfje.Text = dal.dt.Rows[0]["StrIsPaidMoney"].ToString();
-            bool bl = System.Convert.ToBoolean(dal.dt.Rows[0]["IsShenHe"].ToString());
-            CbIsShenHe.Checked = bl;
+            CbIsShenHe.Checked = System.Convert.ToBoolean(dal.dt.Rows[0]["IsShenHe"].ToString());
             for (int i = 1; i <= 30; i++)
             {
                 HtmlGenericControl Div1 = (HtmlGenericControl)FindControl("Div" + i);
@@ -526,21 +525,21 @@ namespace dorralor
                         string key = dal.dt.Rows[0]["Contact" + i].ToString().Replace("<br>", "|");
                         string[] s = key.Split('|');
 
-                        int wwn = 0;
+                        int matched = 0;
                         for (int j = 0; j < Form1D.Items.Count; j++)
                         {
                             for (int m = 0; m < s.Length - 1; m++)
                             {
-                                if (Form1D.Items[j].Text == s[m].ToString())
+                                if (Form1D.Items[j].Text == s[m])
                                 {
                                     Form1D.Items[j].Selected = true;
-                                    wwn++;
+                                    matched++;
                                 }
                             }
 
                         }
 
-                        if (wwn != s.Length - 1)
+                        if (matched != s.Length - 1)
                             OK = false;
                     }
 

@@ -274,7 +274,7 @@ namespace dorralor.administrator
 					pstr=checkstrs.Split('|');
 					for (int j=0;j<pstr.Length;j++)
 					{
-						if(pstr[j].Length>=1	&&	pstr[j].ToString()!="admin")
+						if(pstr[j].Length>=1	&&	pstr[j]!="admin")
 						{
 							string userchecksql="select * from dt_admin where id="+pstr[j];
 							DAL userdal=new DAL();
@@ -291,10 +291,6 @@ namespace dorralor.administrator
 			DataGrid1.DataBind();
 		}
 
-
-		private void DataGrid1_ItemDataBound(object sender, System.Web.UI.WebControls.DataGridItemEventArgs e)
-		{		
-		}
 		#endregion
 
 		#region 输入模版列表
@@ -403,7 +399,7 @@ namespace dorralor.administrator
 			{
 				if (CblAdmin.Items[i].Selected)
 				{
-					AdminUsers=AdminUsers+CblAdmin.Items[i].Value.ToString()+"|";
+					AdminUsers=AdminUsers+CblAdmin.Items[i].Value+"|";
 				}
 			}
 			if(AdminUsers=="")
@@ -463,7 +459,7 @@ namespace dorralor.administrator
 			{
 				if (CblAdmin.Items[i].Selected)
 				{
-					AdminUsers=AdminUsers+CblAdmin.Items[i].Value.ToString()+"|";
+					AdminUsers=AdminUsers+CblAdmin.Items[i].Value+"|";
 				}
 			}
 			if(AdminUsers=="")
@@ -493,10 +489,10 @@ namespace dorralor.administrator
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
 			TbLinks.Text="";
-			string aa ="";
-			string str="select ConfigValue,id from dt_ConfigSystem where configtitle='配置网址'";
+			string links ="";
+			string sql="select ConfigValue,id from dt_ConfigSystem where configtitle='配置网址'";
 			DAL dal=new DAL();
-			dal.FillDataTable(str,"adminuser");
+			dal.FillDataTable(sql,"adminuser");
 			string url=Request.Url.GetLeftPart(UriPartial.Path);
 			url=new Sys().ReplaceStr(url,"administrator/ClassManage.aspx","");
 			if(dal.dt.Rows.Count>0)
@@ -516,13 +512,13 @@ namespace dorralor.administrator
 								if(checkdal.dt.Rows[0]["isout"].ToString()=="True")
 								{
 									TbLinks.Text+=""+url+"Default.aspx?n="+dal.dt.Rows[i]["id"].ToString()+"|"+pcs[j]+"|"+checkdal.dt.Rows[0]["ename"].ToString()+"\n";
-									aa+="<a href=\""+url+"Default.aspx?n="+dal.dt.Rows[i]["id"].ToString()+"|"+pcs[j]+"|"+checkdal.dt.Rows[0]["ename"].ToString()+"\">"+checkdal.dt.Rows[0]["chinesename"].ToString()+"</a>&nbsp;&nbsp;";
+									links+="<a href=\""+url+"Default.aspx?n="+dal.dt.Rows[i]["id"].ToString()+"|"+pcs[j]+"|"+checkdal.dt.Rows[0]["ename"].ToString()+"\">"+checkdal.dt.Rows[0]["chinesename"].ToString()+"</a>&nbsp;&nbsp;";
 								}
 							}
 						}
 					}
 				}
-				Literal1.Text=aa;
+				Literal1.Text=links;
 			}
 			else
 			{

@@ -101,9 +101,7 @@ namespace dorralor.administrator
         {
             FormsIdentity id;
             id = (FormsIdentity)User.Identity;
-            FormsAuthenticationTicket ticket = id.Ticket;
-            String name = id.Name;
-            return name;
+            return id.Name;
         }
 
         /// <summary>
@@ -119,8 +117,7 @@ namespace dorralor.administrator
             FormsIdentity id;
             id = (FormsIdentity)User.Identity;
             FormsAuthenticationTicket ticket = id.Ticket;
-            String id_UserData = ticket.UserData;
-            return id_UserData;
+            return ticket.UserData;
         }
 
         #region 获取班级名
@@ -435,7 +432,7 @@ namespace dorralor.administrator
         //删除学生信息
         private void BtnDelStu_Click(object sender, System.EventArgs e)
         {
-            string str = "";
+            string names = "";
             try
             {
                 foreach (DataGridItem Item in DataGrid1.Items)
@@ -443,7 +440,7 @@ namespace dorralor.administrator
                     CheckBox CB = (CheckBox)Item.FindControl("CheckBox1");
                     if (CB.Checked == true)
                     {
-                        str = str + Item.Cells[2].Text + ",";
+                        names = names + Item.Cells[2].Text + ",";
                         int temp;
                         temp = int.Parse(Item.Cells[1].Text);
                         string sqlcmd = "delete from student where id=" + temp;
@@ -453,7 +450,7 @@ namespace dorralor.administrator
                 }
                 Msg msg = new Msg(this);
                 msg.Show("数据删除成功！");
-                Sys.WriteLog("删除报名学生", GetUserName(), "删除报名学生信息", str, true, System.DateTime.Now);
+                Sys.WriteLog("删除报名学生", GetUserName(), "删除报名学生信息", names, true, System.DateTime.Now);
                 GetStuInfo();
             }
             catch (Exception ee)
@@ -480,12 +477,12 @@ namespace dorralor.administrator
         {
             if (e.CommandName == "Exam" || e.CommandName == "Interview")
             {
-                bool b = Convert.ToBoolean(e.Item.Cells[e.Item.Cells.Count - 1].Text);
-                string rSql = "update student set ispay=" + !b + " where id=" + int.Parse(e.Item.Cells[1].Text);
+                bool isPaid = Convert.ToBoolean(e.Item.Cells[e.Item.Cells.Count - 1].Text);
+                string rSql = "update student set ispay=" + !isPaid + " where id=" + int.Parse(e.Item.Cells[1].Text);
                 DAL rDAL = new DAL();
                 rDAL.ExecuteCmd(rSql);
                 Sys.WriteLog("缴费设置", GetUserName(), "更改缴费类型", e.Item.Cells[2].Text + "的缴费编号：" + e.Item.Cells[1].Text + "", true, System.DateTime.Now);
-                new Msg(this).Show("已更改" + e.Item.Cells[2].Text + "的支付状态：" + !b + "");
+                new Msg(this).Show("已更改" + e.Item.Cells[2].Text + "的支付状态：" + !isPaid + "");
             }
             if (e.CommandName == "Hkzt")
             {
@@ -501,7 +498,7 @@ namespace dorralor.administrator
         //审核
         private void BtnShenHeStu_Click(object sender, System.EventArgs e)
         {
-            string str = "";
+            string names = "";
 
             try
             {
@@ -510,7 +507,7 @@ namespace dorralor.administrator
                     CheckBox CB = (CheckBox)Item.FindControl("CheckBox1");
                     if (CB.Checked == true)
                     {
-                        str = str + Item.Cells[2].Text + ",";
+                        names = names + Item.Cells[2].Text + ",";
                         int temp = int.Parse(Item.Cells[1].Text);
                         string sqlcmd = "update student set statement=" + true + " where id=" + temp;
                         DAL dalObj = new DAL();
@@ -518,7 +515,7 @@ namespace dorralor.administrator
                     }
                 }
                 new Msg(this).Show("设置成功！");
-                Sys.WriteLog("批量审批报名学生", GetUserName(), "审批学员报名信息", str, true, System.DateTime.Now);
+                Sys.WriteLog("批量审批报名学生", GetUserName(), "审批学员报名信息", names, true, System.DateTime.Now);
                 GetStuInfo();
             }
             catch (Exception ee)
@@ -531,7 +528,7 @@ namespace dorralor.administrator
         //未审核
         private void BtnNotShenHeStu_Click(object sender, System.EventArgs e)
         {
-            string str = "";
+            string names = "";
             try
             {
                 foreach (DataGridItem Item in DataGrid1.Items)
@@ -539,7 +536,7 @@ namespace dorralor.administrator
                     CheckBox CB = (CheckBox)Item.FindControl("CheckBox1");
                     if (CB.Checked == true)
                     {
-                        str = str + Item.Cells[2].Text + ",";
+                        names = names + Item.Cells[2].Text + ",";
                         int temp = int.Parse(Item.Cells[1].Text);
                         string sqlcmd = "update student set statement=" + false + " where id=" + temp;
                         DAL dalObj = new DAL();
@@ -547,7 +544,7 @@ namespace dorralor.administrator
                     }
                 }
                 new Msg(this).Show("设置成功！");
-                Sys.WriteLog("批量审批报名学生", GetUserName(), "审批学员报名信息！", str, true, System.DateTime.Now);
+                Sys.WriteLog("批量审批报名学生", GetUserName(), "审批学员报名信息！", names, true, System.DateTime.Now);
                 GetStuInfo();
             }
             catch (Exception ee)
