@@ -14,14 +14,14 @@ namespace dorralor
 
         private void Page_Load(object sender, EventArgs e)
         {
-            string sql = new Sys().GetSysSetupInfo(d4485e5ae14ac128.cc381ffa3ede662f(string.Empty, 1941295330), d4485e5ae14ac128.cc381ffa3ede662f(string.Empty, 1587549868));
-            if (sql.Length < 20)
+            string agreement = new Sys().GetSysSetupInfo(d4485e5ae14ac128.cc381ffa3ede662f(string.Empty, 1941295330), d4485e5ae14ac128.cc381ffa3ede662f(string.Empty, 1587549868));
+            if (agreement.Length < 20)
             {
                 base.Response.Redirect(d4485e5ae14ac128.cc381ffa3ede662f(string.Empty, 904002342));
             }
             else
             {
-                this.literXy.Text = sql;
+                this.literXy.Text = agreement;
                 Sys.SetNotice(this, this.LbNotice);
             }
         }

@@ -24,14 +24,14 @@ namespace dorralor
 		
         #region 开始工作
 
-        public void StartWork(System.Web.UI.Page page, System.Web.UI.WebControls.Label Label1, System.Web.UI.WebControls.Label Label2, System.Web.UI.WebControls.TextBox TextBox1)
+        public void StartWork(System.Web.UI.Page page, System.Web.UI.WebControls.Label questionLabel, System.Web.UI.WebControls.Label answerLabel, System.Web.UI.WebControls.TextBox inputBox)
         {
             Random random = new Random();
             Mypage = page;
-            yzm = Label1;
-            this.sinput = TextBox1;
+            yzm = questionLabel;
+            this.sinput = inputBox;
             fu = mychar[random.Next(8)].ToString();
-            this.answerLabel = Label2;
+            this.answerLabel = answerLabel;
 
         }
 

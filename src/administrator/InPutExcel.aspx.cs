@@ -40,9 +40,9 @@ namespace dorralor.administrator
         {
             try
             {
-                string str = admin.d4485e5ae14ac128.cc381ffa3ede662f(string.Empty, 844607437) + this.FileExcelPath.Text.Replace(";", string.Empty) + admin.d4485e5ae14ac128.cc381ffa3ede662f(string.Empty, 1774837118);
-                OleDbConnection sourceConnection = new OleDbConnection(str);
-                OleDbDataAdapter adapter = new OleDbDataAdapter(admin.d4485e5ae14ac128.cc381ffa3ede662f(string.Empty, 2124179078) + this.TbSheetName.Text.Replace("[", string.Empty).Replace("]", string.Empty) + admin.d4485e5ae14ac128.cc381ffa3ede662f(string.Empty, 1031637102), str);
+                string connectionString = admin.d4485e5ae14ac128.cc381ffa3ede662f(string.Empty, 844607437) + this.FileExcelPath.Text.Replace(";", string.Empty) + admin.d4485e5ae14ac128.cc381ffa3ede662f(string.Empty, 1774837118);
+                OleDbConnection sourceConnection = new OleDbConnection(connectionString);
+                OleDbDataAdapter adapter = new OleDbDataAdapter(admin.d4485e5ae14ac128.cc381ffa3ede662f(string.Empty, 2124179078) + this.TbSheetName.Text.Replace("[", string.Empty).Replace("]", string.Empty) + admin.d4485e5ae14ac128.cc381ffa3ede662f(string.Empty, 1031637102), connectionString);
                 DataSet dataSet = new DataSet();
                 adapter.Fill(dataSet);
                 this.DataGrid1.DataSource = dataSet.Tables[0];
