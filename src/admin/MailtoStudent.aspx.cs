@@ -50,50 +50,50 @@ namespace dorralor.admin {
         }
 
         private void BtnGetemail_Click(object sender, EventArgs e) {
-            string str = "";
-            string str2 = "";
-            string str3 = "";
-            str = "select Email from zt_Student where 1=1";
-            if (this.DdlClass.SelectedValue != "0") str = str + " and clsID=" + SqlNumber(this.DdlClass.SelectedValue);
+            string studentSql = "";
+            string adminSql = "";
+            string emails = "";
+            studentSql = "select Email from zt_Student where 1=1";
+            if (this.DdlClass.SelectedValue != "0") studentSql = studentSql + " and clsID=" + SqlNumber(this.DdlClass.SelectedValue);
             if (this.DdlUserType.SelectedValue != "1") {
-                str = str + " and type=" + SqlNumber(this.DdlUserType.SelectedValue);
+                studentSql = studentSql + " and type=" + SqlNumber(this.DdlUserType.SelectedValue);
             }
             if (Sys.FindPower(this) == "subadmin") {
-                string str4 = "select clsid from zt_Class where admin_id in (select Admin_id from Baokao_Admin where Admin_Name='" + Sys.getAdminName(this).Replace("'", "''") + "') and isDelete=0 and finish=0 and clstype<>1";
+                string classSql = "select clsid from zt_Class where admin_id in (select Admin_id from Baokao_Admin where Admin_Name='" + Sys.getAdminName(this).Replace("'", "''") + "') and isDelete=0 and finish=0 and clstype<>1";
                 DAL dal = new DAL();
-                dal.FillDataTable(str4, "str4");
+                dal.FillDataTable(classSql, "str4");
                 if (dal.dt.Rows.Count > 0) {
-                    str = str + " and clsid in (" + str4 + ")";
+                    studentSql = studentSql + " and clsid in (" + classSql + ")";
                 } else {
-                    str = str + " and 1=0";
+                    studentSql = studentSql + " and 1=0";
                 }
             }
             DAL dal2 = new DAL();
-            dal2.FillDataTable(str, "s");
+            dal2.FillDataTable(studentSql, "s");
             int count = dal2.dt.Rows.Count;
             for (int i = 0; i < count; i++) {
                 string data = dal2.dt.Rows[i][0].ToString();
                 if ((data.IndexOf("@") != -1) && (data.IndexOf(".") != -1)) {
-                    str3 = str3 + data + ";";
+                    emails = emails + data + ";";
                 }
             }
             if (this.DdlAdmin.SelectedValue != "0") {
                 if (this.DdlAdmin.SelectedValue == "1") {
-                    str2 = "select Email from zt_administrator ";
+                    adminSql = "select Email from zt_administrator ";
                 } else {
-                    str2 = "select Email from zt_administrator  where admin_id=" + SqlNumber(this.DdlAdmin.SelectedValue);
+                    adminSql = "select Email from zt_administrator  where admin_id=" + SqlNumber(this.DdlAdmin.SelectedValue);
                 }
                 DAL dal3 = new DAL();
-                dal3.FillDataTable(str2, "a");
-                int num3 = dal3.dt.Rows.Count;
-                for (int j = 0; j < num3; j++) {
-                    string str6 = dal3.dt.Rows[j][0].ToString();
-                    if ((str6.IndexOf("@") != -1) && (str6.IndexOf(".") != -1)) {
-                        str3 = str3 + str6 + ";";
+                dal3.FillDataTable(adminSql, "a");
+                int adminCount = dal3.dt.Rows.Count;
+                for (int j = 0; j < adminCount; j++) {
+                    string email = dal3.dt.Rows[j][0].ToString();
+                    if ((email.IndexOf("@") != -1) && (email.IndexOf(".") != -1)) {
+                        emails = emails + email + ";";
                     }
                 }
             }
-            this.txtTo.Text = str3;
+            this.txtTo.Text = emails;
         }
 
         private void BtnQk_Click(object sender, EventArgs e) {
@@ -140,19 +140,18 @@ namespace dorralor.admin {
             if (!base.IsPostBack) {
                 this.GetClass();
                 if (base.Request["emailto"] != null) {
-                    string str = base.Request["emailto"].Trim();
-                    if ((str.IndexOf("@") != -1) && (str.IndexOf(".") != -1)) {
-                        this.txtTo.Text = str.ToLower();
+                    string emailTo = base.Request["emailto"].Trim();
+                    if ((emailTo.IndexOf("@") != -1) && (emailTo.IndexOf(".") != -1)) {
+                        this.txtTo.Text = emailTo.ToLower();
                     }
                 }
                 string key = ConfigurationSettings.AppSettings["SendMethod"];
                 if (key != null) {
-                    string str3 = ConfigurationSettings.AppSettings[key];
-                    if (str3.IndexOf("From") != -1) {
-                        string str4;
-                        str4 = str3.Substring(str3.IndexOf("From"));
-                        str4 = str4.Split(new char[] { ';' })[0].Split(new char[] { '=' })[1];
-                        this.txtFrom.Text = str4;
+                    string settings = ConfigurationSettings.AppSettings[key];
+                    if (settings.IndexOf("From") != -1) {
+                        string from = settings.Substring(settings.IndexOf("From"));
+                        from = from.Split(new char[] { ';' })[0].Split(new char[] { '=' })[1];
+                        this.txtFrom.Text = from;
                         this.txtFrom.ReadOnly = true;
                     } else {
                         this.txtFrom.Text = "未设置发送邮箱";
@@ -188,7 +187,7 @@ namespace dorralor.admin {
         }
 
         private bool send(string to) {
-            string str = "";
+            string result = "";
             Message message = new Message();
             message.FreeVersionMessageHtml = @"<br><br><br>
 				邮件发送完毕...<br>
@@ -219,46 +218,42 @@ namespace dorralor.admin {
                 message.Attachments.Add(this.File1.PostedFile.InputStream, fileName);
             }
             try {
-                string str3 = ConfigurationSettings.AppSettings["SendMethod"];
-                if (str3 != null) {
-                    string str4;
-                    str4 = str3;
-                    if (str4 != null) {
-                        if ((str4 == "SendFangShi1") && (ConfigurationSettings.AppSettings[str3] != null)) {
-                            string key = ConfigurationSettings.AppSettings[str3];
-                            string str6 = "";
-                            short num = 0x19;
-                            string str7 = "";
-                            string str8 = "";
-                            string str9 = "";
-                            string[] strArray = key.Split(new char[] { ';' });
-                            for (int i = 0; i < strArray.Length; i++) {
-                                if ((strArray[i].IndexOf("Server") != -1) && (strArray[i].IndexOf("ServerPort") == -1) && (strArray[i].IndexOf("=") != -1)) {
-                                    str6 = strArray[i].Split(new char[] { '=' })[1];
-                                }
-                                if ((strArray[i].IndexOf("ServerPort") != -1) && (strArray[i].IndexOf("=") != -1)) {
-                                    num = Convert.ToInt16(strArray[i].Split(new char[] { '=' })[1]);
-                                }
-                                if ((strArray[i].IndexOf("From") != -1) && (strArray[i].IndexOf("=") != -1)) {
-                                    str7 = strArray[i].Split(new char[] { '=' })[1];
-                                    message.From = str7;
-                                }
-                                if ((strArray[i].IndexOf("UserName") != -1) && (strArray[i].IndexOf("=") != -1)) {
-                                    str8 = strArray[i].Split(new char[] { '=' })[1];
-                                }
-                                if ((strArray[i].IndexOf("Password") != -1) && (strArray[i].IndexOf("=") != -1)) {
-                                    str9 = strArray[i].Split(new char[] { '=' })[1];
-                                }
+                string sendMethod = ConfigurationSettings.AppSettings["SendMethod"];
+                if (sendMethod != null) {
+                    if ((sendMethod == "SendFangShi1") && (ConfigurationSettings.AppSettings[sendMethod] != null)) {
+                        string settings = ConfigurationSettings.AppSettings[sendMethod];
+                        string server = "";
+                        short port = 25;
+                        string from = "";
+                        string userName = "";
+                        string password = "";
+                        string[] strArray = settings.Split(new char[] { ';' });
+                        for (int i = 0; i < strArray.Length; i++) {
+                            if ((strArray[i].IndexOf("Server") != -1) && (strArray[i].IndexOf("ServerPort") == -1) && (strArray[i].IndexOf("=") != -1)) {
+                                server = strArray[i].Split(new char[] { '=' })[1];
                             }
-                            str = SendEmail.SendMessage(message, str6, str8, str9, num);
-                            if (str != "邮件发送成功！") throw new ApplicationException("");
+                            if ((strArray[i].IndexOf("ServerPort") != -1) && (strArray[i].IndexOf("=") != -1)) {
+                                port = Convert.ToInt16(strArray[i].Split(new char[] { '=' })[1]);
+                            }
+                            if ((strArray[i].IndexOf("From") != -1) && (strArray[i].IndexOf("=") != -1)) {
+                                from = strArray[i].Split(new char[] { '=' })[1];
+                                message.From = from;
+                            }
+                            if ((strArray[i].IndexOf("UserName") != -1) && (strArray[i].IndexOf("=") != -1)) {
+                                userName = strArray[i].Split(new char[] { '=' })[1];
+                            }
+                            if ((strArray[i].IndexOf("Password") != -1) && (strArray[i].IndexOf("=") != -1)) {
+                                password = strArray[i].Split(new char[] { '=' })[1];
+                            }
                         }
+                        result = SendEmail.SendMessage(message, server, userName, password, port);
+                        if (result != "邮件发送成功！") throw new ApplicationException("");
                     }
                 }
-                if (str == "") throw new ApplicationException("未设置邮件配置");
+                if (result == "") throw new ApplicationException("未设置邮件配置");
             } catch (ApplicationException exception) {
                 Msg msg = new Msg(this);
-                msg.Show("发送失败啦！</br>错误明细：" + str + exception.Message, base.Request.UrlReferrer.AbsolutePath);
+                msg.Show("发送失败啦！</br>错误明细：" + result + exception.Message, base.Request.UrlReferrer.AbsolutePath);
                 return false;
             }
             return true;

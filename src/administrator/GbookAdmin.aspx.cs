@@ -206,9 +206,7 @@ namespace dorralor.administrator
             FormsAuthenticationTicket ticket;
             id = (FormsIdentity)User.Identity;
             ticket = id.Ticket;
-            string userData = ticket.Name;
-
-            return userData;
+            return ticket.Name;
         }
 
 

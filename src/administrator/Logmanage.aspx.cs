@@ -147,8 +147,7 @@ namespace dorralor.administrator
 		{
 			FormsIdentity id=(FormsIdentity)User.Identity;
 			System.Web.Security.FormsAuthenticationTicket tk=id.Ticket;
-			string UserName = id.Name;
-			return UserName;
+			return id.Name;
 		}
 
 		private void BtnDelSelected_Click(object sender, System.EventArgs e)

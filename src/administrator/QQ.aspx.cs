@@ -230,9 +230,5 @@ namespace dorralor.administrator
             return HttpUtility.HtmlEncode(value).Replace("'", "&#39;").Replace("\\", "&#92;")
                 .Replace("\r", "&#13;").Replace("\n", "&#10;").Replace("\u2028", "&#8232;").Replace("\u2029", "&#8233;");
         }
-
-        public QQ()
-        {
-        }
     }
 }

@@ -224,9 +224,9 @@ namespace dorralor.administrator
                                   
                 for (int i = 1; i <= 30; i++)
                 {
-                     string[] ddd= getstr[i - 1].ToString().Split('|');
+                     string[] parts= getstr[i - 1].Split('|');
 
-                     if (ddd[0].ToString() == "$NOSHOW$")
+                     if (parts[0] == "$NOSHOW$")
                      {
                          HtmlGenericControl f1 = (HtmlGenericControl)(this.FindControl("Div" + i));
                          f1.Visible = false;
@@ -235,7 +235,7 @@ namespace dorralor.administrator
                      {
 
                          Label lb1 = (Label)(this.FindControl("Label" + i));
-                         lb1.Text = ddd[0].ToString();
+                         lb1.Text = parts[0];
                          Literal per1 = (Literal)(this.FindControl("Literal" + i));
                          per1.Text = HttpUtility.HtmlEncode(sdal2.dt.Rows[0][i + 2].ToString());
                      }

@@ -67,13 +67,13 @@ namespace dorralor.administrator
             else
             {
                 UploadFile file = new UploadFile("FileFrom");
-                string str = Path.GetFileName(file.ClientFullPathName.Remove(0, file.ClientFullPathName.LastIndexOf(@"\") + 1));
-                if (Array.IndexOf(new string[] { ".aspx", ".ashx", ".asmx", ".axd", ".asax", ".ascx", ".master", ".config" }, Path.GetExtension(str.TrimEnd('.', ' ')).ToLower()) != -1)
+                string fileName = Path.GetFileName(file.ClientFullPathName.Remove(0, file.ClientFullPathName.LastIndexOf(@"\") + 1));
+                if (Array.IndexOf(new string[] { ".aspx", ".ashx", ".asmx", ".axd", ".asax", ".ascx", ".master", ".config" }, Path.GetExtension(fileName.TrimEnd('.', ' ')).ToLower()) != -1)
                 {
                     new Msg(this).Show("不允许上传此类型的文件！");
                     return;
                 }
-                file.SaveAs(this.SavePath() + str);
+                file.SaveAs(this.SavePath() + fileName);
                 new Msg(this).Show("上传成功");
                 this.dgBind();
             }
@@ -115,13 +115,11 @@ namespace dorralor.administrator
                     row["ShowName"] = (dotIndex >= 0) ? info2.Name.Replace(info2.Name.Substring(0, dotIndex) + ".", "") : "";
                     row["url"] = "data/UpDir/" + this.DdlPath.SelectedValue + "/" + info2.Name;
                     row["CreationTime"] = info2.CreationTime;
-                    long num = info2.Length;
-                    row["size"] = Convert.ToString(num.ToString());
+                    row["size"] = info2.Length.ToString();
                     table.Rows.Add(row);
                 }
             }
-            DataTable table2 = table;
-            return table2;
+            return table;
         }
 
         private void DelFiles(string dirPath)
@@ -192,7 +190,7 @@ namespace dorralor.administrator
                 e.Item.Cells[e.Item.Cells.Count - 1].Attributes.Add("onclick", "if (confirm('真删除\"" + e.Item.Cells[0].Text + "\"?')){return true;}return false;");
                 if (e.Item.Cells[2].Text.Length > 40)
                 {
-                    e.Item.Cells[2].Text = e.Item.Cells[2].Text.Substring(0, 0x21) + "..." + e.Item.Cells[3].Text;
+                    e.Item.Cells[2].Text = e.Item.Cells[2].Text.Substring(0, 33) + "..." + e.Item.Cells[3].Text;
                 }
             }
             if (new Sys().GetInfo("IsHaveDownForm").IndexOf("no") != -1)
@@ -211,8 +209,7 @@ namespace dorralor.administrator
         {
             System.Web.Security.FormsIdentity identity = (System.Web.Security.FormsIdentity) base.User.Identity;
             System.Web.Security.FormsAuthenticationTicket ticket = identity.Ticket;
-            string text2 = identity.Name;
-            return text2;
+            return identity.Name;
         }
 
         protected override void OnInit(EventArgs e)
@@ -252,8 +249,7 @@ namespace dorralor.administrator
 
         private string SavePath()
         {
-            string text1 = base.Server.MapPath("./data/UpDir/") + "/" + this.DdlPath.SelectedValue.ToString() + "/";
-            return text1;
+            return base.Server.MapPath("./data/UpDir/") + "/" + this.DdlPath.SelectedValue + "/";
         }
     }
 }
