@@ -46,8 +46,7 @@ namespace dorralor
 
 		private DataTable GetSiteInfo(int iSiteid)       //得到栏目信息
 		{
-			DataTable dtresult=new DataTable("栏目内容");
-			dtresult=null;
+			DataTable dtresult=null;
 			String sqlcmd="select * from tblChannel where id="+iSiteid;
 			DAL dal=new DAL();
 			

@@ -87,10 +87,6 @@ namespace  dorralor.administrator {
 			this.Load += new System.EventHandler(this.Page_Load);
 
 		}
-		private void Button2_Click(object sender, System.EventArgs e)
-		{
-		
-		}
 
 		//添加操作
 		private void BtnInsert_Click(object sender, System.EventArgs e) {
@@ -200,7 +196,7 @@ namespace  dorralor.administrator {
 			if (Sys.GetSysConfigCookie(this, "UserConfig") .IndexOf("a5")!=-1)
 				return;
 			//存储过程
-			string  sql = "delete from tblChannel where id="+int.Parse(e.Item.Cells[0].Text);;
+			string  sql = "delete from tblChannel where id="+int.Parse(e.Item.Cells[0].Text);
 			HyperLink HLTemp=(HyperLink)e.Item.Cells[1].Controls[0];
 
 			if (e.Item.Cells[5].Text.IndexOf("系统栏目")!=-1) {  //检查是否是系统栏目 
@@ -223,9 +219,7 @@ namespace  dorralor.administrator {
 
 		private string GetUsername() {
 			FormsIdentity fid=(FormsIdentity)User.Identity;
-			string UserName;
-			UserName=fid.Name;
-			return UserName;
+			return fid.Name;
 		}
 
 		private void BtnBack_Click(object sender, System.EventArgs e)

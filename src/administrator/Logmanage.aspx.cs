@@ -33,7 +33,7 @@ namespace dorralor.administrator
 				TbStartTime.Text=DateTime.Now.AddDays(-7).ToShortDateString();
 				TbEndTime.Text=DateTime.Now.AddDays(1).ToShortDateString();
                
-               Msg();
+               BindLog();
 			}
 		}
 
@@ -66,10 +66,10 @@ namespace dorralor.administrator
 		private void BtnFind_Click(object sender, System.EventArgs e)
 		{
 			DataGrid1.CurrentPageIndex=0;
-			Msg();
+			BindLog();
 		}
 
-		private void Msg()
+		private void BindLog()
 		{
 			string tm1=SqlDateText(TbStartTime.Text);
 			string tm2=SqlDateText(TbEndTime.Text);
@@ -140,7 +140,7 @@ namespace dorralor.administrator
 			// 此事件中包含运算需要改变的页索引。
 			DataGrid1.CurrentPageIndex=e.NewPageIndex;  
 			
-			Msg();
+			BindLog();
 		}
 
 		private string UserName()
@@ -170,7 +170,7 @@ namespace dorralor.administrator
 
 				new Msg(this).Show("数据删除成功。");
 				Sys.WriteLog("删除管理日志",UserName(),"Sys",@"删除日志记录ID为："+delids,true,DateTime.Now);
-				Msg();
+				BindLog();
 			}
 			catch (Exception ex)
 			{
@@ -185,7 +185,7 @@ namespace dorralor.administrator
 			new DAL().ExecuteCmd(sql);
 			Sys.WriteLog("删除管理日志",UserName(),"Sys","删除日志记录ID为：" + e.Item.Cells[1].Text,true,DateTime.Now);
 			new Msg(this).Show("数据删除成功。");
-			Msg();
+			BindLog();
 		}
 
         private void BtnDelAll_Click(object sender, System.EventArgs e)
@@ -195,7 +195,7 @@ namespace dorralor.administrator
 
 			Sys.WriteLog("删除管理日志",UserName(),"Sys","删除一周之前的管理日志：",true,DateTime.Now);
 			new Msg(this).Show("删除成功，只保留一周内的日志！");
-			Msg();
+			BindLog();
 		}
 	}
 }
