@@ -301,7 +301,7 @@ namespace dorralor.admin
 
 
       string tbpass = security.MD5(tbPass.Text);
-      string tbtype = tbType.SelectedValue.ToString();
+      string tbtype = tbType.SelectedValue;
       string tbemail = tbEmail.Text.Trim();
       string tbqq = tbQQ.Text.Trim();
 

@@ -202,8 +202,7 @@ namespace dorralor.admin
         {
             System.Web.Security.FormsIdentity Id = (System.Web.Security.FormsIdentity)this.User.Identity;
             System.Web.Security.FormsAuthenticationTicket Ticket = Id.Ticket;
-            string strUserData = Id.Name;
-            return strUserData;
+            return Id.Name;
         }
 
         //转义SQL字符串中的单引号
@@ -252,13 +251,13 @@ namespace dorralor.admin
             bool IsUnlockSign = System.Convert.ToBoolean(CbUnlockSignUp.SelectedValue);
             bool IsEmail = System.Convert.ToBoolean(CbEmail.SelectedValue);
             bool IsKinescope = System.Convert.ToBoolean(CbKinescope.SelectedValue);
-            string childSp = SqlText(ddPro.SelectedValue.ToString());
+            string childSp = SqlText(ddPro.SelectedValue);
             string IndexUrl = SqlText(TbIndexUrl.Text.Trim());
             string cookieName = SqlText(TbCookieName.Text.Trim());
             string dorralorxy = SqlText(TbXy_Content.Text.Trim());
             string zhuce_demo = SqlText(tbDorralorText.Text.Trim());
             string ChooseClass_demo = SqlText(tbClassText.Text.Trim());
-            string childSpcity = SqlText(ddCity.SelectedValue.ToString());
+            string childSpcity = SqlText(ddCity.SelectedValue);
             string SingnUpInfo = SqlText(tbSingnUpInfo.Text.Trim());
             string CloseInfo = SqlText(TbCloseInfo.Text.Trim());
             string Notice = SqlText(TbNotice.Text.Trim());

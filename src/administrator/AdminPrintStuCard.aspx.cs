@@ -229,10 +229,10 @@ namespace dorralor.administrator
         /// <param name="id">The id.</param>
         private void PrintStuCard2(string id)
         {
-            string s;
+            string sql;
             int i;
 
-            s = @" 
+            sql = @" 
             SELECT  m.*,a.authname,a.txttype,S.expvalues, s.expname,an.annotype,an.annoname,
             tm.sname,u1.sname as utouch,u2.sname as utouch2
             FROM ((((((enter2007_master m
@@ -245,7 +245,7 @@ namespace dorralor.administrator
             left join accountuser u2 on u2.uid=m.kdzf_uid
             where positiontype=0 and batch=1 and m.uid='"+id.Replace("'", "''")+"'";
 
-            check.FillDataTable(s, "table");
+            check.FillDataTable(sql, "table");
             if (check.dt.Rows.Count < 1)
             {
                 Literal1.Text = "关键字没有搜索到任何内容";

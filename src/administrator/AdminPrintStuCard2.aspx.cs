@@ -95,10 +95,10 @@ namespace dorralor.administrator
             return sb.Length > 0 ? sb.ToString() : "0";
         }
 
-        private void Search2(string Stuno)
+        private void Search2(string Kmid)
         {
             string J = "";
-            string SqlStr = "select * from Stu_message where Kmid=" + SafeId(Stuno);
+            string SqlStr = "select * from Stu_message where Kmid=" + SafeId(Kmid);
             D.FillDataTable(SqlStr, "Stu_Message");
             if (D.dt.Rows.Count < 1)
             {

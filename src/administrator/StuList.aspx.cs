@@ -55,19 +55,19 @@ namespace dorralor.administrator
 			string strXk="select powerType from xueke where Xkbh="+Xkbh;
 			DataTable dt=GetStuList.getDataTalbe(strXk,"tbSetUp");//获取在使用中的学科
 			
-			string cc = this.User.Identity.Name;
-			string bbb = ((FormsIdentity)this.User.Identity).Ticket.UserData;
-			string strSql="select powerXk from sysSetup where powerName='"+cc.Replace("'","''")+"'";//获取该管理员拥有的权限
+			string userName = this.User.Identity.Name;
+			string userData = ((FormsIdentity)this.User.Identity).Ticket.UserData;
+			string strSql="select powerXk from sysSetup where powerName='"+userName.Replace("'","''")+"'";//获取该管理员拥有的权限
 			DataTable tb=GetStuList.getDataTalbe(strSql,"流程变量1");
-			if(bbb!=webGlobal.Guanliyuan )//如果不是超级管理员则判断是否超出权限，
+			if(userData!=webGlobal.Guanliyuan )//如果不是超级管理员则判断是否超出权限，
 			{
 				if(tb.Rows.Count!=0)
 				{					
 					foreach(DataRow dr in tb.Rows)
 					{
 						String power=dt.Rows[0]["powerType"].ToString();
-						String ss=dr["powerXk"].ToString();
-						if(power.IndexOf(ss)!=-1)
+						String powerXk=dr["powerXk"].ToString();
+						if(power.IndexOf(powerXk)!=-1)
 						{								
 							Xkbh=Convert.ToInt32(Request.QueryString["Xkbh"].ToString());
 							break;
@@ -274,12 +274,12 @@ namespace dorralor.administrator
 		DataTable dtConstr=GetStuList.getDataTalbe(strConSql,"tbxkConstr");
 		string sqlwhere=dtConstr.Rows[0][0].ToString();
 
-		string ss="select * from student" +" where "+DropDownList1.SelectedValue+" like '%"+tbSearch.Text.Replace("'","''")+"%' ";
+		string strSql="select * from student" +" where "+DropDownList1.SelectedValue+" like '%"+tbSearch.Text.Replace("'","''")+"%' ";
 		if(!chkb.Checked)
 		{
-			ss=ss+" and XkName='"+sqlwhere+"'";//增加根据学科的限制功能
+			strSql=strSql+" and XkName='"+sqlwhere+"'";//增加根据学科的限制功能
 		}
-		DataTable dt=GetStuList.getDataTalbe(ss,"searchtable");
+		DataTable dt=GetStuList.getDataTalbe(strSql,"searchtable");
 		DataGrid1.DataSource=dt;
 		DataGrid1.DataBind();
 
@@ -320,9 +320,9 @@ namespace dorralor.administrator
 
 	private void BtnFindDaoQi_ServerClick(object sender, System.EventArgs e)
 	{
-		string ss="select * from student"+" where AddTime>'"+System.DateTime.Now.AddDays(System.Convert.ToDouble(DdlDaoQi.SelectedValue)).ToShortDateString()+"'"+" and StuIsConfirmed="+true;//根据调查在一段天数内的确认的学生信息功能函数
+		string strSql="select * from student"+" where AddTime>'"+System.DateTime.Now.AddDays(System.Convert.ToDouble(DdlDaoQi.SelectedValue)).ToShortDateString()+"'"+" and StuIsConfirmed="+true;//根据调查在一段天数内的确认的学生信息功能函数
 
-		DataTable dt=GetStuList.getDataTalbe(ss,"stuDaoqiInfo");
+		DataTable dt=GetStuList.getDataTalbe(strSql,"stuDaoqiInfo");
 		DataGrid1.DataSource=dt;
 		DataGrid1.DataBind();
 	}
@@ -331,8 +331,7 @@ namespace dorralor.administrator
 		System.Web.Security.FormsIdentity id;
 		id=(System.Web.Security.FormsIdentity)this.User.Identity;
 		System.Web.Security.FormsAuthenticationTicket ticket=id.Ticket;
-		string UserName=id.Name;
-		return UserName;
+		return id.Name;
 	}
 
 	private void DataGrid1_ItemCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
@@ -345,8 +344,8 @@ namespace dorralor.administrator
 			MyDAL.ExecuteCmd(strUpdateConfirm);
 			Sys.WriteLog("学生信息管理",GetUserName(),"确认学生",e.Item.Cells[2].Text + "-" + e.Item.Cells[2].Text + "--确认状态" ,true,DateTime.Now);
 
-			Msg aa=new Msg(this);
-			aa.Show("已成功操作序号"+e.Item.Cells[2].Text+"的记录,现在状态为"+!StuConfirmed);
+			Msg confirmMsg=new Msg(this);
+			confirmMsg.Show("已成功操作序号"+e.Item.Cells[2].Text+"的记录,现在状态为"+!StuConfirmed);
 			BindStuList();
 			
 		}
