@@ -25,8 +25,8 @@ namespace dorralor
         //权限保护
         public void GetPower()
         {
-            string Staues = FindPower();
-            if (Staues == "user")
+            string power = FindPower();
+            if (power == "user")
             {
                 this.page.Visible = false;
                 page.Response.Write("你没有此访问权限");

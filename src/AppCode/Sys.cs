@@ -46,11 +46,9 @@ namespace dorralor
 
         public string[] GetXueKeName(string aa)
         {
-            string[] b;
             string a = aa.Remove(aa.Length - 1, 1);
             char[] c = new char[1] { '.' };
-            b = a.Split(c);
-            return b;
+            return a.Split(c);
         }
 
 

@@ -25,18 +25,18 @@ namespace dorralor.administrator {
             string sqlStr;
             DAL dal;
             if (!Page.IsPostBack) {
-                sqlStr = dorralor.admin.GetPower.Sql + Convert.ToInt32(Request.QueryString["beian"]);
+                sqlStr = dorralor.admin.FormSql.ById + Convert.ToInt32(Request.QueryString["beian"]);
                 dal = new DAL();
                 dal.FillDataTable(sqlStr, "myTab");
                 if (dal.dt.Rows.Count > 0) {
-                    Page_test(dal.dt.Rows[0][0].ToString());
+                    SetGridHeaders(dal.dt.Rows[0][0].ToString());
                 }
                 BindData();
                 BindDdlFindInfo();
             }
         }
 
-        private void Page_test(string emailall) {
+        private void SetGridHeaders(string formId) {
             DAL sqldal;
             DAL dal;
             string sqlStr;
@@ -79,7 +79,7 @@ namespace dorralor.administrator {
             string Col38;
             sqldal = new DAL();
             dal = new DAL();
-            sqlStr = "select col8,col2,col10,col3,col4,col5,col6,col7,col11,col12,col13,col14,col15,col16,col17,col18,col19,col20,col21,col22,col23,col24,col25,col26,col27,col28,col29,col30,col31,col32,col33,col34,col35,col36,col37,col38,col39,col40 from dorralor_form where id=" + emailall;
+            sqlStr = "select col8,col2,col10,col3,col4,col5,col6,col7,col11,col12,col13,col14,col15,col16,col17,col18,col19,col20,col21,col22,col23,col24,col25,col26,col27,col28,col29,col30,col31,col32,col33,col34,col35,col36,col37,col38,col39,col40 from dorralor_form where id=" + formId;
             sqldal.FillDataTable(sqlStr, "list");
             if (sqldal.dt.Rows.Count > 0) {
                 sqldal.dt.Rows[0]["col8"].ToString();
@@ -155,13 +155,13 @@ namespace dorralor.administrator {
                 Col36 = sqldal.dt.Rows[0]["col38"].ToString();
                 Col37 = sqldal.dt.Rows[0]["col39"].ToString();
                 Col38 = sqldal.dt.Rows[0]["col40"].ToString();
-                string[] strSplit = new string[] { Col9, Col10, Col11, Col12, Col13, Col14, Col15, Col16, Col17, Col18, Col19, Col20, Col21, Col22, Col23, Col24, Col25, Col26, Col27, Col28, Col29, Col30, Col31, Col32, Col33, Col34, Col35, Col36, Col37, Col38 };
+                string[] customFields = new string[] { Col9, Col10, Col11, Col12, Col13, Col14, Col15, Col16, Col17, Col18, Col19, Col20, Col21, Col22, Col23, Col24, Col25, Col26, Col27, Col28, Col29, Col30, Col31, Col32, Col33, Col34, Col35, Col36, Col37, Col38 };
                 for (int i = 1; i <= 30; i++) {
-                    string[] strSplit1 = strSplit[i - 1].ToString().Split('|');
-                    if (strSplit1[0].ToString() == "无" || strSplit1[1].ToString() == "2") {
+                    string[] parts = customFields[i - 1].Split('|');
+                    if (parts[0] == "无" || parts[1] == "2") {
                         DataGrid1.Columns[i + 9].Visible = false;
                     } else {
-                        DataGrid1.Columns[i + 9].HeaderText = strSplit1[0].ToString();
+                        DataGrid1.Columns[i + 9].HeaderText = parts[0];
                     }
                 }
             }
@@ -194,15 +194,15 @@ namespace dorralor.administrator {
 
         private void Button1_Click(object sender, System.EventArgs e) {
             string fileName;
-            string number;
+            string sqlStr;
             DAL dal;
             System.Globalization.CultureInfo myCItrad;
             StringWriter stringWriter;
             HtmlTextWriter htmlWriter;
             fileName = "";
-            number = dorralor.admin.GetPower.Sql + Convert.ToInt32(Request.QueryString["beian"]);
+            sqlStr = dorralor.admin.FormSql.ById + Convert.ToInt32(Request.QueryString["beian"]);
             dal = new DAL();
-            dal.FillDataTable(number, "myTab");
+            dal.FillDataTable(sqlStr, "myTab");
             if (dal.dt.Rows.Count > 0) {
                 fileName = dal.dt.Rows[0][0].ToString() + ".xls";
             }
@@ -418,10 +418,10 @@ namespace dorralor.administrator {
 
         private void Button4_Click(object sender, System.EventArgs e) {
             int i;
-            foreach (System.Web.UI.WebControls.DataGridColumn myName in DataGrid1.Columns) {
+            foreach (System.Web.UI.WebControls.DataGridColumn column in DataGrid1.Columns) {
                 for (i = 0; i < CheckBoxList1.Items.Count; i++) {
-                    if (myName.HeaderText == CheckBoxList1.Items[i].Text) {
-                        myName.Visible = CheckBoxList1.Items[i].Selected;
+                    if (column.HeaderText == CheckBoxList1.Items[i].Text) {
+                        column.Visible = CheckBoxList1.Items[i].Selected;
                     }
                 }
             }

@@ -53,7 +53,7 @@ namespace dorralor.administrator
 			Upload.WebbUpload upload = new Upload.WebbUpload();
 			upload.RegisterProgressBar(BtnUppic);
 			upload.SetTempPath(Server.MapPath(".")+"/Upload_Tmep/");
-			if(!IsPostBack) FillDataGrid(DdlArticleSort.SelectedValue.ToString());
+			if(!IsPostBack) FillDataGrid(DdlArticleSort.SelectedValue);
 		}
 		#region Web 窗体设计器生成的代码
 		protected override void OnInit(EventArgs e)
@@ -115,7 +115,7 @@ namespace dorralor.administrator
 			new Msg(this).Show("添加成功!!");
 			SeeGbook.Visible =false;
 			NewListDiv.Visible =true;
-			FillDataGrid(DdlArticleSort.SelectedValue.ToString());
+			FillDataGrid(DdlArticleSort.SelectedValue);
 		}
 
 
@@ -150,7 +150,7 @@ namespace dorralor.administrator
 			new Msg(this).Show("编辑成功!!");
 			SeeGbook.Visible =false;
 			NewListDiv.Visible =true;
-			FillDataGrid(DdlArticleSort.SelectedValue.ToString());
+			FillDataGrid(DdlArticleSort.SelectedValue);
 		}
 
 		private void BtnBack_Click(object sender, System.EventArgs e)
@@ -235,16 +235,16 @@ namespace dorralor.administrator
 			CbIsLock.Enabled = ! (bool)mydal.dt.Rows[0]["Article_IsLock"];
 
 			
-			bool falg = false;
+			bool found = false;
 			for(int i = 0;i<DdlAlst.Items.Count;i++)
 			{
 				if (DdlAlst.Items[i].Value==mydal.dt.Rows[0]["Article_slt"].ToString()) 
 				{
-					falg = true;
+					found = true;
 				}
 				
 			}
-			if (falg == false) 
+			if (found == false) 
 			{
 				DdlAlst.Items.Add(new ListItem("未知栏目",mydal.dt.Rows[0]["Article_slt"].ToString()));
 			}
@@ -273,7 +273,7 @@ namespace dorralor.administrator
 				{
 					Sys.WriteLog("系统事件",GetMyName(),"删除文章","文章标题:"+e.Item.Cells[2].Text+",ID："+e.Item.Cells[1].Text,true,DateTime.Now);
 					DelComment(e.Item.Cells[1].Text);
-					FillDataGrid(DdlArticleSort.SelectedValue.ToString());
+					FillDataGrid(DdlArticleSort.SelectedValue);
 					new Msg(this).Show("删除文章：成功");
 				}
 			}
@@ -285,7 +285,7 @@ namespace dorralor.administrator
 		{
 			DataGrid1.SelectedIndex=-1;
 			DataGrid1.CurrentPageIndex = e.NewPageIndex;
-			FillDataGrid(DdlArticleSort.SelectedValue.ToString());
+			FillDataGrid(DdlArticleSort.SelectedValue);
 
 		}
 
@@ -304,7 +304,7 @@ namespace dorralor.administrator
 					}
 				}
 				Sys.WriteLog("系统事件",GetMyName(),"批量删除文章","文章ID列表:"+tmpstr,true,DateTime.Now);
-				FillDataGrid(DdlArticleSort.SelectedValue.ToString());
+				FillDataGrid(DdlArticleSort.SelectedValue);
 				new Msg(this).Show("删除文章："+tmpstr);
 
 			}	
@@ -317,7 +317,7 @@ namespace dorralor.administrator
 
 		private void DdlArticleSort_SelectedIndexChanged(object sender, System.EventArgs e)
 		{	
-			FillDataGrid(DdlArticleSort.SelectedValue.ToString());
+			FillDataGrid(DdlArticleSort.SelectedValue);
 		}
 
 		private void UploadFiles(object sender, EventArgs e)
@@ -340,7 +340,7 @@ namespace dorralor.administrator
 					upfile.SaveAs( Server.MapPath(".").Replace("administrator","")+@"images/articlePIC/"+filetmer+upfilename+fileExtension);
 					if (fileExtension== "gif" ||  fileExtension   ==   "png"	||fileExtension   ==   "swf")
 					{
-						TbArticle_Content.Text = "<img src='"+Request.Url.AbsoluteUri.ToString().ToLower().Replace("administrator/articlemanage.aspx","")+@"images/articlePIC/"+filetmer+HttpUtility.HtmlAttributeEncode(upfilename)+fileExtension+"' />"+TbArticle_Content.Text;
+						TbArticle_Content.Text = "<img src='"+Request.Url.AbsoluteUri.ToLower().Replace("administrator/articlemanage.aspx","")+@"images/articlePIC/"+filetmer+HttpUtility.HtmlAttributeEncode(upfilename)+fileExtension+"' />"+TbArticle_Content.Text;
 					}
 					else
 					{

@@ -3,8 +3,8 @@ namespace dorralor.admin
 	/// <summary>
 	/// 按备案编号取报名表的语句（其后接备案编号）
 	/// </summary>
-	public class GetPower
+	public class FormSql
 	{
-		public const string Sql = "select id from dorralor_form where id=";
+		public const string ById = "select id from dorralor_form where id=";
 	}
 }
