@@ -107,16 +107,16 @@ namespace dorralor.admin {
                     if (this.send(data))
                         new Msg(this).Show("邮件成功！</br>发往：" + data);
                 } else {
-                    string[] strArray = data.Split(new char[] { ';' });
-                    int length = strArray.Length;
+                    string[] addresses = data.Split(new char[] { ';' });
+                    int length = addresses.Length;
                     int sent = 0;
                     for (int i = 0; i < length; i++) {
-                        if ((strArray[i].IndexOf("@") != -1) && (strArray[i].IndexOf(".") != -1)) {
-                            if (this.send(strArray[i]))
+                        if ((addresses[i].IndexOf("@") != -1) && (addresses[i].IndexOf(".") != -1)) {
+                            if (this.send(addresses[i]))
                                 sent++;
                         }
                     }
-                    new Msg(this).Show("邮件成功！</br>第一个地址为：" + strArray[0] + "</br>一共发送" + sent.ToString() + "个地址，</br>详细列表请看记录");
+                    new Msg(this).Show("邮件成功！</br>第一个地址为：" + addresses[0] + "</br>一共发送" + sent.ToString() + "个地址，</br>详细列表请看记录");
                 }
             } else {
                 new Msg(this).Show("邮箱地址不合法！");
@@ -227,23 +227,23 @@ namespace dorralor.admin {
                         string from = "";
                         string userName = "";
                         string password = "";
-                        string[] strArray = settings.Split(new char[] { ';' });
-                        for (int i = 0; i < strArray.Length; i++) {
-                            if ((strArray[i].IndexOf("Server") != -1) && (strArray[i].IndexOf("ServerPort") == -1) && (strArray[i].IndexOf("=") != -1)) {
-                                server = strArray[i].Split(new char[] { '=' })[1];
+                        string[] items = settings.Split(new char[] { ';' });
+                        for (int i = 0; i < items.Length; i++) {
+                            if ((items[i].IndexOf("Server") != -1) && (items[i].IndexOf("ServerPort") == -1) && (items[i].IndexOf("=") != -1)) {
+                                server = items[i].Split(new char[] { '=' })[1];
                             }
-                            if ((strArray[i].IndexOf("ServerPort") != -1) && (strArray[i].IndexOf("=") != -1)) {
-                                port = Convert.ToInt16(strArray[i].Split(new char[] { '=' })[1]);
+                            if ((items[i].IndexOf("ServerPort") != -1) && (items[i].IndexOf("=") != -1)) {
+                                port = Convert.ToInt16(items[i].Split(new char[] { '=' })[1]);
                             }
-                            if ((strArray[i].IndexOf("From") != -1) && (strArray[i].IndexOf("=") != -1)) {
-                                from = strArray[i].Split(new char[] { '=' })[1];
+                            if ((items[i].IndexOf("From") != -1) && (items[i].IndexOf("=") != -1)) {
+                                from = items[i].Split(new char[] { '=' })[1];
                                 message.From = from;
                             }
-                            if ((strArray[i].IndexOf("UserName") != -1) && (strArray[i].IndexOf("=") != -1)) {
-                                userName = strArray[i].Split(new char[] { '=' })[1];
+                            if ((items[i].IndexOf("UserName") != -1) && (items[i].IndexOf("=") != -1)) {
+                                userName = items[i].Split(new char[] { '=' })[1];
                             }
-                            if ((strArray[i].IndexOf("Password") != -1) && (strArray[i].IndexOf("=") != -1)) {
-                                password = strArray[i].Split(new char[] { '=' })[1];
+                            if ((items[i].IndexOf("Password") != -1) && (items[i].IndexOf("=") != -1)) {
+                                password = items[i].Split(new char[] { '=' })[1];
                             }
                         }
                         result = SendEmail.SendMessage(message, server, userName, password, port);

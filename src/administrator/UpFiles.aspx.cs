@@ -34,13 +34,13 @@ namespace dorralor.administrator
                     CheckBox box = (CheckBox) item.FindControl("CheckItem");
                     if (box.Checked)
                     {
-                        DirectoryInfo info = new DirectoryInfo(base.Server.MapPath("./data/UpDir/" + this.DdlPath.SelectedValue + "/"));
-                        FileInfo[] infoArray = info.GetFiles(item.Cells[1].Text);
-                        foreach (FileInfo info2 in infoArray)
+                        DirectoryInfo dir = new DirectoryInfo(base.Server.MapPath("./data/UpDir/" + this.DdlPath.SelectedValue + "/"));
+                        FileInfo[] files = dir.GetFiles(item.Cells[1].Text);
+                        foreach (FileInfo file in files)
                         {
-                            if (info2.Exists)
+                            if (file.Exists)
                             {
-                                info2.Delete();
+                                file.Delete();
                             }
                         }
                     }
@@ -102,20 +102,20 @@ namespace dorralor.administrator
             column.ColumnName = "size";
             column.DataType = typeof(string);
             table.Columns.Add(column);
-            DirectoryInfo info = new DirectoryInfo(this.SavePath());
-            FileInfo[] infoArray = info.GetFiles("*.*");
+            DirectoryInfo dir = new DirectoryInfo(this.SavePath());
+            FileInfo[] files = dir.GetFiles("*.*");
             this.SavePath();
-            foreach (FileInfo info2 in infoArray)
+            foreach (FileInfo file in files)
             {
-                if (info2.Exists)
+                if (file.Exists)
                 {
                     DataRow row = table.NewRow();
-                    row["Name"] = info2.Name;
-                    int dotIndex = info2.Name.LastIndexOf('.');
-                    row["ShowName"] = (dotIndex >= 0) ? info2.Name.Replace(info2.Name.Substring(0, dotIndex) + ".", "") : "";
-                    row["url"] = "data/UpDir/" + this.DdlPath.SelectedValue + "/" + info2.Name;
-                    row["CreationTime"] = info2.CreationTime;
-                    row["size"] = info2.Length.ToString();
+                    row["Name"] = file.Name;
+                    int dotIndex = file.Name.LastIndexOf('.');
+                    row["ShowName"] = (dotIndex >= 0) ? file.Name.Replace(file.Name.Substring(0, dotIndex) + ".", "") : "";
+                    row["url"] = "data/UpDir/" + this.DdlPath.SelectedValue + "/" + file.Name;
+                    row["CreationTime"] = file.CreationTime;
+                    row["size"] = file.Length.ToString();
                     table.Rows.Add(row);
                 }
             }
@@ -124,15 +124,15 @@ namespace dorralor.administrator
 
         private void DelFiles(string dirPath)
         {
-            DirectoryInfo info = new DirectoryInfo(base.Server.MapPath(dirPath));
-            FileInfo[] infoArray = info.GetFiles("");
-            foreach (FileInfo info2 in infoArray)
+            DirectoryInfo dir = new DirectoryInfo(base.Server.MapPath(dirPath));
+            FileInfo[] files = dir.GetFiles("");
+            foreach (FileInfo file in files)
             {
-                if (info2.Exists)
+                if (file.Exists)
                 {
                     try
                     {
-                        info2.Delete();
+                        file.Delete();
                     }
                     catch (Exception exception)
                     {
@@ -157,16 +157,16 @@ namespace dorralor.administrator
             {
                 return;
             }
-            DirectoryInfo info = new DirectoryInfo(base.Server.MapPath("./data/UpDir/" + this.DdlPath.SelectedValue + "/"));
-            FileInfo[] infoArray = info.GetFiles(e.Item.Cells[1].Text);
+            DirectoryInfo dir = new DirectoryInfo(base.Server.MapPath("./data/UpDir/" + this.DdlPath.SelectedValue + "/"));
+            FileInfo[] files = dir.GetFiles(e.Item.Cells[1].Text);
             new FileInfo(base.Server.MapPath("data/" + this.DdlPath.SelectedValue + ""));
-            foreach (FileInfo info2 in infoArray)
+            foreach (FileInfo file in files)
             {
-                if (info2.Exists)
+                if (file.Exists)
                 {
                     try
                     {
-                        info2.Delete();
+                        file.Delete();
                         new Msg(this).Show("文件 " + e.Item.Cells[1].Text + " 已删除！");
                         this.dgBind();
                     }
