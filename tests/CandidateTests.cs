@@ -188,10 +188,10 @@ namespace Tests
         void SeedEditor(string idCard)
         {
             if (Convert.ToInt64(site.Sql("select count(*) from IDocClass")) == 0)
-                site.Sql("insert into IDocClass (Class_name, isgb, isopen, xmID, xhid, F1, F2, F3, f7, f8, f9, f10, f11, Ext1, Ext2, Ext3, Ext4, Ext5) values ('秋季班', 1, 1, 1, 1, '身份证：', '相片：', '密码：', '邮箱：', '手机：', '电话：', 'QQ：', '城市：'," +
-                " '专业|T|1||N|必填|', '性别|L|1||男|N|男&女', '特长|CB|1||N|N|读书&音乐', '编号|Tc|1||N|N|', '隐藏|T|0||N|N|')");
-            site.Sql("insert into IDocUser (UserName, UserIdPortCard, UserPsd, UserPicUrl, UserCity, UserQq, UserEmail, UserTel, UserMobile, UserClassXh, Ext1, Ext2, Ext3, Ext4, Ext5) values" +
-                " ('赵六', @p1, @p0, '', '北京市海淀区', '123456', 'zl@example.cn', '010-12345678', '13900000000', (select ClassXh from IDocClass where Class_name='秋季班'), '数学', '女', '音乐|', 'BM-7', '留')", Md5("123456"), idCard);
+                site.Sql("insert into IDocClass (Class_name, isgb, isopen, xmID, xhid, F1, F2, F3, f7, f8, f9, f10, f11, Ext1, Ext2, Ext3, Ext4, Ext5, Ext6) values ('秋季班', 1, 1, 1, 1, '身份证：', '相片：', '密码：', '邮箱：', '手机：', '电话：', 'QQ：', '城市：'," +
+                " '专业|T|1||N|必填|', '性别|L|1||男|N|男&女', '特长|CB|1||N|N|读书&音乐', '编号|Tc|1||N|N|', '隐藏|T|0||N|N|', '个人简述|Ta|1||N|N|')");
+            site.Sql("insert into IDocUser (UserName, UserIdPortCard, UserPsd, UserPicUrl, UserCity, UserQq, UserEmail, UserTel, UserMobile, UserClassXh, Ext1, Ext2, Ext3, Ext4, Ext5, Ext6) values" +
+                " ('赵六', @p1, @p0, '', '北京市海淀区', '123456', 'zl@example.cn', '010-12345678', '13900000000', (select ClassXh from IDocClass where Class_name='秋季班'), '数学', '女', '音乐|', 'BM-7', '留', '十年消防维保')", Md5("123456"), idCard);
         }
 
         Browser ForceLogin(string idCard, string pass)
@@ -217,12 +217,13 @@ namespace Tests
             Assert.Contains("id=\"Label4A\">编号：</span>", p.Html);
             Assert.Contains("id=\"Lb4ewm\">BM-7</span>", p.Html);
             Assert.DoesNotContain("Div5", p.Html);
+            Assert.Matches("name=\"Form6t\"[^>]*>\\s*十年消防维保</textarea>", p.Html);
 
             b.Post("BtnEdit", Browser.Fields("Form1A", "物理", "Form2C", "男", "Form3D$0", "读书", "TbMobie", "13911111111", "TbCityPro", "上海市浦东新区"));
             Assert.Equal("/usergroup/UserInfoEdit.aspx", b.Last.Url.AbsolutePath);
             Assert.Contains("value=\"物理\" name=\"Form1A\"", b.Last.Html);
-            Assert.Equal("物理|男|读书|音乐||BM-7|留|13911111111|上海市浦东新区|赵六",
-                site.Sql("select Ext1||'|'||Ext2||'|'||Ext3||'|'||Ext4||'|'||Ext5||'|'||UserMobile||'|'||UserCity||'|'||UserName from IDocUser where UserIdPortCard='110101199404041234'"));
+            Assert.Equal("物理|男|读书|音乐||BM-7|留|十年消防维保|13911111111|上海市浦东新区|赵六",
+                site.Sql("select Ext1||'|'||Ext2||'|'||Ext3||'|'||Ext4||'|'||Ext5||'|'||Ext6||'|'||UserMobile||'|'||UserCity||'|'||UserName from IDocUser where UserIdPortCard='110101199404041234'"));
         }
 
         [Fact]

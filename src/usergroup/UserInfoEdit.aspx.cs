@@ -714,7 +714,7 @@ namespace dorralor
 
 					hh=(HtmlGenericControl)this.FindControl("Div"+i.ToString());
 					Tx1= (TextBox)this.FindControl("Form"+i.ToString()+"A");
-					Tx2=(TextBox)this.FindControl("Form"+i.ToString()+"B");
+					Tx2=(TextBox)this.FindControl("Form"+i.ToString()+"t");
 					Dd=(DropDownList)this.FindControl("Form"+i.ToString()+"C");
 					chk=(CheckBoxList)this.FindControl("Form"+i.ToString()+"D");
 					lb=(Label)this.FindControl("Label"+i.ToString()+"A");

@@ -36,7 +36,6 @@
 <div id="Div1" runat="server">
 <asp:Label ID="Label1A" runat="server" />
 <asp:TextBox ID="Form1A" runat="server" />
-<asp:TextBox ID="Form1B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form1t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form1C" runat="server" />
 <asp:CheckBoxList ID="Form1D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
@@ -47,7 +46,6 @@
 <div id="Div2" runat="server">
 <asp:Label ID="Label2A" runat="server" />
 <asp:TextBox ID="Form2A" runat="server" />
-<asp:TextBox ID="Form2B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form2t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form2C" runat="server" />
 <asp:CheckBoxList ID="Form2D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
@@ -58,7 +56,6 @@
 <div id="Div3" runat="server">
 <asp:Label ID="Label3A" runat="server" />
 <asp:TextBox ID="Form3A" runat="server" />
-<asp:TextBox ID="Form3B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form3t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form3C" runat="server" />
 <asp:CheckBoxList ID="Form3D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
@@ -69,7 +66,6 @@
 <div id="Div4" runat="server">
 <asp:Label ID="Label4A" runat="server" />
 <asp:TextBox ID="Form4A" runat="server" />
-<asp:TextBox ID="Form4B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form4t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form4C" runat="server" />
 <asp:CheckBoxList ID="Form4D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
@@ -80,7 +76,6 @@
 <div id="Div5" runat="server">
 <asp:Label ID="Label5A" runat="server" />
 <asp:TextBox ID="Form5A" runat="server" />
-<asp:TextBox ID="Form5B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form5t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form5C" runat="server" />
 <asp:CheckBoxList ID="Form5D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
@@ -91,7 +86,6 @@
 <div id="Div6" runat="server">
 <asp:Label ID="Label6A" runat="server" />
 <asp:TextBox ID="Form6A" runat="server" />
-<asp:TextBox ID="Form6B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form6t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form6C" runat="server" />
 <asp:CheckBoxList ID="Form6D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
@@ -102,7 +96,6 @@
 <div id="Div7" runat="server">
 <asp:Label ID="Label7A" runat="server" />
 <asp:TextBox ID="Form7A" runat="server" />
-<asp:TextBox ID="Form7B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form7t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form7C" runat="server" />
 <asp:CheckBoxList ID="Form7D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
@@ -113,7 +106,6 @@
 <div id="Div8" runat="server">
 <asp:Label ID="Label8A" runat="server" />
 <asp:TextBox ID="Form8A" runat="server" />
-<asp:TextBox ID="Form8B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form8t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form8C" runat="server" />
 <asp:CheckBoxList ID="Form8D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
@@ -124,7 +116,6 @@
 <div id="Div9" runat="server">
 <asp:Label ID="Label9A" runat="server" />
 <asp:TextBox ID="Form9A" runat="server" />
-<asp:TextBox ID="Form9B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form9t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form9C" runat="server" />
 <asp:CheckBoxList ID="Form9D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
@@ -135,7 +126,6 @@
 <div id="Div10" runat="server">
 <asp:Label ID="Label10A" runat="server" />
 <asp:TextBox ID="Form10A" runat="server" />
-<asp:TextBox ID="Form10B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form10t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form10C" runat="server" />
 <asp:CheckBoxList ID="Form10D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
@@ -146,7 +136,6 @@
 <div id="Div11" runat="server">
 <asp:Label ID="Label11A" runat="server" />
 <asp:TextBox ID="Form11A" runat="server" />
-<asp:TextBox ID="Form11B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form11t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form11C" runat="server" />
 <asp:CheckBoxList ID="Form11D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
@@ -157,7 +146,6 @@
 <div id="Div12" runat="server">
 <asp:Label ID="Label12A" runat="server" />
 <asp:TextBox ID="Form12A" runat="server" />
-<asp:TextBox ID="Form12B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form12t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form12C" runat="server" />
 <asp:CheckBoxList ID="Form12D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
@@ -168,7 +156,6 @@
 <div id="Div13" runat="server">
 <asp:Label ID="Label13A" runat="server" />
 <asp:TextBox ID="Form13A" runat="server" />
-<asp:TextBox ID="Form13B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form13t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form13C" runat="server" />
 <asp:CheckBoxList ID="Form13D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
@@ -179,7 +166,6 @@
 <div id="Div14" runat="server">
 <asp:Label ID="Label14A" runat="server" />
 <asp:TextBox ID="Form14A" runat="server" />
-<asp:TextBox ID="Form14B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form14t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form14C" runat="server" />
 <asp:CheckBoxList ID="Form14D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
@@ -190,7 +176,6 @@
 <div id="Div15" runat="server">
 <asp:Label ID="Label15A" runat="server" />
 <asp:TextBox ID="Form15A" runat="server" />
-<asp:TextBox ID="Form15B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form15t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form15C" runat="server" />
 <asp:CheckBoxList ID="Form15D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
@@ -201,7 +186,6 @@
 <div id="Div16" runat="server">
 <asp:Label ID="Label16A" runat="server" />
 <asp:TextBox ID="Form16A" runat="server" />
-<asp:TextBox ID="Form16B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form16t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form16C" runat="server" />
 <asp:CheckBoxList ID="Form16D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
@@ -212,7 +196,6 @@
 <div id="Div17" runat="server">
 <asp:Label ID="Label17A" runat="server" />
 <asp:TextBox ID="Form17A" runat="server" />
-<asp:TextBox ID="Form17B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form17t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form17C" runat="server" />
 <asp:CheckBoxList ID="Form17D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
@@ -223,7 +206,6 @@
 <div id="Div18" runat="server">
 <asp:Label ID="Label18A" runat="server" />
 <asp:TextBox ID="Form18A" runat="server" />
-<asp:TextBox ID="Form18B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form18t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form18C" runat="server" />
 <asp:CheckBoxList ID="Form18D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
@@ -234,7 +216,6 @@
 <div id="Div19" runat="server">
 <asp:Label ID="Label19A" runat="server" />
 <asp:TextBox ID="Form19A" runat="server" />
-<asp:TextBox ID="Form19B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form19t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form19C" runat="server" />
 <asp:CheckBoxList ID="Form19D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
@@ -245,7 +226,6 @@
 <div id="Div20" runat="server">
 <asp:Label ID="Label20A" runat="server" />
 <asp:TextBox ID="Form20A" runat="server" />
-<asp:TextBox ID="Form20B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form20t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form20C" runat="server" />
 <asp:CheckBoxList ID="Form20D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
@@ -256,7 +236,6 @@
 <div id="Div21" runat="server">
 <asp:Label ID="Label21A" runat="server" />
 <asp:TextBox ID="Form21A" runat="server" />
-<asp:TextBox ID="Form21B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form21t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form21C" runat="server" />
 <asp:CheckBoxList ID="Form21D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
@@ -267,7 +246,6 @@
 <div id="Div22" runat="server">
 <asp:Label ID="Label22A" runat="server" />
 <asp:TextBox ID="Form22A" runat="server" />
-<asp:TextBox ID="Form22B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form22t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form22C" runat="server" />
 <asp:CheckBoxList ID="Form22D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
@@ -278,7 +256,6 @@
 <div id="Div23" runat="server">
 <asp:Label ID="Label23A" runat="server" />
 <asp:TextBox ID="Form23A" runat="server" />
-<asp:TextBox ID="Form23B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form23t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form23C" runat="server" />
 <asp:CheckBoxList ID="Form23D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
@@ -289,7 +266,6 @@
 <div id="Div24" runat="server">
 <asp:Label ID="Label24A" runat="server" />
 <asp:TextBox ID="Form24A" runat="server" />
-<asp:TextBox ID="Form24B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form24t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form24C" runat="server" />
 <asp:CheckBoxList ID="Form24D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
@@ -300,7 +276,6 @@
 <div id="Div25" runat="server">
 <asp:Label ID="Label25A" runat="server" />
 <asp:TextBox ID="Form25A" runat="server" />
-<asp:TextBox ID="Form25B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form25t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form25C" runat="server" />
 <asp:CheckBoxList ID="Form25D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
@@ -311,7 +286,6 @@
 <div id="Div26" runat="server">
 <asp:Label ID="Label26A" runat="server" />
 <asp:TextBox ID="Form26A" runat="server" />
-<asp:TextBox ID="Form26B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form26t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form26C" runat="server" />
 <asp:CheckBoxList ID="Form26D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
@@ -322,7 +296,6 @@
 <div id="Div27" runat="server">
 <asp:Label ID="Label27A" runat="server" />
 <asp:TextBox ID="Form27A" runat="server" />
-<asp:TextBox ID="Form27B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form27t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form27C" runat="server" />
 <asp:CheckBoxList ID="Form27D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
@@ -333,7 +306,6 @@
 <div id="Div28" runat="server">
 <asp:Label ID="Label28A" runat="server" />
 <asp:TextBox ID="Form28A" runat="server" />
-<asp:TextBox ID="Form28B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form28t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form28C" runat="server" />
 <asp:CheckBoxList ID="Form28D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
@@ -344,7 +316,6 @@
 <div id="Div29" runat="server">
 <asp:Label ID="Label29A" runat="server" />
 <asp:TextBox ID="Form29A" runat="server" />
-<asp:TextBox ID="Form29B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form29t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form29C" runat="server" />
 <asp:CheckBoxList ID="Form29D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
@@ -355,7 +326,6 @@
 <div id="Div30" runat="server">
 <asp:Label ID="Label30A" runat="server" />
 <asp:TextBox ID="Form30A" runat="server" />
-<asp:TextBox ID="Form30B" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:TextBox ID="Form30t" runat="server" TextMode="MultiLine" Visible="false" />
 <asp:DropDownList ID="Form30C" runat="server" />
 <asp:CheckBoxList ID="Form30D" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
