@@ -95,16 +95,16 @@ namespace Tests
             site.Sql("INSERT INTO zt_administrator (Email) VALUES ('boss@bm.cn')");
             var b = site.Account("i11setup", "0");
             var page = b.Get("/admin/MailtoStudent.aspx?emailto=Some@BM.cn");
-            Assert.Equal("some@bm.cn", page.Form()["txtTo"].Trim());
+            Assert.Equal("some@bm.cn", page.Form()["txtTo"]);
             Assert.Contains(">二班</option>", page.Html);
 
             // 全部班级 drops the class filter; all admins are added; text without @ and . is left out
             var to = b.Post("BtnGetemail", Browser.Fields("DdlClass", "0", "DdlUserType", "1", "DdlAdmin", "1")).Form()["txtTo"];
             foreach (var a in new[] { "s1@bm.cn;", "s2@bm.cn;", "boss@bm.cn;" }) Assert.Contains(a, to);
             Assert.DoesNotContain("no-address", to);
-            Assert.Equal("s2@bm.cn;", b.Post("BtnGetemail", Browser.Fields("DdlClass", "102", "DdlUserType", "1", "DdlAdmin", "0")).Form()["txtTo"].Trim());
-            Assert.Equal("s2@bm.cn;", b.Post("BtnGetemail", Browser.Fields("DdlClass", "0", "DdlUserType", "3", "DdlAdmin", "0")).Form()["txtTo"].Trim());
-            Assert.Equal("", b.Post("BtnQk").Form()["txtTo"].Trim());
+            Assert.Equal("s2@bm.cn;", b.Post("BtnGetemail", Browser.Fields("DdlClass", "102", "DdlUserType", "1", "DdlAdmin", "0")).Form()["txtTo"]);
+            Assert.Equal("s2@bm.cn;", b.Post("BtnGetemail", Browser.Fields("DdlClass", "0", "DdlUserType", "3", "DdlAdmin", "0")).Form()["txtTo"]);
+            Assert.Equal("", b.Post("BtnQk").Form()["txtTo"]);
         }
 
         [Fact]
@@ -116,7 +116,7 @@ namespace Tests
             site.Sql("INSERT INTO zt_Student (clsID, Email, type) VALUES (201, 'c3@bm.cn', 2), (202, 'c4@bm.cn', 2)");
             var b = site.Account("i11sub", "subadmin");
             b.Get("/admin/MailtoStudent.aspx");
-            Assert.Equal("c3@bm.cn;", b.Post("BtnGetemail", Browser.Fields("DdlClass", "0", "DdlUserType", "1", "DdlAdmin", "0")).Form()["txtTo"].Trim());
+            Assert.Equal("c3@bm.cn;", b.Post("BtnGetemail", Browser.Fields("DdlClass", "0", "DdlUserType", "1", "DdlAdmin", "0")).Form()["txtTo"]);
         }
 
         [Fact]
@@ -375,7 +375,7 @@ namespace Tests
             Assert.Equal("", File.ReadAllText(Root("js/QQ客服.htm")).Trim());
             Assert.Equal("other", File.ReadAllText(Root("js/other.htm")));
             File.WriteAllText(Root("js/QQ客服.htm"), "var saved;");
-            Assert.Equal("var saved;", b.Post("BtnLoad").Form()["TbJS"].Trim());
+            Assert.Equal("var saved;", b.Post("BtnLoad").Form()["TbJS"]);
         }
 
         // ---- administrator/Logmanage.aspx over B_Baokao_Log
